@@ -1,0 +1,267 @@
+namespace DalteVel
+{
+    partial class frmPurchasing
+    {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #region Windows Form Designer generated code
+
+        private void barButtonItem28_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            status = "";
+
+            barButtonItem22.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem3.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem10.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem11.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem9.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem4.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem5.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem27.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+
+            viEw();
+        }
+
+        private void barButtonItem23_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            PR_Cancel.frmPR_Cancel history = new PR_Cancel.frmPR_Cancel();
+            history.FormClosed += Pr_cancel_FormClosed;
+            this.Enabled = false;
+            frm1.Enabled = false;
+            history.pr_item_id = pr_item_id;
+            history.pr_no = prno;
+            history.pr_id = pid;
+            history.status = item_status;
+            history.Show();
+        }
+
+        private void barButtonItem11_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            barButtonItem22.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem3.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem10.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem11.ItemAppearance.Normal.BackColor = System.Drawing.Color.Aqua;
+            barButtonItem9.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem4.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem5.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem27.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+
+            status = "PR Declined";
+
+            Filter_ViEw();
+        }
+        private void Pr_cancel_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        {
+            this.Enabled = true;
+            frm1.Enabled = true;
+
+            notiFication();
+        }
+
+        private void barButtonItem27_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            barButtonItem22.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem3.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem10.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem11.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem9.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem4.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem5.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem27.ItemAppearance.Normal.BackColor = System.Drawing.Color.Aqua;
+
+            status = "HO For Approval";
+
+            Filter_ViEw();
+        }
+
+        private void barButtonItem24_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            frmAddGRPO history = new frmAddGRPO();
+            history.FormClosed += PO_FormClosed;
+            this.Enabled = false;
+            frm1.Enabled = false;
+            history.pid = pid;
+            history.Show();
+        }
+
+        private void barButtonItem10_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            barButtonItem22.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem3.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem10.ItemAppearance.Normal.BackColor = System.Drawing.Color.Aqua;
+            barButtonItem11.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem9.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem4.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem5.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+            barButtonItem27.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
+
+            status = "For Revision";
+
+            Filter_ViEw();
+        }
+
+        private void barButtonItem26_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            frmPR_History history = new frmPR_History();
+            history.pr_id = pid;
+            history.FormClosed += Pr_history_FormClosed;
+            this.Enabled = false;
+            frm1.Enabled = false;
+            history.Show();
+        }
+
+        private void Pr_history_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        {
+            this.Enabled = true;
+            frm1.Enabled = true;
+        }
+
+        private void gridControl1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button == System.Windows.Forms.MouseButtons.Right)
+            {
+                foreach (int sel in gridView1.GetSelectedRows())
+                {
+                    System.Data.DataRow row = gridView1.GetDataRow(sel);
+
+                    pid = row["id"].ToString();
+                    prno = row["PR No"].ToString();
+                    jono = row["JO No."].ToString();
+                    item_status = row["Status"].ToString();
+                    item_code = row["Item Code"].ToString();
+                    item_id = row["pr_item_id"].ToString();
+                    po_number = row["PO Number"].ToString();
+                    pr_item_id = row["pr_item_id"].ToString();
+                    popupMenu1.ShowPopup(System.Windows.Forms.Cursor.Position);
+
+                    barButtonItem8.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                    barButtonItem14.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                    barButtonItem12.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                    barButtonItem23.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                    barButtonItem24.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                    barButtonItem25.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+
+                    if (item_status == "PR Noted" && pr_acknowledged == true)
+                    {
+                        barButtonItem8.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
+                    }
+                    else if (item_status == "PR Noted" || item_status == "PR Acknowledged" || item_status == "PR Reviewed" || item_status == "PR Initial Approved")
+                    {
+                        if (pr_cancel == true)
+                        {
+                            barButtonItem23.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
+                        }
+                    }
+                    else if (item_status == "Waiting for PO")
+                    {
+                        barButtonItem12.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
+                    }
+                    else if (item_status == "Item for Local Purchase")
+                    {
+                        if (pr_pcf == true)
+                        {
+                            barButtonItem14.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
+                        }
+                    }
+                    else if (item_status == "Declined PCF")
+                    {
+                        if (pr_pcf == true)
+                        {
+                            barButtonItem30.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
+                            pcf_no = row["PO Number"].ToString();
+                        }
+                    }
+
+                    if (row["Payment Method"].ToString() == "PO")
+                    {
+                        if (item_status == "Pending for Delivery" || item_status == "Partially for Delivered" || item_status == "Partially Delivery")
+                        {
+                            if (pr_po == true)
+                            {
+                                barButtonItem12.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
+                            }
+                        }
+                    }
+
+                }
+            }
+        }
+
+        private void barButtonItem2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (item_status == "For Revision" && pr_revise == true)
+            {
+                frmPR_Revise history = new frmPR_Revise();
+                history.FormClosed += Revise_FormClosed;
+                history.pr_item_id = item_id;
+                history.pr_no = prno;
+                this.Enabled = false;
+                frm1.Enabled = false;
+                history.Show();
+            }
+            else if (item_status == "PR Declined")
+            {
+                frmPR_Pur history = new frmPR_Pur();
+                history.FormClosed += Pr_pur_FormClosed;
+                history.pid = pid;
+                this.Enabled = false;
+                history.status = item_status;
+                history.update = true;
+                history.Show();
+            }
+            else
+            {
+                frmPRReport history = new frmPRReport();
+                history.FormClosed += Prreport_FormClosed;
+                this.Enabled = false;
+                frm1.Enabled = false;
+                history.pid = pid;
+                history.prno = prno;
+                history.jono = jono;
+                history.po_number = po_number;
+                history.item_code = item_code;
+                history.status = item_status;
+                history.pr_noted = pr_noted;
+                history.pr_initial = pr_initial;
+                history.pr_approved = pr_approved;
+                history.pr_review = pr_review;
+                history.ho_approval = ho_approval;
+                history.Show();
+            }
+        }
+
+        #endregion
+        private void Revise_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        {
+            this.Enabled = true;
+            frm1.Enabled = true;
+
+
+            notiFication();
+        }
+
+        private void Pr_pur_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        {
+            this.Enabled = true;
+            frm1.Enabled = true;
+
+
+            notiFication();
+        }
+
+        private void Prreport_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        {
+            this.Enabled = true;
+            frm1.Enabled = true;
+
+
+            notiFication();
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace DalteVel
+{
+    class global_design
+    {
+    }
+}

@@ -1,0 +1,826 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Google.Cloud.Storage.V1;
+using ConsoleApp1;
+using System.IO;
+using DevExpress.XtraEditors.Controls;
+using Newtonsoft.Json;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
+
+namespace DalteVel.PR_Update
+{
+    public partial class frmPR_Update : DevExpress.XtraEditors.XtraForm
+    {
+        public string pr_no, pr_item_id, pid;
+        PR_Update_Class pr_update = new PR_Update_Class();
+        OpenFileDialog OFD;
+        string attachment_name;
+        int counter;
+        private string gcp_name;
+        string gname;
+        string path;
+        string qoutation_path;
+        string quotation_name;
+        string hold_status;
+        string srs_id;
+        DataTable dtsupplier = new DataTable();
+        DataTable dtsupplier1 = new DataTable();
+
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
+        private DevExpress.XtraEditors.LabelControl lblprno;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.GroupControl groupControl1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel6;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
+        private DevExpress.XtraEditors.LabelControl labelControl3;
+        private DevExpress.XtraEditors.LabelControl lbldesc;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.LabelControl labelControl4;
+        private DevExpress.XtraEditors.LabelControl lblorder;
+        private DevExpress.XtraEditors.LabelControl lbluom;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
+        private DevExpress.XtraEditors.LabelControl labelControl6;
+        private DevExpress.XtraEditors.LabelControl lbleu;
+        private DevExpress.XtraEditors.LabelControl labelControl5;
+        private DevExpress.XtraEditors.LabelControl lblic;
+        private DevExpress.XtraEditors.LabelControl labelControl8;
+        private DevExpress.XtraEditors.LabelControl lblmin;
+        private DevExpress.XtraEditors.LabelControl labelControl10;
+        private DevExpress.XtraEditors.LabelControl lblmax;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel5;
+        private DevExpress.XtraEditors.LabelControl lblspecs;
+        private DevExpress.XtraEditors.LabelControl labelControl7;
+        private DevExpress.XtraEditors.GroupControl groupControl2;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel7;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel8;
+        private DevExpress.XtraEditors.LabelControl labelControl12;
+        private DevExpress.XtraEditors.LabelControl lblsrsno;
+        private DevExpress.XtraEditors.LabelControl labelControl9;
+        private DevExpress.XtraEditors.LabelControl labelControl11;
+        private DevExpress.XtraEditors.LabelControl lbldateneeded;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel9;
+        private DevExpress.XtraRichEdit.RichEditControl rtxtremarks;
+        private DevExpress.XtraEditors.LabelControl labelControl13;
+        private DevExpress.XtraEditors.LabelControl labelControl14;
+        private DevExpress.XtraRichEdit.RichEditControl rtxtPurpose;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel10;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel12;
+        private DevExpress.XtraEditors.CheckEdit cbwis;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel17;
+        private DevExpress.XtraEditors.LabelControl labelControl28;
+        private DevExpress.XtraEditors.ButtonEdit txttno;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel16;
+        private DevExpress.XtraEditors.ButtonEdit txtattachment;
+        private DevExpress.XtraEditors.LabelControl labelControl30;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel11;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel15;
+        private DevExpress.XtraEditors.LabelControl lblcn;
+        private DevExpress.XtraEditors.LabelControl labelControl26;
+        private DevExpress.XtraEditors.CheckEdit cbwss;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel13;
+        private DevExpress.XtraEditors.LabelControl lblsupplier;
+        private DevExpress.XtraEditors.LabelControl labelControl22;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel14;
+        private DevExpress.XtraEditors.LabelControl lblcp;
+        private DevExpress.XtraEditors.LabelControl labelControl24;
+        private DevExpress.XtraEditors.GroupControl groupControl3;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel18;
+        private DevExpress.XtraEditors.SimpleButton btnUpdate;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel22;
+        private DevExpress.XtraEditors.LabelControl labelControl25;
+        private DevExpress.XtraEditors.SearchLookUpEdit lookSupplier1;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+        private DevExpress.XtraEditors.LabelControl labelControl29;
+        private DevExpress.XtraEditors.TextEdit txtunitprice1;
+        private DevExpress.XtraEditors.LabelControl labelControl31;
+        private DevExpress.XtraEditors.LabelControl lbltotal1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel19;
+        private DevExpress.XtraEditors.LabelControl labelControl15;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbmethod;
+        private DevExpress.XtraEditors.LabelControl labelControl27;
+        private DevExpress.XtraEditors.LabelControl labelControl16;
+        private DevExpress.XtraEditors.TextEdit txtcommitedqty;
+        private DevExpress.XtraEditors.DateEdit dtecdate;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel20;
+        private DevExpress.XtraEditors.LabelControl labelControl17;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbmethod1;
+        private DevExpress.XtraEditors.LabelControl labelControl18;
+        private DevExpress.XtraEditors.LabelControl labelControl19;
+        private DevExpress.XtraEditors.TextEdit txtcommitedqty1;
+        private DevExpress.XtraEditors.DateEdit dtecdate1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel21;
+        private DevExpress.XtraEditors.LabelControl labelControl21;
+        private DevExpress.XtraEditors.SearchLookUpEdit lookSupplier;
+        private DevExpress.XtraGrid.Views.Grid.GridView searchLookUpEdit1View;
+        private DevExpress.XtraEditors.LabelControl labelControl20;
+        private DevExpress.XtraEditors.TextEdit txtunitprice;
+        private DevExpress.XtraEditors.LabelControl labelControl23;
+        private DevExpress.XtraEditors.LabelControl lbltotal;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel23;
+        private DevExpress.XtraEditors.ButtonEdit txtquotation;
+        private DevExpress.XtraEditors.LabelControl labelControl35;
+        private DevExpress.XtraEditors.LabelControl labelControl33;
+        private DevExpress.XtraRichEdit.RichEditControl rtxtpremarks;
+        private DevExpress.XtraGrid.GridControl gridControl2;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumn11;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumn12;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel24;
+        private DevExpress.XtraEditors.LabelControl labelControl32;
+        private DevExpress.XtraEditors.SimpleButton simpleButton1;
+        private DevExpress.XtraEditors.ButtonEdit buttonEdit1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel25;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel26;
+        private DevExpress.XtraEditors.LabelControl labelControl38;
+        private DevExpress.XtraEditors.GroupControl groupControl4;
+        private DevExpress.XtraRichEdit.RichEditControl rtxtdecline;
+        private DevExpress.XtraEditors.SearchLookUpEdit searchLookUpEdit1;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView3;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumn1;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumn2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumn3;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumn4;
+        private DevExpress.XtraBars.PopupMenu popupMenu1;
+        private DevExpress.XtraBars.BarManager barManager1;
+        private DevExpress.XtraBars.BarDockControl barDockControlTop;
+        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
+        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
+        private DevExpress.XtraBars.BarDockControl barDockControlRight;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem2;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem3;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem4;
+        private System.ComponentModel.IContainer components = null;
+
+        public frmPR_Update()
+        {
+            InitializeComponent();
+            IconOptions.Image = global.system_icon;
+        }
+
+        private void gridControl2_EmbeddedNavigator_ButtonClick(object sender, DevExpress.XtraEditors.NavigatorButtonClickEventArgs e)
+        {
+
+        }
+
+        private void txtunitprice_EditValueChanged(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(txtunitprice.Text))
+            {
+                lbltotal.Text = "0.00";
+            }
+            else
+            {
+                lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("#,0.##");
+            }
+        }
+        bool error_cq = false;
+        private void txtcommitedqty_EditValueChanged(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(txtcommitedqty.Text))
+            {
+                tableLayoutPanel20.Visible = false;
+                txtunitprice.Properties.ReadOnly = true;
+                txtunitprice1.Text = "";
+                tableLayoutPanel22.Visible = false;
+                error_cq = false;
+                lbltotal.Text = "0.00";
+            }
+            else
+            {
+                if (double.Parse(txtcommitedqty.Text) < double.Parse(lblorder.Text))
+                {
+
+                    txtunitprice.Properties.ReadOnly = false;
+                    tableLayoutPanel20.Visible = true;
+                    tableLayoutPanel22.Visible = true;
+                    cmbmethod1.Properties.Items.Clear();
+
+                    if (cmbmethod.Text == "PO")
+                    {
+                        cmbmethod1.Properties.Items.Add("PCF-Local");
+                        cmbmethod1.Properties.Items.Add("PO");
+                    }
+                    else
+                    {
+                        cmbmethod1.Properties.Items.Add("PO");
+                    }
+                    error_cq = false;
+                    if (!String.IsNullOrEmpty(txtunitprice.Text))
+                    {
+                        lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("0,#.##");
+                    }
+                }
+                else if (double.Parse(txtcommitedqty.Text) > double.Parse(lblorder.Text))
+                {
+                    tableLayoutPanel20.Visible = false;
+                    tableLayoutPanel22.Visible = false;
+                    MessageBox.Show("Invalid committed quantity!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    txtunitprice.Properties.ReadOnly = true;
+                    txtunitprice1.Text = "";
+                    error_cq = true;
+                }
+                else
+                {
+                    txtunitprice.Properties.ReadOnly = false;
+                    tableLayoutPanel20.Visible = false;
+                    tableLayoutPanel22.Visible = false;
+                    error_cq = false;
+                    if (!String.IsNullOrEmpty(txtunitprice.Text))
+                    {
+                        lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("0,#.##");
+                    }
+                }
+            }
+        }
+        private async void cmbmethod_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            dtsupplier = new DataTable();
+            if (cmbmethod.Text == "PCF-Local")
+            {
+
+                cmbmethod1.Properties.Items.Clear();
+                cmbmethod1.Properties.Items.Add("PO");
+                try
+                {
+                    dtsupplier = new DataTable();
+
+                    lookSupplier.Properties.DataSource = null;
+                    lookSupplier.Properties.DataSource = dtsupplier;
+                    lookSupplier.Properties.DisplayMember = "supplier_name";
+                    lookSupplier.Properties.ValueMember = "supplier_id";
+                    tableLayoutPanel21.Visible = true;
+                    txtunitprice.Text = "";
+                    txtunitprice.Visible = false;
+                }
+                catch (Exception r)
+                {
+                    MessageBox.Show(r.Message);
+                }
+              
+            }
+            else
+            {
+                tableLayoutPanel21.Visible = false;
+                lookSupplier.Text = "";
+                txtunitprice.Visible = true;
+                cmbmethod1.Properties.Items.Clear();
+                cmbmethod1.Properties.Items.Add("PCF-Local");
+                cmbmethod1.Properties.Items.Add("PO");
+            }
+            supplier1();
+        }
+
+        private void txtcommitedqty_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) &&
+           (e.KeyChar != '.'))
+            {
+                e.Handled = true;
+            }
+            if (e.KeyChar == '.'
+                && (txtcommitedqty.Text).Contains("."))
+            {
+                e.Handled = true;
+            }
+        }
+        private void txtunitprice_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) &&
+          (e.KeyChar != '.'))
+            {
+                e.Handled = true;
+            }
+            if (e.KeyChar == '.'
+                && (txtunitprice.Text).Contains("."))
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void txtcommitedqty1_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) &&
+        (e.KeyChar != '.'))
+            {
+                e.Handled = true;
+            }
+            if (e.KeyChar == '.'
+                && (txtcommitedqty1.Text).Contains("."))
+            {
+                e.Handled = true;
+            }
+        }
+        private void txtunitprice1_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) &&
+          (e.KeyChar != '.'))
+            {
+                e.Handled = true;
+            }
+            if (e.KeyChar == '.'
+                && (txtunitprice1.Text).Contains("."))
+            {
+                e.Handled = true;
+            }
+        }
+        bool error_cq1 = false;
+        private void txtcommitedqty1_EditValueChanged(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(txtcommitedqty1.Text))
+            {
+                txtunitprice1.Properties.ReadOnly = true;
+                txtunitprice1.Text = "";
+                error_cq1 = false;
+            }
+            else
+            {
+                double quantity = double.Parse(txtcommitedqty.Text) + double.Parse(txtcommitedqty1.Text);
+                if (quantity != double.Parse(lblorder.Text))
+                {
+                    MessageBox.Show("Total committed quantity must be equal to order quantity!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    txtunitprice1.Properties.ReadOnly = true;
+                    txtunitprice1.Text = "";
+                    error_cq1 = true;
+                }
+                else
+                {
+                    txtunitprice1.Properties.ReadOnly = false;
+                    error_cq1 = false;
+                    if (!String.IsNullOrEmpty(txtunitprice1.Text))
+                    {
+                        lbltotal1.Text = (double.Parse(txtcommitedqty1.Text) * double.Parse(txtunitprice1.Text)).ToString("#,0.##");
+                    }
+                }
+            }
+        }
+
+        private void txtcommitedqty_Leave(object sender, EventArgs e)
+        {
+            if (error_cq)
+            {
+                txtcommitedqty.Text = "";
+            }
+        }
+
+        private void txtcommitedqty1_Leave(object sender, EventArgs e)
+        {
+            if (error_cq1)
+            {
+                txtcommitedqty1.Text = "";
+            }
+        }
+
+        private void txtunitprice1_EditValueChanged(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(txtunitprice1.Text))
+            {
+                lbltotal1.Text = "0.00";
+            }
+            else
+            {
+                lbltotal1.Text = (double.Parse(txtcommitedqty1.Text) * double.Parse(txtunitprice1.Text)).ToString("#,0.##");
+            }
+        }
+
+        private void gridControl2_MouseClick(object sender, MouseEventArgs e)
+        {
+            int[] selectedRowHandles = gridView2.GetSelectedRows();
+            foreach (int selectedRowHandle in selectedRowHandles)
+            {
+                DataRow value = gridView2.GetDataRow(selectedRowHandle);
+                gcp_name = value[1].ToString();
+
+                gname = value[1].ToString();
+                if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                {
+                    popupMenu1.ShowPopup(System.Windows.Forms.Cursor.Position);
+                }
+            }
+        }
+
+        private async void cmbmethod1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            dtsupplier1 = new DataTable();
+            if (cmbmethod1.Text == "PCF-Local")
+            {
+                try
+                {
+                    dtsupplier1 = new DataTable();
+                    lookSupplier1.Properties.DataSource = null;
+                    lookSupplier1.Properties.DataSource = dtsupplier1;
+                    lookSupplier1.Properties.DisplayMember = "supplier_name";
+                    lookSupplier1.Properties.ValueMember = "supplier_id";
+                    tableLayoutPanel22.Visible = true;
+                    txtunitprice1.Text = "";
+                    txtunitprice1.Visible = false;
+                }
+                catch (Exception r)
+                {
+                    MessageBox.Show(r.Message);
+                }
+            }
+            else
+            {
+                tableLayoutPanel22.Visible = false;
+                lookSupplier1.Text = "";
+                txtunitprice1.Visible = true;
+            }
+        }
+
+        private void buttonEdit1_ButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            var buttonEdit = sender as ButtonEdit;
+
+            OFD = new OpenFileDialog();
+            OFD.Title = "Select attach pdf";
+            OFD.Filter = "PDF | *.pdf";
+            if (OFD.ShowDialog() == DialogResult.OK)
+            {
+                path = OFD.FileName.ToString();
+                buttonEdit1.Text = System.IO.Path.GetFileName(path);
+                attachment_name = System.IO.Path.GetFileName(path);
+            }
+        }
+
+        private async void barButtonItem3_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            DialogResult remove = MessageBox.Show("Are you sure you want to remove this attachment?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (DialogResult.Yes == remove)
+            {
+                global.storageClient.DeleteObject(global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
+
+                await global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + gcp_name);
+
+                MessageBox.Show("Selected attached file removed!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                gridView2.DeleteSelectedRows();
+
+            }
+        }
+
+        private void barButtonItem2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            frmView_Attachment view_attachment = new frmView_Attachment();
+            view_attachment.FormClosed += View_attachment_FormClosed;
+            Enabled = false;
+            view_attachment.gcp_name = gcp_name;
+            view_attachment.Show();
+        }
+
+        private void View_attachment_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Enabled = true;
+        }
+
+        private void txtcommitedqty_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Modifiers == Keys.Control)
+            {
+                e.Handled = true;
+                txtcommitedqty.SelectionLength = 0;
+            }
+        }
+
+        private void txtunitprice_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control && e.KeyCode == Keys.V)
+            {
+                // Disable default paste operation
+                e.Handled = true;
+                e.SuppressKeyPress = true;
+            }
+        }
+        private void txtcommitedqty1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Modifiers == Keys.Control)
+            {
+                e.Handled = true;
+                txtcommitedqty1.SelectionLength = 0;
+            }
+        }
+
+        private void txtunitprice1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Modifiers == Keys.Control)
+            {
+                e.Handled = true;
+                txtunitprice1.SelectionLength = 0;
+            }
+        }
+
+        bool duplicate = false;
+        private void btnUpdate_Click(object sender, EventArgs e)
+        {
+            if (cmbmethod.Text == "-Select-" || string.IsNullOrEmpty(txtcommitedqty.Text) || string.IsNullOrEmpty(dtecdate.Text))
+            {
+                if (cmbmethod.Text == "-Select-")
+                {
+                    cmbmethod.ErrorText = "Required field!";
+                    cmbmethod.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                }
+                if (string.IsNullOrEmpty(txtcommitedqty.Text))
+                {
+                    txtcommitedqty.ErrorText = "Required field!";
+                    txtcommitedqty.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                }
+                if (string.IsNullOrEmpty(dtecdate.Text))
+                {
+                    dtecdate.ErrorText = "Required field!";
+                    dtecdate.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                }
+            }
+            else if (lookSupplier.Text == "-Select-" && cmbmethod.Text == "PCF-Local")
+            {
+                lookSupplier.ErrorText = "Required field!";
+                lookSupplier.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+            }
+            else if (string.IsNullOrEmpty(txtunitprice.Text) && cmbmethod.Text == "PCF-Local")
+            {
+                txtunitprice.ErrorText = "Required field!";
+                txtunitprice.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+            }
+            else
+            {
+                bool error = false;
+                if (double.Parse(txtcommitedqty.Text) < double.Parse(lblorder.Text))
+                {
+                    if (cmbmethod1.Text == "-Select-" || string.IsNullOrEmpty(txtcommitedqty1.Text) || string.IsNullOrEmpty(dtecdate1.Text))
+                    {
+                        if (cmbmethod1.Text == "-Select-")
+                        {
+                            cmbmethod1.ErrorText = "Required field!";
+                            cmbmethod1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                            error = true;
+                        }
+                        if (string.IsNullOrEmpty(txtcommitedqty1.Text))
+                        {
+                            txtcommitedqty1.ErrorText = "Required field!";
+                            txtcommitedqty1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                            error = true;
+                        }
+                        if (string.IsNullOrEmpty(dtecdate1.Text))
+                        {
+                            dtecdate1.ErrorText = "Required field!";
+                            dtecdate1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                            error = true;
+                        }
+                    }
+                    else if (lookSupplier1.Text == "-Select-" && cmbmethod1.Text == "PCF-Local")
+                    {
+                        lookSupplier1.ErrorText = "Required field!";
+                        lookSupplier1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                        error = true;
+                    }
+                    else if (string.IsNullOrEmpty(txtunitprice1.Text) && cmbmethod1.Text == "PCF-Local")
+                    {
+                        txtunitprice1.ErrorText = "Required field!";
+                        txtunitprice1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
+                        error = true;
+                    }
+                }
+
+                if (!error)
+                {
+                    DialogResult add = MessageBox.Show("Are you sure you want to update this item?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    if (add == DialogResult.Yes)
+                    {
+                        update_code();
+                    }
+                }
+            }
+        }
+        public async void update_code()
+        {
+            PR_Item_Details_Class pr_item_class = new PR_Item_Details_Class();
+            pr_item_class.get_pr_item_details(pr_item_id);
+
+            string get_srs_status = "";
+            using (ctsms_dbEntities ctsms = new ctsms_dbEntities())
+            {
+                var get_srs = ctsms.sys_srs_transaction_items.Where(b => b.sys_id == pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString()).FirstOrDefault();
+                get_srs_status = get_srs.bac_supply_status;
+
+                var get_srs_attachment = ctsms.sys_srs_attachment.Where(b => b.sys_id == pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString()).ToList();
+                foreach(var attach in get_srs_attachment)
+                {
+                    global.storageClient.DeleteObject(global.bucketName, "srs_attachment/" + attach.sc_no_attachment_gcp_name);
+                }
+
+                ctsms.sys_srs_attachment.RemoveRange(get_srs_attachment);
+                ctsms.SaveChanges();
+            }
+
+            if(get_srs_status == "WIRA-NS Project")
+            {
+                var contents1 =  await global.client.GetAsync("SrsAttachment/GetAttachmentByGroupCode?group_code=" + pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString());
+                var result1 =  await contents1.Content.ReadAsStringAsync();
+                var attachment_data1 = JsonConvert.DeserializeObject<DataTable>(result1);
+                foreach(DataRow attachment_row in attachment_data1.Rows)
+                {
+                    global.storageClient.DeleteObject(global.bucketName, "srs_attachment/" + attachment_row["sc_no_attachment_gcp_name"]);
+                }
+                await global.client.GetAsync("SrsAttachment/DeleteSrsAttachment?group_code=" + pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString());
+              
+            }
+
+
+            if(get_srs_status != "WIRA-NS Project")
+            {
+                update_filter();
+            }
+            else
+            {
+                await global.client.GetAsync("PRUpdate/Negotiation?i=" + pr_item_id + "&method=" + cmbmethod.Text + "&cqty=" + txtcommitedqty.Text + "&date_needed=" + Convert.ToDateTime(dtecdate.Text).ToString("s") + "&supplier=" + lookSupplier.Text + "&unit_cost=" + txtunitprice.Text + "&total=" + lbltotal.Text + "&method1=" + cmbmethod1.Text + "&cqty1=" + txtcommitedqty1.Text + "&date_needed1=" + Convert.ToDateTime(dtecdate1.Text).ToString("s") + "&supplier1=" + lookSupplier1.Text + "&unit_cost1=" + txtunitprice1.Text + "&total1=" + lbltotal1.Text + "&qtt_path=" + qoutation_path + "&qtt_name=" + quotation_name + "&i_r=" + rtxtremarks.Text);
+            }
+
+            try
+            {                
+                
+                update_filter1();
+
+                DateTime cdate = DateTime.Now;
+                pr_update.NewParameterValues();
+                pr_update.pr_details(pr_no);
+                DataTable pr_dt = pr_update.DT_Items;
+                string total = "";
+                foreach (DataRow row in pr_dt.Rows)
+                {
+                    total = row["total_cost"].ToString();
+                }
+
+                if (total != "0")
+                {
+
+                    await global.client.GetAsync("PRUpdate/Post?pr_status=F&pr_no=" + pr_no + "&user_id=" + global.user_id + "&c_date=" + cdate.ToString("s") + "&i_r=" + rtxtremarks.Text);
+                }
+                else
+                {
+                    await global.client.GetAsync("PRUpdate/Post?pr_status=V&pr_no=" + pr_no + "&user_id=" + global.user_id + "&c_date=" + cdate.ToString("s") + "&i_r=" + rtxtremarks.Text);
+                }
+
+                
+                string cpw = "";
+
+
+                var result2 =  DT_Manager;
+                var cost_code = result2;
+                    foreach (DataRow row in cost_code.Rows)
+                    {
+                        cpw = row["cpw"].ToString();
+                    }
+
+                var result3 =  DT_Manager;
+                var cost_code2 = result3;
+                if (cpw == "3005904" || cost_code2.Rows.Count != 0)
+                {
+                        DataTable total_amount = new DataTable();
+                        if(pr_dt.Rows[0]["pr_type"].ToString() == "SPR" || pr_dt.Rows[0]["pr_type"].ToString() == "FA")
+                        {
+                            await pr_general_manager(pr_no);
+                   
+                        }
+
+                    var post_result5 =  DT_Total_Amount_Direct_Negotiation;
+                        total_amount = post_result5;
+
+                        string total_amount_direct_nego = "";
+                        foreach (DataRow row in total_amount.Rows)
+                        {
+                            total_amount_direct_nego = row["total_price"].ToString();
+                        }
+
+                        if (double.Parse(total_amount_direct_nego) >= 100000 && pr_dt.Rows[0]["pr_type"].ToString() == "PS")
+                        {
+                            await pr_senior_manager(pr_no);
+                        }
+
+                        if (double.Parse(total_amount_direct_nego) >= 500000 && pr_dt.Rows[0]["pr_type"].ToString() == "SPR")
+                        {
+                            await pr_senior_manager(pr_no);
+                        }
+
+                    }//if cpw == 3005904
+                    else
+                    {
+
+                    var post_result6 =  DT_Total_Amount_Direct_Negotiation;
+                        DataTable total_amount = post_result6;
+
+                        string total_amount_direct_nego = "";
+                        foreach (DataRow row in total_amount.Rows)
+                        {
+                            total_amount_direct_nego = row["total_price"].ToString();
+                        }
+
+                        if (double.Parse(total_amount_direct_nego) >= 100000 && pr_dt.Rows[0]["pr_type"].ToString() == "PS")
+                        {
+                            await pr_senior_manager(pr_no);
+                        }
+
+                        if (double.Parse(total_amount_direct_nego) >= 500000 && pr_dt.Rows[0]["pr_type"].ToString() == "SPR")
+                        {
+                            await pr_senior_manager(pr_no);
+                        }
+                    }
+                if (pr_dt.Rows[0]["pr_type"].ToString() == "New")
+                {
+                    MessageBox.Show("New Item has been added. Please Ensure that the supplier of this item is registered.", global.title, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                }
+                MessageBox.Show("Item code successfully updated!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    pr_update.Reload(pr_no);
+                    this.counter = 0;
+                    tableLayoutPanel5.Visible = false;
+                    tableLayoutPanel17.Visible = false;
+                    tableLayoutPanel18.Visible = false;
+                    tableLayoutPanel24.Visible = false;
+                    tableLayoutPanel19.Visible = false;
+                    tableLayoutPanel20.Visible = false;
+                    tableLayoutPanel21.Visible = false;
+                    tableLayoutPanel22.Visible = false;
+                    txttno.Visible = true;
+                    txtquotation.Visible = false;
+                    rtxtpremarks.Visible = true;
+                    labelControl30.Visible = true;
+                    labelControl32.Visible = false;
+                    txttno.Text = "";
+                    rtxtremarks.Text = "";
+                    this.FormClosing -= new FormClosingEventHandler(this.FormClosingg);
+                    Close();
+
+            }
+            catch (Exception r)
+            {
+                MessageBox.Show(r.Message);
+            }
+
+        }
+
+        private void simpleButton1_Click(object sender, EventArgs e)
+        {
+
+            if(String.IsNullOrEmpty(buttonEdit1.Text))
+            {
+                MessageBox.Show("No attached file!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            else
+            {
+                bool val = false;
+                if(gridView2.RowCount > 0)
+                {
+                    for(int i = 0; i< gridView2.RowCount; i++)
+                    {
+                        DataRow row = gridView2.GetDataRow(i);
+                        if(row[0].ToString() == attachment_name)
+                        {
+                            val = true;
+                        }
+                    }
+                }
+                if(val)
+                {
+                    MessageBox.Show("Attachment already added!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                }
+                else
+                {
+                    DialogResult add = MessageBox.Show("Are you sure you want to add this attachment?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    if (add == DialogResult.Yes)
+                    {
+                        string fnm = System.IO.Path.GetFileName(path);
+                        string fext = Path.GetExtension(path);
+                        string fcgp = "";
+
+                        fcgp = "purchasing/PPD_Attachment/" + lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
+
+
+
+                        GCP_Attach gCP_Attach = new GCP_Attach(OFD.FileName, fcgp);
+                        gCP_Attach.Attach();
+
+                        string at_gp = lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
+
+                        pr_update.PR_Attachment(pr_item_id, attachment_name, fext, at_gp);
+                        MessageBox.Show("Attachment added to this item!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+                        pr_update.Attachment_List(pr_item_id);
+                        gridControl2.DataSource = pr_update.DT_Attachment;
+                    }
+
+                }
+                
+
+
+            }
+        }
+
+        private void lookSupplier_EditValueChanged(object sender, EventArgs e)
+        {
+
+        }
+    }
+}
