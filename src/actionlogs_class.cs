@@ -6,7 +6,6 @@ using DalteVel.Login;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using static DalteVel.APP_DATA;
 
 namespace DalteVel
 {

@@ -14,7 +14,11 @@ namespace DalteVel
                 credential = Google.Apis.Auth.OAuth2.GoogleCredential.FromStream(jsonStream);
             }
             global.bucketName = "dalviria-bucket";
-            global.storageClient = Google.Cloud.Storage.V1.StorageClient.Create(credential);
+            string storage_url = System.Configuration.ConfigurationManager.AppSettings["storage_url"];
+            if (string.IsNullOrEmpty(storage_url))
+                global.storageClient = Google.Cloud.Storage.V1.StorageClient.Create(credential);
+            else
+                global.storageClient = new Google.Cloud.Storage.V1.StorageClientBuilder { Credential = credential, BaseUri = storage_url }.Build();
 
             return global.storageClient;
         }

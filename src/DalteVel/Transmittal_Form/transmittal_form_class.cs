@@ -69,7 +69,7 @@ namespace DalteVel.Transmittal_Form
             for (int z = 0; z < data_report.Rows.Count; z++)
             {
                 Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
-                json.Add("acknowledged_by", Global.global.name);
+                json.Add("acknowledged_by", global.name);
 
                 api.updateData("Transmittal/Acknowledged?id=" + data_report.Rows[z]["id"].ToString(), json);
             }

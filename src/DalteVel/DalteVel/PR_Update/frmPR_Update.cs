@@ -1,4 +1,3 @@
-using Classes;
 using DevExpress.XtraEditors.Controls;
 using System;
 using System.Data;

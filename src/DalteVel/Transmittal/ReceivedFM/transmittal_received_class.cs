@@ -59,7 +59,7 @@ namespace DalteVel.Transmittal_Received
         {
             Newtonsoft.Json.Linq.JObject o = new Newtonsoft.Json.Linq.JObject();
             o.Add("category", category);
-            o.Add("received_by", DalteVel.Login.global.name);
+            o.Add("received_by", global.name);
             api.updateData("Transmittal/Received?id=" + ID, o);
         }
         #endregion

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Google.Cloud.Storage.V1;
-using ConsoleApp1;
 using System.IO;
 using DevExpress.XtraEditors.Controls;
 using Newtonsoft.Json;

@@ -1,0 +1,7 @@
+namespace DalteVel
+{
+    public partial class frmAddGRPO : DevExpress.XtraEditors.XtraForm
+    {
+        public string pid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace DalteVel
+{
+    public partial class frmPRStock_Creation : DevExpress.XtraEditors.XtraForm
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace DalteVel
+{
+    public partial class frmItemForPCF : DevExpress.XtraEditors.XtraForm
+    {
+        public string status;
+    }
+}
