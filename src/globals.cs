@@ -12,7 +12,7 @@ namespace DalteVel
 {
     public partial class frmPurchasing : DevExpress.XtraEditors.XtraForm
     {
-        private async void search()
+        private async void Filter_ViEw()
         {
             try
             {

@@ -10,7 +10,7 @@ namespace DalteVel
 {
     public partial class frmPurchasing : DevExpress.XtraEditors.XtraForm
     {
-        private async void Load()
+        private async void viEw()
         {
             this.Enabled = false;
             frm1.Enabled = false;

@@ -24,7 +24,7 @@ namespace DalteVel
 {
     public partial class frmPurchasing : DevExpress.XtraEditors.XtraForm
     {
-        private async void notifAsync()
+        private async void notiFication()
         {
             splashScreenManager1.ShowWaitForm();
             frm1.Enabled = false;
