@@ -45,6 +45,8 @@ namespace StandInServer
     {
         HttpListener listener;
         volatile bool running;
+        /// <summary>Prints each request and its status (set by the STANDIN_LOG environment variable).</summary>
+        public bool Log = Environment.GetEnvironmentVariable("STANDIN_LOG") == "1";
         public int Port { get; private set; }
         public string BaseUrl => "http://127.0.0.1:" + Port + "/";
 
@@ -104,7 +106,7 @@ namespace StandInServer
                 {
                     HttpListenerContext ctx;
                     try { ctx = listener.GetContext(); } catch { break; }
-                    ThreadPool.QueueUserWorkItem(_ => Serve(ctx));
+                    new Thread(() => Serve(ctx)) { IsBackground = true }.Start();
                 }
             }) { IsBackground = true, Name = "StandInServer" }.Start();
         }
@@ -144,6 +146,7 @@ namespace StandInServer
         void Serve(HttpListenerContext ctx)
         {
             Resp resp;
+            byte[] reqBytes = null;
             var hr = ctx.Request;
             try
             {
@@ -160,7 +163,14 @@ namespace StandInServer
                         string k = Dec(e < 0 ? kv : kv.Substring(0, e)), v = e < 0 ? "" : Dec(kv.Substring(e + 1));
                         if (!req.Query.ContainsKey(k)) req.Query[k] = v;
                     }
-                if (hr.HasEntityBody) using (var ms = new MemoryStream()) { hr.InputStream.CopyTo(ms); req.Bytes = ms.ToArray(); }
+                if (hr.HasEntityBody)
+                    using (var ms = new MemoryStream())
+                    {
+                        if ((hr.Headers["Content-Encoding"] ?? "").Contains("gzip"))
+                            using (var gz = new System.IO.Compression.GZipStream(hr.InputStream, System.IO.Compression.CompressionMode.Decompress)) gz.CopyTo(ms);
+                        else hr.InputStream.CopyTo(ms);
+                        req.Bytes = reqBytes = ms.ToArray();
+                    }
                 string key = req.Method + " " + req.Path;
                 Func<Req, object> h = null;
                 if (!routes.TryGetValue(key, out h))
@@ -179,10 +189,12 @@ namespace StandInServer
                 Console.Error.WriteLine("[stand-in] " + hr.HttpMethod + " " + hr.RawUrl + ": " + ex);
                 resp = Error(500, ex.Message);
             }
+            if (Log) Console.WriteLine("[stand-in] " + hr.HttpMethod + " " + hr.RawUrl + " " + (hr.Headers["Content-Range"] ?? "") + " body=" + (reqBytes?.Length ?? 0) + " -> " + resp.Status + " (" + resp.Body.Length + " bytes)");
             try
             {
                 var o = ctx.Response;
                 o.StatusCode = resp.Status;
+                o.KeepAlive = false; // no idle keep-alive connections for HttpListener to drop under a client's feet
                 if (resp.Status == 308) o.StatusDescription = "Resume Incomplete";
                 o.ContentType = resp.ContentType;
                 foreach (var kv in resp.Headers) o.Headers[kv.Key] = kv.Value;
