@@ -29,6 +29,7 @@ namespace StandInServer
             foreach (var p in Out("PPD", ppd).Properties()) v[p.Name] = p.Value;
             v["pr_item_status"] = S(item, "pr_item_status");
             v["ppd_id"] = ppd["id"];
+            foreach (var f in new[] { "pcf_entry", "pcf_status", "pcf_id", "pcf_item_id", "est_price" }) v[f] = S(ppd, f);
             var pi = S(ppd, "method") == "PCF-Local" ? PcfItemFor(ppd) : null;
             if (pi != null)
             {
@@ -57,6 +58,8 @@ namespace StandInServer
             });
             Map("PUT", "PPD", r => Out("PPD", Merge("PPD", Find("PPD", r.Q("id")), r.Body, "ppd_status")));
             Map("GET", "PPD/Per_ID", r => { var p = Find("PPD", r.Q("id")); return p == null ? null : PpdView(p); });
+            Map("GET", "PPD/Per_PR", r => new JArray(Table("PPD").Where(p => Is(Find("PRItems", S(p, "pr_item_id")), "pr_id", r.Q("pr_id") ?? "-"))
+                .Where(p => r.Q("status") == null || Is(p, "ppd_status", r.Q("status"))).ToList().Select(PpdView)));
             Map("GET", "PPD/Per_PR_Item", r => new JArray(Rows("PPD", ("pr_item_id", r.Q("pr_item_id") ?? "")).Select(PpdView)));
             Func<Req, object> delete = r =>
             {
@@ -144,6 +147,7 @@ namespace StandInServer
             Map("PUT", "PO_Details/Status", r => new JArray(Rows("PO_Details", ("ppd_id", r.Q("ppd_id")), ("po_number", r.Q("po_number")), ("id", r.Q("id")))
                 .Where(_ => r.Q("ppd_id") != null || r.Q("po_number") != null || r.Q("id") != null)
                 .Select(p => Out("PO_Details", Merge("PO_Details", p, r.Body)))));
+            Map("GET", "PO_Details/Per_PR", r => Out("PO_Details", Table("PO_Details").Where(p => Is(Find("PRItems", S(p, "pr_item_id")), "pr_id", r.Q("pr_id") ?? "-")).ToList()));
             Map("GET", "Purchase_Order/Supplier", r => new JArray(Table("PO_Details").Select(p => S(p, "supplier"))
                 .Concat(Table("PPD").Where(p => Is(p, "method", "PO")).Select(p => S(p, "supplier")))
                 .Where(s => s != "").Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(s => s).Select(s => new JObject { ["supplier"] = s })));
