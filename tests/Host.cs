@@ -128,7 +128,7 @@ namespace DalteVel.Tests
         // The rows of a stand-in server table, as the server holds them now.
         public static List<Newtonsoft.Json.Linq.JObject> Rows(string table)
         {
-            return Server.Rows(table);
+            return Server.Table(table);
         }
 
         static void AnswerMessageBoxes()
