@@ -1,0 +1,122 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace DalteVel.Tests
+{
+    public class PurchasingTests
+    {
+        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        // Opens the screen as frmMain does and waits for its load; runs the body, then closes both forms.
+        static void WithScreen(Action<frmPurchasing, GridView> body)
+        {
+            var main = new frmMain();
+            var f = new frmPurchasing(main);
+            try
+            {
+                f.Show();
+                var view = F<GridView>(f, "gridView1");
+                Host.WaitFor(() => view.RowCount > 0 && f.Enabled);
+                body(f, view);
+            }
+            finally
+            {
+                f.Close();
+                main.Close();
+            }
+        }
+
+        static DataRow[] Rows(GridView view) => Enumerable.Range(0, view.RowCount).Select(view.GetDataRow).ToArray();
+
+        [Fact]
+        public void Load_lists_the_branch_items_of_the_users_department_unless_pr_all()
+        {
+            Host.Run(() =>
+            {
+                global.access_list.Remove("PR For Approval");
+                var pmed = Host.Rows("PRItems").Where(r => (string)r["branch"] == "Calamba" && (string)r["dept_code"] == "PMED").Select(r => r["id"].ToString());
+                WithScreen((f, view) =>
+                {
+                    var rows = Rows(view);
+                    Assert.All(rows, r => Assert.Equal("PMED", r["Department"]));
+                    Assert.Equal(pmed.OrderBy(x => x), rows.Select(r => r["pr_item_id"].ToString()).Distinct().OrderBy(x => x));
+                    var waiting = rows.Single(r => r["pr_item_id"].ToString() == "10");
+                    Assert.Equal(new object[] { "5", "Waiting for PO", "PO" }, new[] { waiting["id"], waiting["Status"], waiting["Payment Method"] });
+                    Assert.Equal(2, rows.Count(r => r["pr_item_id"].ToString() == "6"));
+                });
+                global.access_list.Add("PR All List");
+                WithScreen((f, view) => Assert.Contains(Rows(view), r => (string)r["Department"] == "PROD" && (string)r["Status"] == "PR Created"));
+            });
+        }
+
+        [Fact]
+        public void Filter_shows_only_its_status_and_no_rows_when_none()
+        {
+            Host.Run(() =>
+            {
+                global.access_list.Remove("PR For Approval");
+                WithScreen((f, view) =>
+                {
+                    F<BarButtonItem>(f, "barButtonItem3").PerformClick();
+                    Host.WaitFor(() => f.Enabled && view.RowCount == 1);
+                    Assert.Equal("PR Noted", view.GetDataRow(0)["Status"]);
+                    Host.Rows("PRItems").Single(r => r["id"].ToString() == "2")["pr_item_status"] = "PR Acknowledged";
+                    F<BarButtonItem>(f, "barButtonItem3").PerformClick();
+                    Host.WaitFor(() => f.Enabled && view.RowCount == 0);
+                });
+            });
+        }
+
+        [Fact]
+        public void Create_PR_with_no_SRS_item_waiting_says_so()
+        {
+            Host.Run(() =>
+            {
+                Host.Rows("SRSItem").ForEach(r => r["status"] = "PR Created");
+                WithScreen((f, view) =>
+                {
+                    F<BarButtonItem>(f, "barButtonItem1").PerformClick();
+                    Host.WaitFor(() => Host.Messages.Contains("No Pending For PR"));
+                    Assert.Equal(2, Application.OpenForms.Count);
+                });
+            });
+        }
+
+        // Right-clicks the row of the PR item in the given status and returns the popup items shown.
+        static int[] RightClick(frmPurchasing f, GridView view, string status)
+        {
+            view.SelectRow(Rows(view).ToList().FindIndex(r => (string)r["Status"] == status));
+            var grid = F<Control>(f, "gridControl1");
+            f.GetType().GetMethod("gridControl1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(f, new object[] { grid, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
+            F<PopupMenu>(f, "popupMenu1").HidePopup();
+            return new[] { 2, 8, 12, 14, 23, 24, 25, 26, 30 }
+                .Where(n => F<BarButtonItem>(f, "barButtonItem" + n).Visibility == BarItemVisibility.Always).ToArray();
+        }
+
+        [Fact]
+        public void Right_click_shows_the_actions_the_row_status_and_access_allow()
+        {
+            Host.Run(() =>
+            {
+                global.access_list.Remove("PR For Approval");
+                WithScreen((f, view) =>
+                {
+                    Assert.Equal(new[] { 2, 8, 26 }, RightClick(f, view, "PR Noted"));
+                    Assert.Equal(new[] { 2, 26 }, RightClick(f, view, "For Revision"));
+                    Assert.Equal(new[] { 2, 12, 26 }, RightClick(f, view, "Waiting for PO"));
+                    Assert.Equal(new[] { 2, 26, 30 }, RightClick(f, view, "Declined PCF"));
+                    Assert.Equal(new[] { 2, 26 }, RightClick(f, view, "PR Created"));
+                });
+                global.access_list.Remove("PR Acknowledged");
+                WithScreen((f, view) => Assert.Equal(new[] { 2, 23, 26 }, RightClick(f, view, "PR Noted")));
+            });
+        }
+    }
+}
