@@ -82,8 +82,8 @@ namespace DalteVel.Tests
                 WithScreen((f, view) =>
                 {
                     F<BarButtonItem>(f, "barButtonItem1").PerformClick();
-                    Host.WaitFor(() => Host.Messages.Contains("No Pending For PR"));
-                    Assert.Equal(2, Application.OpenForms.Count);
+                    Assert.Contains("No Pending For PR", Host.Messages);
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is frmPRDept_Creation);
                 });
             });
         }

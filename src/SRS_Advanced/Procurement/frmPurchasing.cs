@@ -192,9 +192,9 @@ namespace DalteVel
                                                 "",
                                                 ((dynamic)jad[i])["uom"],
                                                 ((dynamic)PPDs[x])["method"],
-                                                "",
+                                                ((dynamic)PPDs[x])["po_pcf"],
                                                 ((dynamic)jad[i])["purpose"],
-                                                ((dynamic)jad[i])["id"]);
+                                                ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
                                             }
                                             else
                                             {
@@ -225,9 +225,9 @@ namespace DalteVel
                                                             "",
                                                             ((dynamic)jad[i])["uom"],
                                                             ((dynamic)PPDs[x])["method"],
-                                                            "",
+                                                            ((dynamic)PPDs[x])["po_pcf"],
                                                             ((dynamic)jad[i])["purpose"],
-                                                            ((dynamic)jad[i])["id"]);
+                                                            ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
                                                         }
                                                         else
                                                         {
@@ -244,9 +244,9 @@ namespace DalteVel
                                                             "",
                                                             ((dynamic)jad[i])["uom"],
                                                             ((dynamic)PPDs[x])["method"],
-                                                            "",
+                                                            ((dynamic)PPDs[x])["po_pcf"],
                                                             ((dynamic)jad[i])["purpose"],
-                                                            ((dynamic)jad[i])["id"]);
+                                                            ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
                                                         }
                                                         
                                                     }
@@ -266,9 +266,9 @@ namespace DalteVel
                                                     "",
                                                     ((dynamic)jad[i])["uom"],
                                                     ((dynamic)PPDs[x])["method"],
-                                                    "",
+                                                    ((dynamic)PPDs[x])["po_pcf"],
                                                     ((dynamic)jad[i])["purpose"],
-                                                    ((dynamic)jad[i])["id"]);
+                                                    ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
                                                 }
                                             }
                                         }

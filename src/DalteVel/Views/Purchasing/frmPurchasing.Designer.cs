@@ -146,6 +146,7 @@ namespace DalteVel
                     barButtonItem23.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                     barButtonItem24.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                     barButtonItem25.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                    barButtonItem30.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
 
                     if (item_status == "PR Noted" && pr_acknowledged == true)
                     {

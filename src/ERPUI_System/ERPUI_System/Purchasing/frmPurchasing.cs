@@ -46,6 +46,8 @@ namespace DalteVel
                     else { notificationBadge.badge10.Visible = true; notificationBadge.badge10.Properties.Text = jObject["For Review"].ToString(); }
                     if (jObject["For Revise"].ToString() == "0") { notificationBadge.badge11.Visible = false; }
                     else { notificationBadge.badge11.Visible = true; notificationBadge.badge11.Properties.Text = jObject["For Revise"].ToString(); }
+                    if (jObject["PR Decline"].ToString() == "0") { notificationBadge.badge12.Visible = false; }
+                    else { notificationBadge.badge12.Visible = true; notificationBadge.badge12.Properties.Text = jObject["PR Decline"].ToString(); }
                     if (global.branch == "Calaca")
                     {
                         if (jObject["For Approved"].ToString() == "0") { notificationBadge.badge7.Visible = false; }
@@ -53,6 +55,8 @@ namespace DalteVel
                         if (jObject["For Approved1"].ToString() == "0") { notificationBadge.badge8.Visible = false; }
                         else { notificationBadge.badge8.Visible = true; notificationBadge.badge8.Properties.Text = jObject["For Approved1"].ToString(); }
                     }
+                    else if (jObject["For Approved"].ToString() == "0") { notificationBadge.badge8.Visible = false; }
+                    else { notificationBadge.badge8.Visible = true; notificationBadge.badge8.Properties.Text = jObject["For Approved"].ToString(); }
                     if (jObject["For HO"].ToString() == "0") { notificationBadge.badge18.Visible = false; }
                     else { notificationBadge.badge18.Visible = true; notificationBadge.badge18.Properties.Text = jObject["For HO"].ToString(); }
 
@@ -66,7 +70,7 @@ namespace DalteVel
 
                     if (jObject["PO"].ToString() == "0") { notificationBadge.badge14.Visible = false; }
                     else { notificationBadge.badge14.Visible = true; notificationBadge.badge14.Properties.Text = jObject["PO"].ToString(); }
-                    if (jObject["PCF"].ToString() == "0" && jObject["for_liquidation"].ToString()=="0") { notificationBadge.badge13.Visible = false; }
+                    if (jObject["PCF"].ToString() == "0" && jObject["for_liquidation"].ToString()=="0" && jObject["pcf_declined"].ToString()=="0") { notificationBadge.badge13.Visible = false; }
                     else { int cou = 0;
 
                             if (jObject["PCF"].ToString() != "0") { barButtonItem16.Caption = "Create Request (" + jObject["PCF"].ToString() + ")";
@@ -78,6 +82,7 @@ namespace DalteVel
                                 cou =
 cou + int.Parse(jObject["for_liquidation"].ToString());
                             }
+                            if (jObject["pcf_declined"].ToString() != "0") { barButtonItem29.Caption = "Declined Request(" + jObject["pcf_declined"].ToString() + ")"; cou = cou + int.Parse(jObject["pcf_declined"].ToString()); }
 
                         notificationBadge.badge13.Visible = true; notificationBadge.badge13.Properties.Text =cou.ToString(); }
 
