@@ -88,6 +88,25 @@ namespace DalteVel.Tests
             });
         }
 
+        [Fact]
+        public void Closing_a_child_form_refreshes_the_badges_and_the_list()
+        {
+            Host.Run(() =>
+            {
+                WithScreen((f, view) =>
+                {
+                    Assert.Equal("1", notificationBadge.badge8.Properties.Text);
+                    Host.Rows("PRItems").Single(r => r["id"].ToString() == "4")["pr_item_status"] = "HO For Approval";
+                    Host.Rows("PPD").Single(r => r["id"].ToString() == "6")["po_pcf"] = "4500009999";
+                    f.GetType().GetMethod("Prreport_FormClosed", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(f, new object[] { null, new FormClosedEventArgs(CloseReason.UserClosing) });
+                    Host.WaitFor(() => f.Enabled && Rows(view).Any(r => (string)r["PO Number"] == "4500009999"));
+                    Assert.False(notificationBadge.badge8.Visible);
+                    Assert.Equal("2", notificationBadge.badge18.Properties.Text);
+                });
+            });
+        }
+
         // Right-clicks the row of the PR item in the given status and returns the popup items shown.
         static int[] RightClick(frmPurchasing f, GridView view, string status)
         {
