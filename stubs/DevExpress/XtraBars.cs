@@ -1,6 +1,5 @@
-// Stands in for DevExpress WinForms (DevExpress.XtraBars): bars as ToolStrips, items as tool strip / menu items, PopupMenu as a ContextMenuStrip.
+// Stands in for DevExpress WinForms (DevExpress.XtraBars): bars as ToolStrips, items as tool strip and menu items, PopupMenu as a ContextMenuStrip.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -15,21 +14,15 @@ namespace DevExpress.XtraBars
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
-    public enum BarStaticItemSize { None, Content, Spring }
 
     [Flags]
-    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8, KeyTip = 16, ImageIndex = 32 }
+    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8 }
 
     public partial class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link)
-        {
-            Item = item;
-            Link = link;
-        }
-        public BarItem Item { get; private set; }
-        public BarItemLink Link { get; private set; }
+        public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
+        public BarItem Item { get; }
+        public BarItemLink Link { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -37,126 +30,41 @@ namespace DevExpress.XtraBars
     public partial class BarItemImageOptions : ImageOptions
     {
         public Image LargeImage { get; set; }
-        public Image DisabledImage { get; set; }
-        public int LargeImageIndex { get; set; } = -1;
     }
 
     public partial class BarItemLink
     {
-        private readonly LinkPersistInfo info;
-
-        internal BarItemLink(LinkPersistInfo info) { this.info = info; }
-
-        public BarItem Item { get { return info.Item; } }
-        public bool BeginGroup { get { return info.BeginGroup; } set { info.BeginGroup = value; } }
-        public string Caption { get { return Item != null ? Item.Caption : ""; } }
-        public BarItemPaintStyle PaintStyle { get { return info.PaintStyle; } set { info.PaintStyle = value; } }
+        internal BarItemLink(LinkPersistInfo info) { Info = info; }
+        internal LinkPersistInfo Info { get; }
+        public BarItem Item => Info.Item;
+        public bool BeginGroup { get => Info.BeginGroup; set => Info.BeginGroup = value; }
     }
 
-    /// <summary>One link of a bar, sub-menu or popup menu to an item.</summary>
+    // One link of a bar, sub-menu or popup menu to an item.
     public partial class LinkPersistInfo
     {
-        private BarItemLink link;
-        private bool beginGroup;
+        public LinkPersistInfo(BarItem item) : this(item, false) { }
+        public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; Link = new BarItemLink(this); }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { PaintStyle = paintStyle; }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup, BarItemPaintStyle paintStyle) : this(item, beginGroup) { PaintStyle = paintStyle; }
 
-        public LinkPersistInfo(BarItem item) { Item = item; }
-        public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; this.beginGroup = beginGroup; }
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) { Item = item; UserDefine = userDefine; PaintStyle = paintStyle; }
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup, BarItemPaintStyle paintStyle) : this(userDefine, item, paintStyle) { this.beginGroup = beginGroup; }
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup) : this(item, beginGroup) { UserDefine = userDefine; Caption = caption; }
-
-        internal event EventHandler Changed;
-
-        public BarItem Item { get; private set; }
-        public BarLinkUserDefines UserDefine { get; set; }
+        public BarItem Item { get; }
+        public bool BeginGroup { get; set; }
         public BarItemPaintStyle PaintStyle { get; set; }
-        public string Caption { get; set; }
-        public bool BeginGroup { get { return beginGroup; } set { beginGroup = value; var h = Changed; if (h != null) h(this, EventArgs.Empty); } }
-        public BarItemLink Link { get { return link ?? (link = new BarItemLink(this)); } }
+        public BarItemLink Link { get; }
     }
 
-    public partial class LinksInfo : IEnumerable<LinkPersistInfo>
+    public partial class LinksInfo : NotifyingCollection<LinkPersistInfo>
     {
-        private readonly List<LinkPersistInfo> items = new List<LinkPersistInfo>();
-
-        internal event EventHandler Changed;
-
-        public int Count { get { return items.Count; } }
-        public LinkPersistInfo this[int index] { get { return items[index]; } }
-
-        public int Add(LinkPersistInfo info)
+        internal static BarItemLink AddLink(LinksInfo links, BarItem item)
         {
-            items.Add(info);
-            info.Changed += OnChanged;
-            OnChanged(this, EventArgs.Empty);
-            return items.Count - 1;
-        }
-
-        public void AddRange(LinkPersistInfo[] infos)
-        {
-            foreach (LinkPersistInfo i in infos) { items.Add(i); i.Changed += OnChanged; }
-            OnChanged(this, EventArgs.Empty);
-        }
-
-        public void Insert(int index, LinkPersistInfo info)
-        {
-            items.Insert(index, info);
-            info.Changed += OnChanged;
-            OnChanged(this, EventArgs.Empty);
-        }
-
-        public void Remove(LinkPersistInfo info)
-        {
-            if (items.Remove(info)) { info.Changed -= OnChanged; OnChanged(this, EventArgs.Empty); }
-        }
-
-        public void Clear()
-        {
-            foreach (LinkPersistInfo i in items) i.Changed -= OnChanged;
-            items.Clear();
-            OnChanged(this, EventArgs.Empty);
-        }
-
-        private void OnChanged(object sender, EventArgs e) { var h = Changed; if (h != null) h(this, EventArgs.Empty); }
-
-        public IEnumerator<LinkPersistInfo> GetEnumerator() { return items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
-    }
-
-    /// <summary>The links of a bar, sub-menu or popup menu, as items (ItemLinks.Add(item)).</summary>
-    public partial class BarItemLinkCollection : IEnumerable<BarItemLink>
-    {
-        private readonly LinksInfo links;
-
-        internal BarItemLinkCollection(LinksInfo links) { this.links = links; }
-
-        public int Count { get { return links.Count; } }
-        public BarItemLink this[int index] { get { return links[index].Link; } }
-
-        public BarItemLink Add(BarItem item) { return Add(item, false); }
-
-        public BarItemLink Add(BarItem item, bool beginGroup)
-        {
-            var info = new LinkPersistInfo(item, beginGroup);
+            var info = new LinkPersistInfo(item);
             links.Add(info);
             return info.Link;
         }
-
-        public void AddRange(BarItem[] items) { foreach (BarItem i in items) Add(i); }
-
-        public void Remove(BarItemLink link)
-        {
-            LinkPersistInfo info = links.FirstOrDefault(i => i.Link == link);
-            if (info != null) links.Remove(info);
-        }
-
-        public void Clear() { links.Clear(); }
-
-        public IEnumerator<BarItemLink> GetEnumerator() { return links.Select(i => i.Link).GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    /// <summary>Makes tool strip items for links (each item keeps track of the tool strip items that show it).</summary>
+    // Makes the tool strip items of links; each BarItem keeps track of the tool strip items that show it.
     internal static class LinkBuilder
     {
         public static void Fill(ToolStripItemCollection target, LinksInfo links, bool inMenu, int depth)
@@ -164,9 +72,8 @@ namespace DevExpress.XtraBars
             Forget(target);
             target.Clear();
             if (depth > 8) return;
-            foreach (LinkPersistInfo info in links)
+            foreach (LinkPersistInfo info in links.Where(i => i.Item != null))
             {
-                if (info.Item == null) continue;
                 if (info.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
                 target.Add(info.Item.CreateView(inMenu, info.Link, depth));
             }
@@ -176,72 +83,59 @@ namespace DevExpress.XtraBars
         {
             foreach (ToolStripItem item in items)
             {
-                var dropDown = item as ToolStripDropDownItem;
-                if (dropDown != null && dropDown.HasDropDownItems) Forget(dropDown.DropDownItems);
-                var barItem = item.Tag as BarItem;
-                if (barItem != null) barItem.ForgetView(item);
+                if (item is ToolStripDropDownItem dropDown && dropDown.HasDropDownItems) Forget(dropDown.DropDownItems);
+                (item.Tag as BarItem)?.Views.Remove(item);
             }
         }
     }
 
-    /// <summary>A command shown in bars and menus: Caption, Visibility, ItemAppearance apply to every place it shows.</summary>
+    // A command shown in bars and menus; Caption, Visibility, Enabled and ItemAppearance.Normal apply wherever it shows.
     public partial class BarItem : ISupportAdornerElement
     {
-        private readonly List<ToolStripItem> views = new List<ToolStripItem>();
         private string caption = "";
         private BarItemVisibility visibility = BarItemVisibility.Always;
         private bool enabled = true;
-        private string hint;
+        private EventHandler changed;
 
         public BarItem()
         {
-            ImageOptions = new BarItemImageOptions();
             ImageOptions.Changed += (s, e) => UpdateViews();
-            ItemAppearance = new StateAppearances();
             ItemAppearance.Normal.Changed += (s, e) => UpdateViews();
         }
 
         public event ItemClickEventHandler ItemClick;
         public event ItemClickEventHandler ItemPress;
-#pragma warning disable 67 // no double click in the stand-in
-        public event ItemClickEventHandler ItemDoubleClick;
-#pragma warning restore 67
 
-        public string Caption { get { return caption; } set { caption = value ?? ""; UpdateViews(); } }
-        public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; UpdateViews(); } }
-        public bool Enabled { get { return enabled; } set { enabled = value; UpdateViews(); } }
-        public string Hint { get { return hint; } set { hint = value; UpdateViews(); } }
+        public string Caption { get => caption; set { caption = value ?? ""; UpdateViews(); } }
+        public BarItemVisibility Visibility { get => visibility; set { visibility = value; UpdateViews(); } }
+        public bool Enabled { get => enabled; set { enabled = value; UpdateViews(); } }
         public int Id { get; set; }
         public string Name { get; set; } = "";
+        public string Hint { get; set; }
         public object Tag { get; set; }
         public BarManager Manager { get; set; }
-        public BarItemImageOptions ImageOptions { get; private set; }
-        public StateAppearances ItemAppearance { get; private set; }
+        public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
+        public StateAppearances ItemAppearance { get; } = new StateAppearances();
         public BarItemPaintStyle PaintStyle { get; set; }
-        public Keys ItemShortcut { get; set; }
-        public string Description { get; set; }
-        public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
-        public Image LargeGlyph { get { return ImageOptions.LargeImage; } set { ImageOptions.LargeImage = value; } }
-        public int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
+        public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
+        internal List<ToolStripItem> Views { get; } = new List<ToolStripItem>();
 
-        /// <summary>Raises ItemPress and ItemClick, as a click on the item does.</summary>
-        public void PerformClick() { RaiseClick(null); }
+        // Raises ItemPress and ItemClick, as a click on the item does.
+        public void PerformClick() => RaiseClick(null);
 
         internal void RaiseClick(BarItemLink link)
         {
             var e = new ItemClickEventArgs(this, link);
-            var press = ItemPress;
-            if (press != null) press(this, e);
-            var click = ItemClick;
-            if (click != null) click(this, e);
-            if (Manager != null) Manager.RaiseItemClick(e);
+            ItemPress?.Invoke(this, e);
+            ItemClick?.Invoke(this, e);
+            Manager?.RaiseItemClick(e);
         }
 
         internal ToolStripItem CreateView(bool inMenu, BarItemLink link, int depth)
         {
             ToolStripItem view = CreateToolItem(inMenu, link, depth);
             view.Tag = this;
-            views.Add(view);
+            Views.Add(view);
             UpdateView(view);
             return view;
         }
@@ -253,92 +147,51 @@ namespace DevExpress.XtraBars
             return item;
         }
 
-        internal void ForgetView(ToolStripItem view) { views.Remove(view); }
-
-        internal IList<ToolStripItem> Views { get { return views; } }
-
-        protected void UpdateViews()
+        private void UpdateViews()
         {
-            foreach (ToolStripItem v in views) UpdateView(v);
-            var h = changed;
-            if (h != null) h(this, EventArgs.Empty);
+            Views.ForEach(UpdateView);
+            changed?.Invoke(this, EventArgs.Empty);
         }
 
-        protected virtual void UpdateView(ToolStripItem view)
+        private void UpdateView(ToolStripItem view)
         {
             view.Text = caption;
             view.Image = ImageOptions.Image;
-            view.DisplayStyle = ImageOptions.Image != null && (PaintStyle != BarItemPaintStyle.Caption || view is ToolStripMenuItem)
-                ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
+            view.DisplayStyle = view.Image != null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             view.Available = visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime;
             view.Enabled = enabled;
-            view.ToolTipText = hint;
-            AppearanceObject normal = ItemAppearance.Normal;
-            view.BackColor = normal.BackColor;
-            view.ForeColor = normal.ForeColor;
-            if (normal.HasFont) view.Font = normal.Font;
+            view.ToolTipText = Hint;
+            view.BackColor = ItemAppearance.Normal.BackColor;
+            view.ForeColor = ItemAppearance.Normal.ForeColor;
         }
 
-        // ISupportAdornerElement: a badge is placed by the item's button in a bar
-        private EventHandler changed;
-
-        private ToolStripItem BarView
-        {
-            get { return views.FirstOrDefault(v => v.Owner != null && !(v.Owner is ToolStripDropDown)); }
-        }
-
-        Control ISupportAdornerElement.Owner { get { ToolStripItem v = BarView; return v != null ? v.Owner : null; } }
-        Rectangle ISupportAdornerElement.Bounds { get { ToolStripItem v = BarView; return v != null ? v.Bounds : Rectangle.Empty; } }
-        bool ISupportAdornerElement.IsVisible { get { ToolStripItem v = BarView; return v != null && v.Available; } }
-        event EventHandler ISupportAdornerElement.Changed { add { changed += value; } remove { changed -= value; } }
+        // a badge is placed by the item's button in a bar (not by its menu items)
+        private ToolStripItem BarView => Views.FirstOrDefault(v => v.Owner != null && !(v.Owner is ToolStripDropDown));
+        Control ISupportAdornerElement.Owner => BarView?.Owner;
+        Rectangle ISupportAdornerElement.Bounds => BarView?.Bounds ?? Rectangle.Empty;
+        bool ISupportAdornerElement.IsVisible => BarView?.Available == true;
+        event EventHandler ISupportAdornerElement.Changed { add => changed += value; remove => changed -= value; }
     }
 
     public partial class BarButtonItem : BarItem
     {
         public BarButtonItem() { }
-        public BarButtonItem(BarManager manager, string caption) { Caption = caption; if (manager != null) manager.Items.Add(this); }
-
-        public BarButtonStyle ButtonStyle { get; set; }
-        public bool Down { get; set; }
-        public bool AllowAllUp { get; set; }
-        public int GroupIndex { get; set; }
+        public BarButtonItem(BarManager manager, string caption) { Caption = caption; manager?.Items.Add(this); }
     }
 
-    public partial class BarStaticItem : BarItem
-    {
-        public BarStaticItemSize AutoSize { get; set; }
-        public int Width { get; set; }
-        public StringAlignment TextAlignment { get; set; }
-
-        protected override ToolStripItem CreateToolItem(bool inMenu, BarItemLink link, int depth)
-        {
-            return new ToolStripLabel();
-        }
-    }
-
-    /// <summary>A sub-menu: its links drop down from it; opening it raises ItemPress and ItemClick.</summary>
+    // A sub-menu: its links drop down from it; opening it raises ItemPress and ItemClick.
     public partial class BarSubItem : BarItem
     {
         public BarSubItem()
         {
-            LinksPersistInfo = new LinksInfo();
-            ItemLinks = new BarItemLinkCollection(LinksPersistInfo);
-            LinksPersistInfo.Changed += (s, e) => RefillViews();
+            LinksPersistInfo.Changed += (s, e) =>
+            {
+                foreach (ToolStripDropDownItem v in Views.OfType<ToolStripDropDownItem>().ToList()) LinkBuilder.Fill(v.DropDownItems, LinksPersistInfo, true, 1);
+            };
         }
 
-        public BarSubItem(BarManager manager, string caption) : this()
-        {
-            Caption = caption;
-            if (manager != null) manager.Items.Add(this);
-        }
-
-        public LinksInfo LinksPersistInfo { get; private set; }
-        public BarItemLinkCollection ItemLinks { get; private set; }
-        public BarItemPaintStyle MenuAppearance { get; set; }
-
-        public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-        public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
-        public void ClearLinks() { ItemLinks.Clear(); }
+        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+        public BarItemLink AddItem(BarItem item) => LinksInfo.AddLink(LinksPersistInfo, item);
 
         protected override ToolStripItem CreateToolItem(bool inMenu, BarItemLink link, int depth)
         {
@@ -347,203 +200,100 @@ namespace DevExpress.XtraBars
             item.DropDownOpening += (s, e) => RaiseClick(link);
             return item;
         }
-
-        private void RefillViews()
-        {
-            foreach (ToolStripItem v in Views.ToArray())
-            {
-                var dropDown = v as ToolStripDropDownItem;
-                if (dropDown != null) LinkBuilder.Fill(dropDown.DropDownItems, LinksPersistInfo, true, 1);
-            }
-        }
     }
 
     public partial class BarOptions
     {
         public bool AllowQuickCustomization { get; set; } = true;
-        public bool AllowDelete { get; set; }
-        public bool AllowRename { get; set; }
         public bool DrawDragBorder { get; set; } = true;
-        public bool DrawBorder { get; set; } = true;
-        public bool DrawSizeGrip { get; set; }
         public bool UseWholeRow { get; set; }
         public bool MultiLine { get; set; }
-        public bool DisableClose { get; set; }
-        public bool DisableCustomization { get; set; }
-        public bool RotateWhenVertical { get; set; } = true;
-        public bool Hidden { get; set; }
+        public bool DrawSizeGrip { get; set; }
     }
 
-    /// <summary>A toolbar: shown as a ToolStrip in the manager's dock control for its DockStyle.</summary>
+    // A toolbar, shown as a ToolStrip in the manager's dock control for its DockStyle.
     public partial class Bar
     {
-        private bool visible = true;
+        public Bar() { LinksPersistInfo.Changed += (s, e) => Manager?.Rebuild(); }
 
-        public Bar()
-        {
-            OptionsBar = new BarOptions();
-            LinksPersistInfo = new LinksInfo();
-            ItemLinks = new BarItemLinkCollection(LinksPersistInfo);
-            LinksPersistInfo.Changed += (s, e) => { if (Manager != null) Manager.Rebuild(); };
-        }
-
-        public Bar(BarManager manager) : this() { if (manager != null) manager.Bars.Add(this); }
-        public Bar(BarManager manager, string name) : this(manager) { BarName = name; Text = name; }
+        public Bar(BarManager manager, string name) : this() { BarName = Text = name; manager?.Bars.Add(this); }
 
         public string BarName { get; set; } = "";
         public string Text { get; set; } = "";
         public int DockCol { get; set; }
         public int DockRow { get; set; }
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
-        public Point FloatLocation { get; set; }
-        public Size FloatSize { get; set; }
         public int Offset { get; set; }
-        public BarOptions OptionsBar { get; private set; }
-        public LinksInfo LinksPersistInfo { get; private set; }
-        public BarItemLinkCollection ItemLinks { get; private set; }
+        public bool Visible { get; set; } = true;
+        public BarOptions OptionsBar { get; } = new BarOptions();
+        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarManager Manager { get; internal set; }
-        public bool Visible { get { return visible; } set { visible = value; if (Strip != null) Strip.Visible = value; } }
-        public bool IsMainMenu { get { return Manager != null && Manager.MainMenu == this; } }
-        public bool IsStatusBar { get { return Manager != null && Manager.StatusBar == this; } }
 
-        /// <summary>The ToolStrip that shows this bar (null until the manager's form is known).</summary>
+        // The ToolStrip that shows the bar (null until the manager has a form).
         public ToolStrip Strip { get; private set; }
 
-        public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-        public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
-        public void ClearLinks() { ItemLinks.Clear(); }
+        public BarItemLink AddItem(BarItem item) => LinksInfo.AddLink(LinksPersistInfo, item);
 
         internal ToolStrip Build()
         {
-            if (Strip == null)
-            {
-                Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Stretch = true, Name = string.IsNullOrEmpty(BarName) ? "bar" : BarName };
-            }
+            Strip = Strip ?? new BarStrip { GripStyle = ToolStripGripStyle.Hidden, Name = BarName };
             bool vertical = DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right;
             Strip.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
-            Strip.Dock = vertical ? (DockStyle == BarDockStyle.Left ? System.Windows.Forms.DockStyle.Left : System.Windows.Forms.DockStyle.Right)
+            Strip.Dock = DockStyle == BarDockStyle.Left ? System.Windows.Forms.DockStyle.Left : DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Right
                 : DockStyle == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom : System.Windows.Forms.DockStyle.Top;
-            Strip.SuspendLayout();
             LinkBuilder.Fill(Strip.Items, LinksPersistInfo, false, 0);
-            Strip.ResumeLayout();
-            Strip.Visible = visible;
+            Strip.Visible = Visible;
             return Strip;
         }
     }
 
-    public partial class Bars : IEnumerable<Bar>
+    // A bar's ToolStrip; it paints the badges of its items after the items.
+    internal sealed class BarStrip : ToolStrip, IAdornerHost
     {
-        private readonly BarManager owner;
-        private readonly List<Bar> items = new List<Bar>();
+        public event PaintEventHandler PaintAdorners;
 
-        internal Bars(BarManager owner) { this.owner = owner; }
-
-        public int Count { get { return items.Count; } }
-        public Bar this[int index] { get { return items[index]; } }
-        public Bar this[string barName] { get { return items.FirstOrDefault(b => b.BarName == barName); } }
-
-        public int Add(Bar bar)
+        protected override void OnPaint(PaintEventArgs e)
         {
-            if (!items.Contains(bar)) { items.Add(bar); bar.Manager = owner; }
-            owner.Rebuild();
-            return items.IndexOf(bar);
+            base.OnPaint(e);
+            PaintAdorners?.Invoke(this, e);
         }
-
-        public void AddRange(Bar[] bars)
-        {
-            foreach (Bar b in bars) if (!items.Contains(b)) { items.Add(b); b.Manager = owner; }
-            owner.Rebuild();
-        }
-
-        public void Remove(Bar bar)
-        {
-            if (!items.Remove(bar)) return;
-            if (bar.Strip != null && bar.Strip.Parent != null) bar.Strip.Parent.Controls.Remove(bar.Strip);
-            bar.Manager = null;
-        }
-
-        public IEnumerator<Bar> GetEnumerator() { return items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    public partial class BarItems : IEnumerable<BarItem>
+    public partial class Bars : NotifyingCollection<Bar>
     {
         private readonly BarManager owner;
-        private readonly List<BarItem> items = new List<BarItem>();
+        internal Bars(BarManager owner) { this.owner = owner; Changed += (s, e) => owner.Rebuild(); }
+        protected override void OnAdded(Bar item) => item.Manager = owner;
+        protected override void OnRemoved(Bar item) { item.Strip?.Parent?.Controls.Remove(item.Strip); item.Manager = null; }
+    }
 
+    public partial class BarItems : NotifyingCollection<BarItem>
+    {
+        private readonly BarManager owner;
         internal BarItems(BarManager owner) { this.owner = owner; }
-
-        public int Count { get { return items.Count; } }
-        public BarItem this[int index] { get { return items[index]; } }
-        public BarItem this[string name] { get { return items.FirstOrDefault(i => i.Name == name); } }
-
-        public int Add(BarItem item)
-        {
-            if (!items.Contains(item))
-            {
-                items.Add(item);
-                item.Manager = owner;
-                if (item.Id == 0) item.Id = owner.GetNewItemId();
-            }
-            return items.IndexOf(item);
-        }
-
-        public void AddRange(BarItem[] range) { foreach (BarItem i in range) if (!items.Contains(i)) { items.Add(i); i.Manager = owner; } }
-        public void Remove(BarItem item) { if (items.Remove(item)) item.Manager = null; }
-        public bool Contains(BarItem item) { return items.Contains(item); }
-
-        public IEnumerator<BarItem> GetEnumerator() { return items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
+        protected override void OnAdded(BarItem item) => item.Manager = owner;
     }
 
-    /// <summary>Area at one side of the form where the manager puts the bars docked there.</summary>
+    // The area at one side of the form where the manager puts the bars docked there.
     public partial class BarDockControl : Control
     {
         private BarManager manager;
-
         public BarDockControl() { CausesValidation = false; }
-
-        public BarManager Manager
-        {
-            get { return manager; }
-            set
-            {
-                manager = value;
-                if (value != null) value.DockControls.Add(this);
-            }
-        }
+        public BarManager Manager { get => manager; set { manager = value; if (value != null && !value.DockControls.Contains(this)) value.DockControls.Add(this); } }
     }
 
-    public partial class BarDockControls : IEnumerable<BarDockControl>
+    public partial class BarDockControls : NotifyingCollection<BarDockControl>
     {
         private readonly BarManager owner;
-        private readonly List<BarDockControl> items = new List<BarDockControl>();
-
-        internal BarDockControls(BarManager owner) { this.owner = owner; }
-
-        public int Count { get { return items.Count; } }
-        public BarDockControl this[int index] { get { return items[index]; } }
-
-        public void Add(BarDockControl control)
-        {
-            if (control == null || items.Contains(control)) return;
-            items.Add(control);
-            if (control.Manager != owner) control.Manager = owner;
-            owner.Rebuild();
-        }
-
-        public void AddRange(BarDockControl[] controls) { foreach (BarDockControl c in controls) Add(c); }
-
-        public IEnumerator<BarDockControl> GetEnumerator() { return items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
+        internal BarDockControls(BarManager owner) { this.owner = owner; Changed += (s, e) => owner.Rebuild(); }
+        protected override void OnAdded(BarDockControl item) { if (item.Manager != owner) item.Manager = owner; }
     }
 
-    /// <summary>Owns the bars and items of a form and shows the bars on it.</summary>
+    // Owns the bars and items of a form and shows the bars on it.
     public partial class BarManager : Component, ISupportInitialize, IDXMenuManager
     {
         private Control form;
         private int initCount;
-        private int maxItemId;
 
         public BarManager()
         {
@@ -552,175 +302,96 @@ namespace DevExpress.XtraBars
             DockControls = new BarDockControls(this);
         }
 
-        public BarManager(IContainer container) : this() { if (container != null) container.Add(this); }
+        public BarManager(IContainer container) : this() { container?.Add(this); }
 
         public event ItemClickEventHandler ItemClick;
 
-        public Bars Bars { get; private set; }
-        public BarItems Items { get; private set; }
-        public BarDockControls DockControls { get; private set; }
+        public Bars Bars { get; }
+        public BarItems Items { get; }
+        public BarDockControls DockControls { get; }
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
+        public int MaxItemId { get; set; }
         public object Images { get; set; }
-        public object LargeImages { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowShowToolbarsPopup { get; set; } = true;
-        public bool ShowFullMenus { get; set; }
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
-        public object Controller { get; set; }
+        public Control Form { get => form; set { form = value; Rebuild(); } }
 
-        public int MaxItemId
-        {
-            get { return Math.Max(maxItemId, Items.Count == 0 ? 0 : Items.Max(i => i.Id) + 1); }
-            set { maxItemId = value; }
-        }
+        public void BeginInit() => initCount++;
+        public void EndInit() { if (initCount > 0) initCount--; Rebuild(); }
 
-        public Control Form
-        {
-            get { return form; }
-            set { form = value; Rebuild(); }
-        }
+        internal void RaiseItemClick(ItemClickEventArgs e) => ItemClick?.Invoke(this, e);
 
-        public void BeginInit() { initCount++; }
-
-        public void EndInit()
-        {
-            if (initCount > 0) initCount--;
-            Rebuild();
-        }
-
-        public int GetNewItemId() { int id = MaxItemId; maxItemId = id + 1; return id; }
-
-        internal void RaiseItemClick(ItemClickEventArgs e)
-        {
-            var h = ItemClick;
-            if (h != null) h(this, e);
-        }
-
-        /// <summary>Builds a ToolStrip per bar and puts it in the dock control for its side (or on the form).</summary>
+        // Builds a ToolStrip per bar and puts it into the dock control of its side (else onto the form).
         internal void Rebuild()
         {
             if (initCount > 0 || form == null) return;
-            var hosts = new Dictionary<Control, List<Bar>>();
-            foreach (Bar bar in Bars)
+            var docked = Bars.Where(b => b.DockStyle != BarDockStyle.None && b.DockStyle != BarDockStyle.Standalone).ToList();
+            docked.ForEach(b => b.Build());
+            foreach (IGrouping<Control, Bar> side in docked.GroupBy(b => (Control)DockControls.FirstOrDefault(d => d.Dock == b.Strip.Dock && !d.IsDisposed) ?? form))
             {
-                bar.Build();
-                if (bar.DockStyle == BarDockStyle.None || bar.DockStyle == BarDockStyle.Standalone) continue;
-                DockStyle dock = bar.Strip.Dock;
-                Control host = DockControls.FirstOrDefault(d => d.Dock == dock && !d.IsDisposed) ?? form;
-                List<Bar> list;
-                if (!hosts.TryGetValue(host, out list)) hosts[host] = list = new List<Bar>();
-                list.Add(bar);
-            }
-            foreach (KeyValuePair<Control, List<Bar>> pair in hosts)
-            {
-                Control host = pair.Key;
+                Control host = side.Key;
                 host.SuspendLayout();
-                foreach (Bar bar in pair.Value.OrderByDescending(b => b.DockRow).ThenByDescending(b => b.DockCol))
+                foreach (Bar bar in side.OrderByDescending(b => b.DockRow).ThenByDescending(b => b.DockCol))
                 {
                     if (bar.Strip.Parent != host) host.Controls.Add(bar.Strip);
                     bar.Strip.SendToBack();
                 }
                 host.ResumeLayout(true);
-                var dockControl = host as BarDockControl;
-                if (dockControl == null) continue;
-                int size = 0;
-                foreach (Bar bar in pair.Value)
-                {
-                    if (!bar.Visible) continue;
-                    Size preferred = bar.Strip.PreferredSize;
-                    size += dockControl.Dock == DockStyle.Left || dockControl.Dock == DockStyle.Right ? preferred.Width : preferred.Height;
-                }
-                if (dockControl.Dock == DockStyle.Left || dockControl.Dock == DockStyle.Right) dockControl.Width = size;
-                else dockControl.Height = size;
+                if (!(host is BarDockControl dock)) continue;
+                bool vertical = dock.Dock == DockStyle.Left || dock.Dock == DockStyle.Right;
+                int size = side.Where(b => b.Visible).Sum(b => vertical ? b.Strip.PreferredSize.Width : b.Strip.PreferredSize.Height);
+                if (vertical) dock.Width = size;
+                else dock.Height = size;
             }
         }
     }
 
-    /// <summary>A context menu of item links, shown at a screen point.</summary>
+    // A context menu of item links, shown at a screen point.
     public partial class PopupMenu : Component, ISupportInitialize
     {
-        private ContextMenuStrip menu;
         private bool dirty = true;
 
-        public PopupMenu()
-        {
-            LinksPersistInfo = new LinksInfo();
-            ItemLinks = new BarItemLinkCollection(LinksPersistInfo);
-            LinksPersistInfo.Changed += (s, e) => dirty = true;
-        }
+        public PopupMenu() { LinksPersistInfo.Changed += (s, e) => dirty = true; }
 
-        public PopupMenu(IContainer container) : this() { if (container != null) container.Add(this); }
-        public PopupMenu(BarManager manager) : this() { Manager = manager; }
+        public PopupMenu(IContainer container) : this() { container?.Add(this); }
 
-        public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
 
-        public LinksInfo LinksPersistInfo { get; private set; }
-        public BarItemLinkCollection ItemLinks { get; private set; }
+        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarManager Manager { get; set; }
         public string Name { get; set; } = "";
-        public string MenuCaption { get; set; }
-        public bool ShowCaption { get; set; }
-        public bool Opened { get { return menu != null && menu.Visible; } }
-        public bool Visible { get { return Opened; } }
+        public bool Opened => DisplayMenu?.Visible == true;
 
-        /// <summary>The ContextMenuStrip the menu is shown as (null before the first ShowPopup).</summary>
-        public ContextMenuStrip DisplayMenu { get { return menu; } }
+        // The ContextMenuStrip the menu shows as (null before the first ShowPopup).
+        public ContextMenuStrip DisplayMenu { get; private set; }
 
-        public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-        public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
-        public void ClearLinks() { ItemLinks.Clear(); }
-
+        public BarItemLink AddItem(BarItem item) => LinksInfo.AddLink(LinksPersistInfo, item);
         public void BeginInit() { }
-        public void EndInit() { dirty = true; }
-
-        public void ShowPopup(BarManager manager, Point screenPoint)
-        {
-            if (manager != null) Manager = manager;
-            ShowPopup(screenPoint);
-        }
+        public void EndInit() => dirty = true;
 
         public void ShowPopup(Point screenPoint)
         {
-            var before = BeforePopup;
-            if (before != null)
+            if (DisplayMenu == null)
             {
-                var e = new CancelEventArgs();
-                before(this, e);
-                if (e.Cancel) return;
+                DisplayMenu = new ContextMenuStrip();
+                DisplayMenu.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             }
-            if (menu == null)
-            {
-                menu = new ContextMenuStrip();
-                menu.Closed += (s, e) => { var h = CloseUp; if (h != null) h(this, EventArgs.Empty); };
-            }
-            if (dirty)
-            {
-                LinkBuilder.Fill(menu.Items, LinksPersistInfo, true, 0);
-                dirty = false;
-            }
-            try { menu.Show(screenPoint); }
+            if (dirty) LinkBuilder.Fill(DisplayMenu.Items, LinksPersistInfo, true, 0);
+            dirty = false;
+            try { DisplayMenu.Show(screenPoint); }
             catch (Exception) { }
-            var popup = Popup;
-            if (popup != null) popup(this, EventArgs.Empty);
+            Popup?.Invoke(this, EventArgs.Empty);
         }
 
-        public void HidePopup()
-        {
-            if (menu != null && menu.Visible) menu.Close();
-        }
+        public void ShowPopup(BarManager manager, Point screenPoint) { Manager = manager ?? Manager; ShowPopup(screenPoint); }
+        public void HidePopup() { if (Opened) DisplayMenu.Close(); }
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && menu != null)
-            {
-                LinkBuilder.Forget(menu.Items);
-                menu.Dispose();
-                menu = null;
-            }
+            if (disposing && DisplayMenu != null) { LinkBuilder.Forget(DisplayMenu.Items); DisplayMenu.Dispose(); DisplayMenu = null; }
             base.Dispose(disposing);
         }
     }
