@@ -462,6 +462,39 @@ namespace DalteVel
             }
         }
 
+        DataTable pqf_table = new DataTable();
+
+        private async void response_update(String q, String price, String supplier)
+        {
+            await @global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pid, new JObject(new JProperty("quotation", q), new JProperty("updated_by", @global.name)));
+            await @global.client.GetAsync("PPD/Delete?pr_item_id=" + pid);
+            await @global.client.PostAsJsonAsync("PPD", new JObject(
+                        new JProperty("pr_item_id", pid),
+                        new JProperty("method", cmbmethod.Text),
+                        new JProperty("ppd_qty", txtcommitedqty.Text),
+                        new JProperty("committed_date", DateTime.Parse(dtecdate.Text).ToString("yyyy-MM-dd")),
+                        new JProperty("supplier", supplier),
+                        new JProperty("unit_price", price),
+                        new JProperty("total_price", lbltotal.Text),
+                        new JProperty("status", "Pending")));
+            if (cmbmethod1.Text != "-Select-")
+            {
+                await @global.client.PostAsJsonAsync("PPD", new JObject(
+                        new JProperty("pr_item_id", pid),
+                        new JProperty("method", cmbmethod1.Text),
+                        new JProperty("ppd_qty", txtcommitedqty1.Text),
+                        new JProperty("committed_date", DateTime.Parse(dtecdate1.Text).ToString("yyyy-MM-dd")),
+                        new JProperty("supplier", lookSupplier1.Text),
+                        new JProperty("unit_price", txtunitprice1.Text),
+                        new JProperty("total_price", lbltotal1.Text),
+                        new JProperty("status", "Pending")));
+            }
+            await @global.client.PutAsJsonAsync("PRItems/Status?id=" + pid, new JObject(new JProperty("status", "PR Reviewed")));
+            new pr_history(pr, lbldesc.Text + " - Updated", @global.name).Post("");
+            MessageBox.Show(lbldesc.Text + " Updated!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            Close();
+        }
+
         private void repositoryItemButtonEdit1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
         }

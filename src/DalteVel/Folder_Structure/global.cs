@@ -4,7 +4,7 @@ using System.Net.Http;
 
 namespace DalteVel
 {
-    class global
+    partial class global
     {
         public static string version = "22.1";
         public static string title = "Spareparts and Purchasing System";

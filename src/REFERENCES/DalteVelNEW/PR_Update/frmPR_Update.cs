@@ -240,7 +240,7 @@ namespace DalteVel.PR_Update
         }
         private async void cmbmethod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            dtsupplier = new DataTable();
+            dtsupplier = new DataTable { Columns = { "supplier_id", "supplier_name" } };
             if (cmbmethod.Text == "PCF-Local")
             {
 
@@ -248,7 +248,7 @@ namespace DalteVel.PR_Update
                 cmbmethod1.Properties.Items.Add("PO");
                 try
                 {
-                    dtsupplier = new DataTable();
+                    dtsupplier = new DataTable { Columns = { "supplier_id", "supplier_name" } };
 
                     lookSupplier.Properties.DataSource = null;
                     lookSupplier.Properties.DataSource = dtsupplier;
@@ -406,12 +406,12 @@ namespace DalteVel.PR_Update
 
         private async void cmbmethod1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            dtsupplier1 = new DataTable();
+            dtsupplier1 = new DataTable { Columns = { "supplier_id", "supplier_name" } };
             if (cmbmethod1.Text == "PCF-Local")
             {
                 try
                 {
-                    dtsupplier1 = new DataTable();
+                    dtsupplier1 = new DataTable { Columns = { "supplier_id", "supplier_name" } };
                     lookSupplier1.Properties.DataSource = null;
                     lookSupplier1.Properties.DataSource = dtsupplier1;
                     lookSupplier1.Properties.DisplayMember = "supplier_name";
@@ -586,180 +586,10 @@ namespace DalteVel.PR_Update
 
                 if (!error)
                 {
-                    DialogResult add = MessageBox.Show("Are you sure you want to update this item?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (add == DialogResult.Yes)
-                    {
-                        update_code();
-                    }
+                    simpleButton2_Click(sender, e);
                 }
             }
         }
-        public async void update_code()
-        {
-            PR_Item_Details_Class pr_item_class = new PR_Item_Details_Class();
-            pr_item_class.get_pr_item_details(pr_item_id);
-
-            string get_srs_status = "";
-            using (ctsms_dbEntities ctsms = new ctsms_dbEntities())
-            {
-                var get_srs = ctsms.sys_srs_transaction_items.Where(b => b.sys_id == pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString()).FirstOrDefault();
-                get_srs_status = get_srs.bac_supply_status;
-
-                var get_srs_attachment = ctsms.sys_srs_attachment.Where(b => b.sys_id == pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString()).ToList();
-                foreach(var attach in get_srs_attachment)
-                {
-                    global.storageClient.DeleteObject(global.bucketName, "srs_attachment/" + attach.sc_no_attachment_gcp_name);
-                }
-
-                ctsms.sys_srs_attachment.RemoveRange(get_srs_attachment);
-                ctsms.SaveChanges();
-            }
-
-            if(get_srs_status == "WIRA-NS Project")
-            {
-                var contents1 =  await global.client.GetAsync("SrsAttachment/GetAttachmentByGroupCode?group_code=" + pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString());
-                var result1 =  await contents1.Content.ReadAsStringAsync();
-                var attachment_data1 = JsonConvert.DeserializeObject<DataTable>(result1);
-                foreach(DataRow attachment_row in attachment_data1.Rows)
-                {
-                    global.storageClient.DeleteObject(global.bucketName, "srs_attachment/" + attachment_row["sc_no_attachment_gcp_name"]);
-                }
-                await global.client.GetAsync("SrsAttachment/DeleteSrsAttachment?group_code=" + pr_item_class.dt_pr_item_details.Rows[0]["pr_item_sys_id"].ToString());
-              
-            }
-
-
-            if(get_srs_status != "WIRA-NS Project")
-            {
-                update_filter();
-            }
-            else
-            {
-                await global.client.GetAsync("PRUpdate/Negotiation?i=" + pr_item_id + "&method=" + cmbmethod.Text + "&cqty=" + txtcommitedqty.Text + "&date_needed=" + Convert.ToDateTime(dtecdate.Text).ToString("s") + "&supplier=" + lookSupplier.Text + "&unit_cost=" + txtunitprice.Text + "&total=" + lbltotal.Text + "&method1=" + cmbmethod1.Text + "&cqty1=" + txtcommitedqty1.Text + "&date_needed1=" + Convert.ToDateTime(dtecdate1.Text).ToString("s") + "&supplier1=" + lookSupplier1.Text + "&unit_cost1=" + txtunitprice1.Text + "&total1=" + lbltotal1.Text + "&qtt_path=" + qoutation_path + "&qtt_name=" + quotation_name + "&i_r=" + rtxtremarks.Text);
-            }
-
-            try
-            {                
-                
-                update_filter1();
-
-                DateTime cdate = DateTime.Now;
-                pr_update.NewParameterValues();
-                pr_update.pr_details(pr_no);
-                DataTable pr_dt = pr_update.DT_Items;
-                string total = "";
-                foreach (DataRow row in pr_dt.Rows)
-                {
-                    total = row["total_cost"].ToString();
-                }
-
-                if (total != "0")
-                {
-
-                    await global.client.GetAsync("PRUpdate/Post?pr_status=F&pr_no=" + pr_no + "&user_id=" + global.user_id + "&c_date=" + cdate.ToString("s") + "&i_r=" + rtxtremarks.Text);
-                }
-                else
-                {
-                    await global.client.GetAsync("PRUpdate/Post?pr_status=V&pr_no=" + pr_no + "&user_id=" + global.user_id + "&c_date=" + cdate.ToString("s") + "&i_r=" + rtxtremarks.Text);
-                }
-
-                
-                string cpw = "";
-
-
-                var result2 =  DT_Manager;
-                var cost_code = result2;
-                    foreach (DataRow row in cost_code.Rows)
-                    {
-                        cpw = row["cpw"].ToString();
-                    }
-
-                var result3 =  DT_Manager;
-                var cost_code2 = result3;
-                if (cpw == "3005904" || cost_code2.Rows.Count != 0)
-                {
-                        DataTable total_amount = new DataTable();
-                        if(pr_dt.Rows[0]["pr_type"].ToString() == "SPR" || pr_dt.Rows[0]["pr_type"].ToString() == "FA")
-                        {
-                            await pr_general_manager(pr_no);
-                   
-                        }
-
-                    var post_result5 =  DT_Total_Amount_Direct_Negotiation;
-                        total_amount = post_result5;
-
-                        string total_amount_direct_nego = "";
-                        foreach (DataRow row in total_amount.Rows)
-                        {
-                            total_amount_direct_nego = row["total_price"].ToString();
-                        }
-
-                        if (double.Parse(total_amount_direct_nego) >= 100000 && pr_dt.Rows[0]["pr_type"].ToString() == "PS")
-                        {
-                            await pr_senior_manager(pr_no);
-                        }
-
-                        if (double.Parse(total_amount_direct_nego) >= 500000 && pr_dt.Rows[0]["pr_type"].ToString() == "SPR")
-                        {
-                            await pr_senior_manager(pr_no);
-                        }
-
-                    }//if cpw == 3005904
-                    else
-                    {
-
-                    var post_result6 =  DT_Total_Amount_Direct_Negotiation;
-                        DataTable total_amount = post_result6;
-
-                        string total_amount_direct_nego = "";
-                        foreach (DataRow row in total_amount.Rows)
-                        {
-                            total_amount_direct_nego = row["total_price"].ToString();
-                        }
-
-                        if (double.Parse(total_amount_direct_nego) >= 100000 && pr_dt.Rows[0]["pr_type"].ToString() == "PS")
-                        {
-                            await pr_senior_manager(pr_no);
-                        }
-
-                        if (double.Parse(total_amount_direct_nego) >= 500000 && pr_dt.Rows[0]["pr_type"].ToString() == "SPR")
-                        {
-                            await pr_senior_manager(pr_no);
-                        }
-                    }
-                if (pr_dt.Rows[0]["pr_type"].ToString() == "New")
-                {
-                    MessageBox.Show("New Item has been added. Please Ensure that the supplier of this item is registered.", global.title, MessageBoxButtons.OK, MessageBoxIcon.Question);
-                }
-                MessageBox.Show("Item code successfully updated!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    pr_update.Reload(pr_no);
-                    this.counter = 0;
-                    tableLayoutPanel5.Visible = false;
-                    tableLayoutPanel17.Visible = false;
-                    tableLayoutPanel18.Visible = false;
-                    tableLayoutPanel24.Visible = false;
-                    tableLayoutPanel19.Visible = false;
-                    tableLayoutPanel20.Visible = false;
-                    tableLayoutPanel21.Visible = false;
-                    tableLayoutPanel22.Visible = false;
-                    txttno.Visible = true;
-                    txtquotation.Visible = false;
-                    rtxtpremarks.Visible = true;
-                    labelControl30.Visible = true;
-                    labelControl32.Visible = false;
-                    txttno.Text = "";
-                    rtxtremarks.Text = "";
-                    this.FormClosing -= new FormClosingEventHandler(this.FormClosingg);
-                    Close();
-
-            }
-            catch (Exception r)
-            {
-                MessageBox.Show(r.Message);
-            }
-
-        }
-
         private void simpleButton1_Click(object sender, EventArgs e)
         {
 
