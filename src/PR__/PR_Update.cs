@@ -480,7 +480,7 @@ namespace DalteVel.PR_Update
             postData.Add("ext_name", Ext);
             postData.Add("gcp_name", GCP_Name);
 
-            await global.client.PostAsJsonAsync("PRAttachment", postData);
+            get_data.postData("PRAttachment", postData);
         }
 
         public DataTable Attachment_List(string PR_Item_ID)

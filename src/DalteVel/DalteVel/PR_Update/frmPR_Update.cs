@@ -78,7 +78,7 @@ namespace DalteVel.PR_Update
 
 
                 pr_update.PPD_Data(pr_item_id);
-                cmbmethod.Text = pr_update.Method;
+                cmbmethod.Text = pr_update.Method ?? "-Select-";
                 lookSupplier.Properties.DisplayMember = "Supplier Name";
                 lookSupplier.Properties.ValueMember = "Supplier Name";
 
@@ -87,7 +87,7 @@ namespace DalteVel.PR_Update
                 lookSupplier.EditValue = pr_update.PPD_Supplier;
                 txtunitprice.Text = pr_update.Unit_Price;
 
-                cmbmethod1.Text = pr_update.Method1;
+                cmbmethod1.Text = pr_update.Method1 ?? "-Select-";
                 lookSupplier1.Properties.DisplayMember = "Supplier Name";
                 lookSupplier1.Properties.ValueMember = "Supplier Name";
                 txtcommitedqty1.Text = pr_update.Committed_Qty1;

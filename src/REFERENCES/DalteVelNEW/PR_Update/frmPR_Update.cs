@@ -256,7 +256,7 @@ namespace DalteVel.PR_Update
                     lookSupplier.Properties.ValueMember = "supplier_id";
                     tableLayoutPanel21.Visible = true;
                     txtunitprice.Text = "";
-                    txtunitprice.Visible = false;
+                    txtunitprice.Visible = true;
                 }
                 catch (Exception r)
                 {
@@ -418,7 +418,7 @@ namespace DalteVel.PR_Update
                     lookSupplier1.Properties.ValueMember = "supplier_id";
                     tableLayoutPanel22.Visible = true;
                     txtunitprice1.Text = "";
-                    txtunitprice1.Visible = false;
+                    txtunitprice1.Visible = true;
                 }
                 catch (Exception r)
                 {
