@@ -121,9 +121,6 @@ namespace DalteVel
             this.btnUpdate});
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.SetColumnSpan(this.tableLayoutPanel20, 4);
-            this.tableLayoutPanel1.SetColumnSpan(this.tableLayoutPanel22, 4);
-            this.tableLayoutPanel1.SetColumnSpan(this.gridControl2, 4);
             // 
             // lblprno
             // 

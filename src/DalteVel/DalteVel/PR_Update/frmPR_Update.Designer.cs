@@ -409,6 +409,7 @@ namespace DalteVel.PR_Update
             "-Select-",
             "PO",
             "PCF-Local"});
+            this.cmbmethod.SelectedIndexChanged += new System.EventHandler(this.cmbmethod_SelectedIndexChanged);
             // 
             // labelControl27
             // 
@@ -418,6 +419,10 @@ namespace DalteVel.PR_Update
             // txtcommitedqty
             // 
             this.txtcommitedqty.Name = "txtcommitedqty";
+            this.txtcommitedqty.EditValueChanged += new System.EventHandler(this.txtcommitedqty_EditValueChanged);
+            this.txtcommitedqty.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtcommitedqty_KeyDown);
+            this.txtcommitedqty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtcommitedqty_KeyPress);
+            this.txtcommitedqty.Leave += new System.EventHandler(this.txtcommitedqty_Leave);
             // 
             // labelControl16
             // 
@@ -453,6 +458,7 @@ namespace DalteVel.PR_Update
             this.lookSupplier.Properties.NullText = "-Select-";
             this.lookSupplier.Properties.PopupView = this.searchLookUpEdit1View;
             this.lookSupplier.Size = new System.Drawing.Size(200, 20);
+            this.lookSupplier.EditValueChanged += new System.EventHandler(this.lookSupplier_EditValueChanged);
             // 
             // searchLookUpEdit1View
             // 
@@ -483,6 +489,9 @@ namespace DalteVel.PR_Update
             // txtunitprice
             // 
             this.txtunitprice.Name = "txtunitprice";
+            this.txtunitprice.EditValueChanged += new System.EventHandler(this.txtunitprice_EditValueChanged);
+            this.txtunitprice.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtunitprice_KeyDown);
+            this.txtunitprice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtunitprice_KeyPress);
             // 
             // labelControl23
             // 
@@ -517,6 +526,8 @@ namespace DalteVel.PR_Update
             // 
             this.cmbmethod1.EditValue = "-Select-";
             this.cmbmethod1.Name = "cmbmethod1";
+            this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.cmbmethod1_SelectedIndexChanged);
+            this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.frmPR_Update_Load_1);
             // 
             // labelControl18
             // 
@@ -526,6 +537,10 @@ namespace DalteVel.PR_Update
             // txtcommitedqty1
             // 
             this.txtcommitedqty1.Name = "txtcommitedqty1";
+            this.txtcommitedqty1.EditValueChanged += new System.EventHandler(this.txtcommitedqty1_EditValueChanged);
+            this.txtcommitedqty1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtcommitedqty1_KeyDown);
+            this.txtcommitedqty1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtcommitedqty1_KeyPress);
+            this.txtcommitedqty1.Leave += new System.EventHandler(this.txtcommitedqty1_Leave);
             // 
             // labelControl19
             // 
@@ -591,6 +606,9 @@ namespace DalteVel.PR_Update
             // txtunitprice1
             // 
             this.txtunitprice1.Name = "txtunitprice1";
+            this.txtunitprice1.EditValueChanged += new System.EventHandler(this.txtunitprice1_EditValueChanged);
+            this.txtunitprice1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtunitprice1_KeyDown);
+            this.txtunitprice1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtunitprice1_KeyPress);
             // 
             // labelControl31
             // 
@@ -622,6 +640,7 @@ namespace DalteVel.PR_Update
             // 
             this.txtquotation.Name = "txtquotation";
             this.txtquotation.Size = new System.Drawing.Size(300, 20);
+            this.txtquotation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.txtquotation_ButtonClick);
             // 
             // labelControl33
             // 
@@ -641,6 +660,8 @@ namespace DalteVel.PR_Update
             this.gridControl2.UseEmbeddedNavigator = true;
             this.gridControl2.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView2});
+            this.gridControl2.EmbeddedNavigator.ButtonClick += new DevExpress.XtraEditors.NavigatorButtonClickEventHandler(this.gridControl2_EmbeddedNavigator_ButtonClick);
+            this.gridControl2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.gridControl2_MouseClick);
             // 
             // gridView2
             // 
@@ -683,11 +704,13 @@ namespace DalteVel.PR_Update
             // 
             this.buttonEdit1.Name = "buttonEdit1";
             this.buttonEdit1.Size = new System.Drawing.Size(250, 20);
+            this.buttonEdit1.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEdit1_ButtonClick);
             // 
             // simpleButton1
             // 
             this.simpleButton1.Name = "simpleButton1";
             this.simpleButton1.Text = "Add";
+            this.simpleButton1.Click += new System.EventHandler(this.simpleButton1_Click);
             // 
             // tableLayoutPanel18
             // 
@@ -703,6 +726,7 @@ namespace DalteVel.PR_Update
             this.btnUpdate.Name = "btnUpdate";
             this.btnUpdate.Size = new System.Drawing.Size(120, 30);
             this.btnUpdate.Text = "Update";
+            this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
             // 
             // barManager1
             // 
@@ -716,12 +740,14 @@ namespace DalteVel.PR_Update
             this.barButtonItem2.Caption = "View";
             this.barButtonItem2.Id = 0;
             this.barButtonItem2.Name = "barButtonItem2";
+            this.barButtonItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem2_ItemClick);
             // 
             // barButtonItem3
             // 
             this.barButtonItem3.Caption = "Remove";
             this.barButtonItem3.Id = 1;
             this.barButtonItem3.Name = "barButtonItem3";
+            this.barButtonItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem3_ItemClick);
             // 
             // popupMenu1
             // 
@@ -743,32 +769,6 @@ namespace DalteVel.PR_Update
             this.Load += new System.EventHandler(this.frmPR_Update_Load);
             this.Load += new System.EventHandler(this.supplier1);
             this.Load += new System.EventHandler(this.frmPR_Update_Load_1);
-            this.cmbmethod.SelectedIndexChanged += new System.EventHandler(this.cmbmethod_SelectedIndexChanged);
-            this.txtcommitedqty.EditValueChanged += new System.EventHandler(this.txtcommitedqty_EditValueChanged);
-            this.txtcommitedqty.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtcommitedqty_KeyDown);
-            this.txtcommitedqty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtcommitedqty_KeyPress);
-            this.txtcommitedqty.Leave += new System.EventHandler(this.txtcommitedqty_Leave);
-            this.lookSupplier.EditValueChanged += new System.EventHandler(this.lookSupplier_EditValueChanged);
-            this.txtunitprice.EditValueChanged += new System.EventHandler(this.txtunitprice_EditValueChanged);
-            this.txtunitprice.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtunitprice_KeyDown);
-            this.txtunitprice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtunitprice_KeyPress);
-            this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.cmbmethod1_SelectedIndexChanged);
-            this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.frmPR_Update_Load_1);
-            this.txtcommitedqty1.EditValueChanged += new System.EventHandler(this.txtcommitedqty1_EditValueChanged);
-            this.txtcommitedqty1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtcommitedqty1_KeyDown);
-            this.txtcommitedqty1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtcommitedqty1_KeyPress);
-            this.txtcommitedqty1.Leave += new System.EventHandler(this.txtcommitedqty1_Leave);
-            this.txtunitprice1.EditValueChanged += new System.EventHandler(this.txtunitprice1_EditValueChanged);
-            this.txtunitprice1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtunitprice1_KeyDown);
-            this.txtunitprice1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtunitprice1_KeyPress);
-            this.txtquotation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.txtquotation_ButtonClick);
-            this.gridControl2.EmbeddedNavigator.ButtonClick += new DevExpress.XtraEditors.NavigatorButtonClickEventHandler(this.gridControl2_EmbeddedNavigator_ButtonClick);
-            this.gridControl2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.gridControl2_MouseClick);
-            this.buttonEdit1.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEdit1_ButtonClick);
-            this.simpleButton1.Click += new System.EventHandler(this.simpleButton1_Click);
-            this.barButtonItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem2_ItemClick);
-            this.barButtonItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem3_ItemClick);
-            this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
             this.ResumeLayout(false);
         }
 
