@@ -117,6 +117,10 @@ namespace DalteVel.PR_Update
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 4;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 24F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 170F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 300F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel1.SetRowSpan(this.groupControl3, 3);
             // 
             // tableLayoutPanel2
@@ -139,7 +143,6 @@ namespace DalteVel.PR_Update
             // 
             // groupControl1
             // 
-            this.groupControl1.AutoSize = true;
             this.groupControl1.Controls.Add(this.tableLayoutPanel3);
             this.groupControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupControl1.Name = "groupControl1";
@@ -242,7 +245,6 @@ namespace DalteVel.PR_Update
             // 
             // groupControl2
             // 
-            this.groupControl2.AutoSize = true;
             this.groupControl2.Controls.Add(this.tableLayoutPanel8);
             this.groupControl2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupControl2.Name = "groupControl2";
