@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Linq;
 using System.Net;
@@ -13,16 +14,15 @@ namespace DalteVel
         [STAThread]
         static void Main()
         {
-            Setup();
+            Setup(ConfigurationManager.AppSettings);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new frmMain());
         }
 
         // Fills global from App.config (there is no login screen in these files) and builds the clients.
-        public static void Setup()
+        public static void Setup(NameValueCollection settings)
         {
-            var settings = ConfigurationManager.AppSettings;
             global.user_id = settings["user_id"];
             global.name = settings["name"];
             global.branch = settings["branch"];
@@ -32,6 +32,7 @@ namespace DalteVel
             global.ipaddress = Dns.GetHostAddresses(Dns.GetHostName()).Where(a => a.AddressFamily == AddressFamily.InterNetwork).Select(a => a.ToString()).DefaultIfEmpty("127.0.0.1").First();
             global.client = new HttpClient { BaseAddress = new Uri(settings["api_url"]) };
             global.sap_client = new HttpClient { BaseAddress = new Uri(settings["sap_url"]) };
+            global.storage_url = settings["storage_url"];
             google_cloud_storage.get_client().Wait();
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
@@ -29,10 +28,11 @@ namespace DalteVel.Tests
         static Host()
         {
             var ready = new ManualResetEvent(false);
+            Control created = null;
             var thread = new Thread(() =>
             {
-                invoker = new Control();
-                invoker.CreateControl();
+                created = new Control();
+                var handle = created.Handle;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) => AnswerMessageBoxes();
                 timer.Start();
@@ -43,6 +43,7 @@ namespace DalteVel.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            invoker = created;
         }
 
         // Runs the body on the UI thread against a fresh server and a fresh start of the program.
@@ -84,19 +85,13 @@ namespace DalteVel.Tests
             File.WriteAllText(Path.Combine(dir, "service-account-key.json"), key.Replace("127.0.0.1:5000", "127.0.0.1:" + port));
             Directory.SetCurrentDirectory(dir);
 
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
             string root = "http://127.0.0.1:" + port + "/";
-            settings["api_url"] = root + "api/";
-            settings["sap_url"] = root + "sap/";
-            settings["storage_url"] = root + "storage/v1/";
-            settings["user_id"] = "1";
-            settings["name"] = "Juan Dela Cruz";
-            settings["branch"] = "Calamba";
-            settings["deptcode"] = "PMED";
-            settings["access"] = "User";
-            settings["access_list"] = "PR Creation,PR Noted,PR Acknowledged,PR Revision,PR Declined,PR Review,PR For Approval,PR HO Approval,PR For PO,PR For PCF,PR Cancel";
-            Program.Setup();
+            Program.Setup(new NameValueCollection
+            {
+                { "api_url", root + "api/" }, { "sap_url", root + "sap/" }, { "storage_url", root + "storage/v1/" },
+                { "user_id", "1" }, { "name", "Juan Dela Cruz" }, { "branch", "Calamba" }, { "deptcode", "PMED" }, { "access", "User" },
+                { "access_list", "PR Creation,PR Noted,PR Acknowledged,PR Revision,PR Declined,PR Review,PR For Approval,PR HO Approval,PR For PO,PR For PCF,PR Cancel" },
+            });
         }
 
         // Pumps the UI thread until the condition holds (async handlers finish this way).

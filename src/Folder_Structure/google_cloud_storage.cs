@@ -14,11 +14,10 @@ namespace DalteVel
                 credential = Google.Apis.Auth.OAuth2.GoogleCredential.FromStream(jsonStream);
             }
             global.bucketName = "dalviria-bucket";
-            string storage_url = System.Configuration.ConfigurationManager.AppSettings["storage_url"];
-            if (string.IsNullOrEmpty(storage_url))
+            if (string.IsNullOrEmpty(global.storage_url))
                 global.storageClient = Google.Cloud.Storage.V1.StorageClient.Create(credential);
             else
-                global.storageClient = new Google.Cloud.Storage.V1.StorageClientBuilder { Credential = credential, BaseUri = storage_url }.Build();
+                global.storageClient = new Google.Cloud.Storage.V1.StorageClientBuilder { Credential = credential, BaseUri = global.storage_url }.Build();
 
             return global.storageClient;
         }

@@ -25,6 +25,7 @@ namespace DalteVel
         public static string close_form;
 
         public static string bucketName;
+        public static string storage_url;
 
         public static Google.Cloud.Storage.V1.StorageClient storageClient;
 

@@ -8,7 +8,7 @@ namespace DalteVel.PR_Update
 {
     public partial class frmPR_Update : XtraForm
     {
-        private async void frmPR_Update_Load(object sender, EventArgs e)
+        private async void supplier1()
         {
             if (cmbmethod.Text == "PO")
             {

@@ -1,0 +1,9 @@
+namespace DalteVel
+{
+    partial class frmPurchasing
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}
