@@ -319,7 +319,7 @@ namespace DalteVel.Incoming
             obj.Add("stock", new_stock);
             api.updateData("ItemStock/Change_Stock?item_id=" + api.data["item_id"].ToString() + "&branch=" + Branch, obj);
 
-            item_history his = new item_history("Incoming Item", api.data["item_id"].ToString(), tno, Delivery_Qty, Reference_No, new_stock.ToString(), global.name, global.deptcode, global.branch);
+            item_history his = new item_history("Incoming Item", api.data["item_id"].ToString(), tno, Delivery_Qty, "0", new_stock.ToString(), global.name, global.deptcode, global.branch);
             his.post();
         }
     }

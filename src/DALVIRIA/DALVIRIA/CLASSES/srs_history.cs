@@ -1,0 +1,28 @@
+using Newtonsoft.Json.Linq;
+using System;
+using System.Net.Http;
+
+namespace DalteVel
+{
+    class srs_history
+    {
+        private String srs_id;
+        private String description;
+
+        public srs_history(String SRS_ID, String Description)
+        {
+            this.srs_id = SRS_ID;
+            this.description = Description;
+        }
+
+        public async void Add(String Status)
+        {
+            var postdata = new JObject();
+            postdata.Add("srs_id", srs_id);
+            postdata.Add("description", description);
+            postdata.Add("status", Status);
+            postdata.Add("user_name", global.name);
+            await @global.client.PostAsJsonAsync("SRSHistory", postdata);
+        }
+    }
+}
