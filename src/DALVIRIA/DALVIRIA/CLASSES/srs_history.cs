@@ -19,8 +19,7 @@ namespace DalteVel
         {
             var postdata = new JObject();
             postdata.Add("srs_id", srs_id);
-            postdata.Add("description", description);
-            postdata.Add("status", Status);
+            postdata.Add("action", description + " - " + Status);
             postdata.Add("user_name", global.name);
             await @global.client.PostAsJsonAsync("SRSHistory", postdata);
         }
