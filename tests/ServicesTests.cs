@@ -120,7 +120,7 @@ namespace DalteVel.Tests
                 string ids = inc.fetch_tno("SP");
                 inc.new_incoming(ids, "", "2", "PCF-" + yy + "-00002", "N/A", "N/A", "OR-1", "JRC Auto Parts", "750", "Partial", "", global.name, "Calamba", "10", "SP", "1");
                 var sp = Host.Rows("IncomingSP").Last();
-                Assert.Equal(new[] { "12", "14" }, new[] { "beg_qty", "end_qty" }.Select(f => sp[f].ToString()));
+                Assert.Equal(new[] { "1", "12", "14" }, new[] { "item_id", "beg_qty", "end_qty" }.Select(f => sp[f].ToString()));
                 inc.update_SP_Stock("1", "Calamba", "2", ids);
                 Assert.Equal(14, inc.New_Stock);
                 Assert.Equal("14", Row("ItemStock", "1")["stock"].ToString());

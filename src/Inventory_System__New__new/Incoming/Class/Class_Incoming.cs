@@ -196,6 +196,7 @@ namespace DalteVel.Incoming
             JObject obj = new JObject();
             obj.Add("incoming_no", incoming_no);
             obj.Add("pr_item_id", pr_item_id);
+            obj.Add("item_id", Item_ID);
             obj.Add("deliver_qty", delivery_qty);
             obj.Add("pcf_po", pcf_po);
             obj.Add("dr_no", dr_no);
