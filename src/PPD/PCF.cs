@@ -52,7 +52,7 @@ namespace DalteVel.PCF
                         dtpcf.Rows.Add(ppd_array[i]["ppd_status"], ppd_array[i]["pcf_entry"],
                     ppd_array[i]["item_description"], ppd_array[i]["ppd_qty"], ppd_array[i]["uom"],
                     ppd_array[i]["est_price"], ppd_array[i]["actual_price"], ppd_array[i]["supplier"],
-                    ppd_array[i]["pr_no"], ppd_array[i]["pcf_id"], ppd_array[i]["pcf_item_id"]);
+                    ppd_array[i]["pr_no"], ppd_array[i]["pcf_id"], ppd_array[i]["pcf_item_id"], ppd_array[i]["ppd_id"], ppd_array[i]["pr_item_id"]);
                     }
                 }
             }
