@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalteVel.Login;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DalteVel.Tests
+{
+    public class Forms6Tests
+    {
+        static readonly string yy = DateTime.Now.ToString("yy");
+
+        static T F<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static JObject Row(string table, object id)
+        {
+            return Host.Rows(table).First(r => r["id"].ToString() == id.ToString());
+        }
+
+        [Fact]
+        public void History_lists_the_PRs_log()
+        {
+            Host.Run(() =>
+            {
+                var form = new frmPR_History { pr_id = "4" };
+                form.Show();
+                var view = F<GridView>(form, "gridView1");
+                Assert.Equal("PR-" + yy + "-00004", F<LabelControl>(form, "lblprno").Text);
+                Assert.Equal(4, view.RowCount);
+                Assert.Equal("Chain sprocket 40B20 - For Revision", view.GetRowCellValue(2, "action"));
+                Assert.Equal("Please revise quantity and specification", view.GetRowCellValue(2, "remarks"));
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void Revision_changes_the_item_and_returns_it_to_PR_Acknowledged()
+        {
+            Host.Run(() =>
+            {
+                var form = new frmPR_Revise { pr_item_id = "8", pr_no = "PR-" + yy + "-00004" };
+                form.Show();
+                Assert.Equal("Please revise quantity and specification", F<MemoEdit>(form, "rtxtremarks").Text);
+                Assert.Equal("1", F<SearchLookUpEdit>(form, "searchLookUpEdit1").EditValue);
+                F<TextEdit>(form, "txtqty").Text = "3";
+                F<MemoEdit>(form, "txtspecification").Text = "Chain sprocket 40B20, hardened teeth";
+                F<SearchLookUpEdit>(form, "searchLookUpEdit1").EditValue = "2";
+                F<SimpleButton>(form, "btnUpdate").PerformClick();
+                Host.WaitFor(() => Row("PRItems", 8)["pr_item_status"].ToString() == "PR Acknowledged"
+                    && Host.Rows("PRHistory").Any(h => h["action"].ToString() == "Chain sprocket 40B20 - Revised"));
+                var item = Row("PRItems", 8);
+                Assert.Equal("3", item["replenish_qty"].ToString());
+                Assert.Equal("2", item["jo_id"].ToString());
+                Assert.Equal("Chain sprocket 40B20, hardened teeth", item["specification"].ToString());
+                Assert.Equal("4", Host.Rows("PRHistory").Last()["pr_id"].ToString());
+                Assert.False(form.Visible);
+            });
+        }
+
+        [Fact]
+        public void Revision_without_quantity_or_unconfirmed_changes_nothing()
+        {
+            Host.Run(() =>
+            {
+                var form = new frmPR_Revise { pr_item_id = "8", pr_no = "PR-" + yy + "-00004" };
+                form.Show();
+                var qty = F<TextEdit>(form, "txtqty");
+                qty.Text = "";
+                F<SimpleButton>(form, "btnUpdate").PerformClick();
+                Assert.Equal("Required field!", qty.ErrorText);
+                qty.Text = "3";
+                Host.Answer = DialogResult.No;
+                F<SimpleButton>(form, "btnUpdate").PerformClick();
+                Host.Pump();
+                Assert.Equal("For Revision", Row("PRItems", 8)["pr_item_status"].ToString());
+                Assert.Equal(16, Host.Rows("PRHistory").Count);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void Proceeding_a_declined_PCF_with_a_line_cancelled_sets_both_statuses_and_leaves_it_out_of_the_total()
+        {
+            Host.Run(() =>
+            {
+                var form = new PCF_Update.frmPCF_Update { pcf_no = "PCF-" + yy + "-00001" };
+                form.Show();
+                var view = F<GridView>(form, "gridView1");
+                var total = F<LabelControl>(form, "lbltotal");
+                Assert.Equal("2,550.00", total.Text);
+                Assert.Equal("Estimated prices too high; canvass again", F<MemoEdit>(form, "rtxtremarks").Text);
+                view.SetRowCellValue(1, "Status", "Cancel");
+                Assert.Equal("1,900.00", total.Text);
+                F<SimpleButton>(form, "btnProceed").PerformClick();
+                Assert.Equal("Open", Row("PCF_Items", 1)["pcf_status"].ToString());
+                Assert.Equal("Cancelled", Row("PCF_Items", 2)["pcf_status"].ToString());
+                Assert.Equal("Waiting for Cash Release", Row("PPD", 8)["ppd_status"].ToString());
+                Assert.Equal("Pending", Row("PPD", 9)["ppd_status"].ToString());
+                Assert.False(form.Visible);
+            });
+        }
+
+        static int PcfCount()
+        {
+            return int.Parse(new API_GetData().getData("PPD/Notification?branch=Calamba")["PCF"].ToString());
+        }
+
+        static int RowOf(GridView view, string description)
+        {
+            return Enumerable.Range(0, view.RowCount).First(i => view.GetRowCellValue(i, "Description").ToString() == description);
+        }
+
+        [Fact]
+        public void PCF_request_takes_the_selected_lines_without_PCF_only()
+        {
+            Host.Run(() =>
+            {
+                string added = JObject.Parse(new API_GetData().postData("PPD", new JObject { { "pr_item_id", 10 }, { "method", "PCF-Local" }, { "ppd_qty", 1 }, { "supplier", "JRC Auto Parts" }, { "unit_price", 100 }, { "status", "Pending" } }))["id"].ToString();
+                Assert.Equal(2, PcfCount());
+                var form = new frmItemForPCF { status = "" };
+                form.Show();
+                var view = F<GridView>(form, "gridView1");
+                view.SelectRow(RowOf(view, "Teflon tape 3/4in"));
+                view.SelectRow(RowOf(view, "Cable tie 8in"));
+                F<SimpleButton>(form, "btnCreate").PerformClick();
+
+                string entry = "PCF-" + yy + "-00003";
+                var item = Host.Rows("PCF_Items").Single(i => i["pcf_entry"].ToString() == entry);
+                Assert.Equal("7", item["ppd_id"].ToString());
+                Assert.Equal("12", item["pr_item_id"].ToString());
+                Assert.Equal("540", Host.Rows("PCF").Single(p => p["pcf_entry"].ToString() == entry)["total_amount"].ToString());
+                Assert.Equal("Waiting for Cash Release", Row("PPD", 7)["ppd_status"].ToString());
+                Assert.Equal("Pending", Row("PPD", added)["ppd_status"].ToString());
+                Assert.Equal(1, PcfCount());
+                Assert.False(form.Visible);
+            });
+        }
+
+        [Fact]
+        public void PCF_request_of_lines_that_all_have_a_PCF_makes_none()
+        {
+            Host.Run(() =>
+            {
+                var form = new frmItemForPCF();
+                form.Show();
+                var view = F<GridView>(form, "gridView1");
+                view.SelectRow(RowOf(view, "Cable tie 8in"));
+                F<SimpleButton>(form, "btnCreate").PerformClick();
+                Assert.Equal(2, Host.Rows("PCF").Count);
+                Assert.Equal(3, Host.Rows("PCF_Items").Count);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void Attachment_downloads_byte_for_byte()
+        {
+            Host.Run(() =>
+            {
+                var bytes = new byte[70000];
+                new Random(6).NextBytes(bytes);
+                global.storageClient.UploadObject(global.bucketName, "purchasing/PPD_Attachment/PR-" + yy + "-00002_quote.pdf", "application/pdf", new MemoryStream(bytes));
+                var form = new frmView_Attachment { gcp_name = "PR-" + yy + "-00002_quote.pdf" };
+                form.Show();
+                string path = F<LabelControl>(form, "lblpath").Text;
+                Assert.Equal(bytes, File.ReadAllBytes(path));
+                Assert.Equal("PR-" + yy + "-00002_quote.pdf", F<LabelControl>(form, "lblname").Text);
+                form.Close();
+            });
+        }
+    }
+}
