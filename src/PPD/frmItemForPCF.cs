@@ -31,7 +31,7 @@ namespace DalteVel
             gridControl1.DataSource = pcf.fetch_List();
             foreach (DevExpress.XtraGrid.Columns.GridColumn column in gridView1.Columns)
             {
-                column.Visible = column.AbsoluteIndex < 9;
+                column.Visible = gridView1.Columns.IndexOf(column) < 9;
             }
         }
 

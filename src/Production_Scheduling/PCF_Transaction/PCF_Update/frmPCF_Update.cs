@@ -28,7 +28,7 @@ namespace DalteVel.PCF_Update
             foreach (DevExpress.XtraGrid.Columns.GridColumn column in gridView1.Columns)
             {
                 column.OptionsColumn.AllowEdit = column.FieldName == "Status";
-                column.Visible = column.AbsoluteIndex < 8;
+                column.Visible = gridView1.Columns.IndexOf(column) < 8;
             }
             gridView1.Columns["Status"].ColumnEdit = repositoryItemComboBox1;
             lblpcfno.Text = pcf_no;
