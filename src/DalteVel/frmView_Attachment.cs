@@ -14,7 +14,7 @@ namespace DalteVel
 
         private void frmView_Attachment_Load(object sender, EventArgs e)
         {
-            string path = Path.Combine(Path.GetTempPath(), gcp_name);
+            string path = Path.Combine(Path.GetTempPath(), Path.GetFileName(gcp_name));
             using (FileStream file = File.Create(path))
             {
                 global.storageClient.DownloadObject(global.bucketName, "purchasing/PPD_Attachment/" + gcp_name, file);
