@@ -91,7 +91,7 @@ namespace DalteVel.Tests
         }
 
         [Fact]
-        public void Attachment_is_uploaded_and_recorded_then_removed_from_bucket_and_records()
+        public void Attachment_is_uploaded_and_recorded_viewed_then_removed_from_bucket_and_records()
         {
             Host.Run(() =>
             {
@@ -114,6 +114,11 @@ namespace DalteVel.Tests
                 grid.FocusedRowHandle = 0;
                 form.GetType().GetMethod("gridControl2_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { grid.GridControl, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                F<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem2").PerformClick();
+                var view = Application.OpenForms.OfType<frmView_Attachment>().Single();
+                Assert.Equal(gcp, view.gcp_name);
+                view.Close();
+                Assert.True(form.Enabled);
                 F<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem3").PerformClick();
                 Host.WaitFor(() => grid.RowCount == 0);
                 Assert.DoesNotContain(Host.Rows("PRAttachment"), r => (string)r["pr_item_id"] == "3");
