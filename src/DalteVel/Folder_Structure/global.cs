@@ -4,7 +4,7 @@ using System.Net.Http;
 
 namespace DalteVel
 {
-    class global
+    partial class global
     {
         public static string version = "22.1";
         public static string title = "Spareparts and Purchasing System";
@@ -25,6 +25,7 @@ namespace DalteVel
         public static string close_form;
 
         public static string bucketName;
+        public static string storage_url;
 
         public static Google.Cloud.Storage.V1.StorageClient storageClient;
 
