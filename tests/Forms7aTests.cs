@@ -17,6 +17,8 @@ namespace DalteVel.Tests
 
         static string Status(int pr_item_id) => Row("PRItems", pr_item_id)["pr_item_status"].ToString();
 
+        static string Desc(int pr_item_id) => Row("PRItems", pr_item_id)["item_description"] + " - ";
+
         static void WaitHistory(string pr_id, string action, string remarks = "") =>
             Host.WaitFor(() => Host.Rows("PRHistory").Any(h => h["pr_id"].ToString() == pr_id && h["action"].ToString() == action && h["remarks"].ToString() == remarks));
 
@@ -50,7 +52,7 @@ namespace DalteVel.Tests
                 Assert.All(items, i => Assert.Equal(status, i["pr_item_status"].ToString()));
                 Assert.Equal("PR Created", Row("SRSItem", 2)["status"].ToString());
                 Assert.Empty(new Login.API_GetData().getList("SRSItem/For_PR?branch=Calamba&dept_code=PMED"));
-                WaitHistory(pr["id"].ToString(), "V-belt B-52 - " + status);
+                WaitHistory(pr["id"].ToString(), Row("SRSItem", 2)["item_description"] + " - " + status);
                 Assert.True(form.IsDisposed);
             });
         }
@@ -73,7 +75,7 @@ namespace DalteVel.Tests
                 Assert.Equal("11", item["item_id"].ToString());
                 Assert.Equal("6", item["replenish_qty"].ToString());
                 Assert.Equal("PR Created", item["pr_item_status"].ToString());
-                WaitHistory(item["pr_id"].ToString(), "Ball bearing 6205-2RS - PR Created");
+                WaitHistory(item["pr_id"].ToString(), item["item_description"] + " - PR Created");
                 Assert.True(form.IsDisposed);
             });
         }
@@ -145,7 +147,7 @@ namespace DalteVel.Tests
                 F<SimpleButton>(form, "btnProceed").PerformClick();
 
                 Assert.Equal(next, Status(item));
-                WaitHistory(pid, Row("PRItems", item)["item_description"] + " - " + next);
+                WaitHistory(pid, Desc(item) + next);
                 Assert.True(form.IsDisposed);
             });
         }
@@ -163,7 +165,7 @@ namespace DalteVel.Tests
                 Assert.Equal("Pending", Status(6));
                 Assert.Equal("Waiting for PO", Row("PPD", 3)["ppd_status"].ToString());
                 Assert.Equal("Pending", Row("PPD", 4)["ppd_status"].ToString());
-                WaitHistory("3", "Motor 5HP 3-phase - Pending");
+                WaitHistory("3", Desc(6) + "Pending");
             });
         }
 
@@ -189,7 +191,7 @@ namespace DalteVel.Tests
                 button.PerformClick();
                 Assert.Equal("For Revision", Status(3));
                 Assert.Equal("Wrong item", Row("PRItems", 3)["return_remarks"].ToString());
-                WaitHistory("2", "Mechanical seal 35mm - For Revision", "Wrong item");
+                WaitHistory("2", Desc(3) + "For Revision", "Wrong item");
             });
         }
 
@@ -222,7 +224,7 @@ namespace DalteVel.Tests
 
                 Assert.Equal("PR Acknowledged", Status(2));
                 Assert.Equal("PR Created", Status(1));
-                WaitHistory("1", "V-belt B-52 - PR Acknowledged");
+                WaitHistory("1", Desc(2) + "PR Acknowledged");
             });
         }
 
@@ -242,7 +244,7 @@ namespace DalteVel.Tests
                 F<SimpleButton>(form, "btnDecline").PerformClick();
                 Assert.Equal("PR Declined", Status(2));
                 Assert.Equal("Not in budget", Row("PRItems", 2)["return_remarks"].ToString());
-                WaitHistory("1", "V-belt B-52 - PR Declined", "Not in budget");
+                WaitHistory("1", Desc(2) + "PR Declined", "Not in budget");
             });
         }
 
@@ -258,7 +260,7 @@ namespace DalteVel.Tests
 
                 Assert.Equal("PR Created", Status(7));
                 Assert.Equal("For Revision", Status(8));
-                WaitHistory("4", "Welding rod E6013 2.5mm - PR Created");
+                WaitHistory("4", Desc(7) + "PR Created");
             });
         }
     }
