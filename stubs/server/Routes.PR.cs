@@ -57,17 +57,7 @@ namespace StandInServer
                 return Out("PRItems", Insert("PRItems", b));
             });
             // PUT bodies: {"status": ...} (or "pr_item_status") plus any other fields to set
-            // HO approval (HO For Approval -> Pending) also moves the item's pending PO lines to Waiting for PO
-            Map("PUT", "PRItems/Status", r =>
-            {
-                var it = Find("PRItems", r.Q("id"));
-                bool ho = Is(it, "pr_item_status", "HO For Approval");
-                Merge("PRItems", it, r.Body, "pr_item_status");
-                if (ho && Is(it, "pr_item_status", "Pending"))
-                    foreach (var p in Rows("PPD", ("pr_item_id", S(it, "id")), ("method", "PO")).Where(p => S(p, "ppd_status") == "" || Is(p, "ppd_status", "Pending")))
-                        Merge("PPD", p, new JObject { ["ppd_status"] = "Waiting for PO" });
-                return Out("PRItems", it);
-            });
+            Map("PUT", "PRItems/Status", r => Out("PRItems", Merge("PRItems", Find("PRItems", r.Q("id")), r.Body, "pr_item_status")));
             Map("PUT", "PRItems/Revision", r =>
             {
                 var b = r.Body;
