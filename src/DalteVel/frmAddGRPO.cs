@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Newtonsoft.Json.Linq;
 
 namespace DalteVel
 {
@@ -23,17 +22,13 @@ namespace DalteVel
             {
                 dt.Columns.Add(col);
             }
-            JArray items = api.getList("PRItems/Per_PR?pr_id=" + pid);
-            for (int i = 0; i < items.Count; i++)
+            api.getList("PPD/Per_PR?pr_id=" + pid);
+            for (int i = 0; i < api.list.Count; i++)
             {
-                api.getList("PPD/Per_PR_Item?pr_item_id=" + items[i]["id"]);
-                for (int j = 0; j < api.list.Count; j++)
+                if (api.list[i]["method"].ToString() == "PO" && !String.IsNullOrEmpty(api.list[i]["po_pcf"].ToString()))
                 {
-                    if (api.list[j]["method"].ToString() == "PO" && !String.IsNullOrEmpty(api.list[j]["po_pcf"].ToString()))
-                    {
-                        dt.Rows.Add(api.list[j]["pr_no"], api.list[j]["item_description"], api.list[j]["ppd_qty"], api.list[j]["uom"],
-                            api.list[j]["po_pcf"], api.list[j]["ppd_status"], api.list[j]["ppd_id"]);
-                    }
+                    dt.Rows.Add(api.list[i]["pr_no"], api.list[i]["item_description"], api.list[i]["ppd_qty"], api.list[i]["uom"],
+                        api.list[i]["po_pcf"], api.list[i]["ppd_status"], api.list[i]["ppd_id"]);
                 }
             }
             gridControl1.DataSource = dt;

@@ -23,14 +23,11 @@ namespace DalteVel
             {
                 dt.Columns.Add(col);
             }
-            api.getList("PPD/Filter?branch=" + global.branch + "&status=Item for Local Purchase");
+            api.getList("PPD/Per_PR?pr_id=" + pr_id + "&status=Item for Local Purchase");
             for (int i = 0; i < api.list.Count; i++)
             {
-                if (api.list[i]["pr_id"].ToString() == pr_id)
-                {
-                    dt.Rows.Add(api.list[i]["pr_no"], api.list[i]["item_description"], api.list[i]["ppd_qty"], api.list[i]["uom"], api.list[i]["supplier"],
-                        api.list[i]["est_price"], api.list[i]["po_pcf"], api.list[i]["pr_item_id"], api.list[i]["ppd_id"]);
-                }
+                dt.Rows.Add(api.list[i]["pr_no"], api.list[i]["item_description"], api.list[i]["ppd_qty"], api.list[i]["uom"], api.list[i]["supplier"],
+                    api.list[i]["est_price"], api.list[i]["po_pcf"], api.list[i]["pr_item_id"], api.list[i]["ppd_id"]);
             }
             gridControl1.DataSource = dt;
         }
