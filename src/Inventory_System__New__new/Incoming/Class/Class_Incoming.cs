@@ -196,6 +196,7 @@ namespace DalteVel.Incoming
             JObject obj = new JObject();
             obj.Add("incoming_no", incoming_no);
             obj.Add("pr_item_id", pr_item_id);
+            obj.Add("item_id", Item_ID);
             obj.Add("deliver_qty", delivery_qty);
             obj.Add("pcf_po", pcf_po);
             obj.Add("dr_no", dr_no);
@@ -319,7 +320,7 @@ namespace DalteVel.Incoming
             obj.Add("stock", new_stock);
             api.updateData("ItemStock/Change_Stock?item_id=" + api.data["item_id"].ToString() + "&branch=" + Branch, obj);
 
-            item_history his = new item_history("Incoming Item", api.data["item_id"].ToString(), tno, Delivery_Qty, Reference_No, new_stock.ToString(), global.name, global.deptcode, global.branch);
+            item_history his = new item_history("Incoming Item", api.data["item_id"].ToString(), tno, Delivery_Qty, "0", new_stock.ToString(), global.name, global.deptcode, global.branch);
             his.post();
         }
     }
