@@ -98,7 +98,7 @@ namespace DalteVel.Tests
                     Assert.Equal("1", notificationBadge.badge8.Properties.Text);
                     Host.Rows("PRItems").Single(r => r["id"].ToString() == "4")["pr_item_status"] = "HO For Approval";
                     Host.Rows("PPD").Single(r => r["id"].ToString() == "6")["po_pcf"] = "4500009999";
-                    f.GetType().GetMethod("Prreport_FormClosed", BindingFlags.NonPublic | BindingFlags.Instance)
+                    f.GetType().GetMethod("Pcf_update_FormClosed", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(f, new object[] { null, new FormClosedEventArgs(CloseReason.UserClosing) });
                     Host.WaitFor(() => f.Enabled && Rows(view).Any(r => (string)r["PO Number"] == "4500009999"));
                     Assert.False(notificationBadge.badge8.Visible);

@@ -419,6 +419,7 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
+            notiFication();
         }
 
         //buttons for filter and open form
