@@ -163,6 +163,7 @@ namespace DevExpress.XtraBars
 			view.ToolTipText = Hint;
 			view.BackColor = ItemAppearance.Normal.BackColor;
 			view.ForeColor = ItemAppearance.Normal.ForeColor;
+			if (view.Owner is ToolStripDropDown shown && shown.Visible) shown.Size = shown.GetPreferredSize(Size.Empty);
 		}
 
 		// a badge is placed by the item's button in a bar (not by its menu items)
