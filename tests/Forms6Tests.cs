@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DalteVel.Login;
 using DevExpress.XtraEditors;
@@ -9,21 +8,13 @@ using DevExpress.XtraGrid.Views.Grid;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
+using static DalteVel.Tests.Host;
+
 namespace DalteVel.Tests
 {
     public class Forms6Tests
     {
         static readonly string yy = DateTime.Now.ToString("yy");
-
-        static T F<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static JObject Row(string table, object id)
-        {
-            return Host.Rows(table).First(r => r["id"].ToString() == id.ToString());
-        }
 
         [Fact]
         public void History_lists_the_PRs_log()
@@ -32,8 +23,8 @@ namespace DalteVel.Tests
             {
                 var form = new frmPR_History { pr_id = "4" };
                 form.Show();
-                var view = F<GridView>(form, "gridView1");
-                Assert.Equal("PR-" + yy + "-00004", F<LabelControl>(form, "lblprno").Text);
+                var view = FieldOf<GridView>(form, "gridView1");
+                Assert.Equal("PR-" + yy + "-00004", FieldOf<LabelControl>(form, "lblprno").Text);
                 Assert.Equal(4, view.RowCount);
                 Assert.Equal("Chain sprocket 40B20 - For Revision", view.GetRowCellValue(2, "action"));
                 Assert.Equal("Please revise quantity and specification", view.GetRowCellValue(2, "remarks"));
@@ -48,12 +39,12 @@ namespace DalteVel.Tests
             {
                 var form = new frmPR_Revise { pr_item_id = "8", pr_no = "PR-" + yy + "-00004" };
                 form.Show();
-                Assert.Equal("Please revise quantity and specification", F<MemoEdit>(form, "rtxtremarks").Text);
-                Assert.Equal("1", F<SearchLookUpEdit>(form, "searchLookUpEdit1").EditValue);
-                F<TextEdit>(form, "txtqty").Text = "3";
-                F<MemoEdit>(form, "txtspecification").Text = "Chain sprocket 40B20, hardened teeth";
-                F<SearchLookUpEdit>(form, "searchLookUpEdit1").EditValue = "2";
-                F<SimpleButton>(form, "btnUpdate").PerformClick();
+                Assert.Equal("Please revise quantity and specification", FieldOf<MemoEdit>(form, "rtxtremarks").Text);
+                Assert.Equal("1", FieldOf<SearchLookUpEdit>(form, "searchLookUpEdit1").EditValue);
+                FieldOf<TextEdit>(form, "txtqty").Text = "3";
+                FieldOf<MemoEdit>(form, "txtspecification").Text = "Chain sprocket 40B20, hardened teeth";
+                FieldOf<SearchLookUpEdit>(form, "searchLookUpEdit1").EditValue = "2";
+                FieldOf<SimpleButton>(form, "btnUpdate").PerformClick();
                 Host.WaitFor(() => Row("PRItems", 8)["pr_item_status"].ToString() == "PR Acknowledged"
                     && Host.Rows("PRHistory").Any(h => h["action"].ToString() == "Chain sprocket 40B20 - Revised"));
                 var item = Row("PRItems", 8);
@@ -72,13 +63,13 @@ namespace DalteVel.Tests
             {
                 var form = new frmPR_Revise { pr_item_id = "8", pr_no = "PR-" + yy + "-00004" };
                 form.Show();
-                var qty = F<TextEdit>(form, "txtqty");
+                var qty = FieldOf<TextEdit>(form, "txtqty");
                 qty.Text = "";
-                F<SimpleButton>(form, "btnUpdate").PerformClick();
+                FieldOf<SimpleButton>(form, "btnUpdate").PerformClick();
                 Assert.Equal("Required field!", qty.ErrorText);
                 qty.Text = "3";
                 Host.Answer = DialogResult.No;
-                F<SimpleButton>(form, "btnUpdate").PerformClick();
+                FieldOf<SimpleButton>(form, "btnUpdate").PerformClick();
                 Host.Pump();
                 Assert.Equal("For Revision", Row("PRItems", 8)["pr_item_status"].ToString());
                 Assert.Equal(16, Host.Rows("PRHistory").Count);
@@ -93,13 +84,13 @@ namespace DalteVel.Tests
             {
                 var form = new PCF_Update.frmPCF_Update { pcf_no = "PCF-" + yy + "-00001" };
                 form.Show();
-                var view = F<GridView>(form, "gridView1");
-                var total = F<LabelControl>(form, "lbltotal");
+                var view = FieldOf<GridView>(form, "gridView1");
+                var total = FieldOf<LabelControl>(form, "lbltotal");
                 Assert.Equal("2,550.00", total.Text);
-                Assert.Equal("Estimated prices too high; canvass again", F<MemoEdit>(form, "rtxtremarks").Text);
+                Assert.Equal("Estimated prices too high; canvass again", FieldOf<MemoEdit>(form, "rtxtremarks").Text);
                 view.SetRowCellValue(1, "Status", "Cancel");
                 Assert.Equal("1,900.00", total.Text);
-                F<SimpleButton>(form, "btnProceed").PerformClick();
+                FieldOf<SimpleButton>(form, "btnProceed").PerformClick();
                 Assert.Equal("Open", Row("PCF_Items", 1)["pcf_status"].ToString());
                 Assert.Equal("Cancelled", Row("PCF_Items", 2)["pcf_status"].ToString());
                 Assert.Equal("Waiting for Cash Release", Row("PPD", 8)["ppd_status"].ToString());
@@ -127,10 +118,10 @@ namespace DalteVel.Tests
                 Assert.Equal(2, PcfCount());
                 var form = new frmItemForPCF { status = "" };
                 form.Show();
-                var view = F<GridView>(form, "gridView1");
+                var view = FieldOf<GridView>(form, "gridView1");
                 view.SelectRow(RowOf(view, "Teflon tape 3/4in"));
                 view.SelectRow(RowOf(view, "Cable tie 8in"));
-                F<SimpleButton>(form, "btnCreate").PerformClick();
+                FieldOf<SimpleButton>(form, "btnCreate").PerformClick();
 
                 string entry = "PCF-" + yy + "-00003";
                 var item = Host.Rows("PCF_Items").Single(i => i["pcf_entry"].ToString() == entry);
@@ -151,9 +142,9 @@ namespace DalteVel.Tests
             {
                 var form = new frmItemForPCF();
                 form.Show();
-                var view = F<GridView>(form, "gridView1");
+                var view = FieldOf<GridView>(form, "gridView1");
                 view.SelectRow(RowOf(view, "Cable tie 8in"));
-                F<SimpleButton>(form, "btnCreate").PerformClick();
+                FieldOf<SimpleButton>(form, "btnCreate").PerformClick();
                 Assert.Equal(2, Host.Rows("PCF").Count);
                 Assert.Equal(3, Host.Rows("PCF_Items").Count);
                 form.Close();
@@ -170,9 +161,9 @@ namespace DalteVel.Tests
                 global.storageClient.UploadObject(global.bucketName, "purchasing/PPD_Attachment/PR-" + yy + "-00002_quote.pdf", "application/pdf", new MemoryStream(bytes));
                 var form = new frmView_Attachment { gcp_name = "PR-" + yy + "-00002_quote.pdf" };
                 form.Show();
-                string path = F<LabelControl>(form, "lblpath").Text;
+                string path = FieldOf<LabelControl>(form, "lblpath").Text;
                 Assert.Equal(bytes, File.ReadAllBytes(path));
-                Assert.Equal("PR-" + yy + "-00002_quote.pdf", F<LabelControl>(form, "lblname").Text);
+                Assert.Equal("PR-" + yy + "-00002_quote.pdf", FieldOf<LabelControl>(form, "lblname").Text);
                 form.Close();
             });
         }

@@ -1,20 +1,16 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
+using static DalteVel.Tests.Host;
+
 namespace DalteVel.Tests
 {
     public class Forms7aTests
     {
-        static T F<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        static JObject Row(string table, int id) => Host.Rows(table).First(r => r["id"].ToString() == id.ToString());
-
         static string Status(int pr_item_id) => Row("PRItems", pr_item_id)["pr_item_status"].ToString();
 
         static string Desc(int pr_item_id) => Row("PRItems", pr_item_id)["item_description"] + " - ";
@@ -39,11 +35,11 @@ namespace DalteVel.Tests
             {
                 var form = new frmPRDept_Creation { access_noted = access_noted };
                 form.Show();
-                var view = F<GridView>(form, "gridView1");
+                var view = FieldOf<GridView>(form, "gridView1");
                 Assert.Equal(2, view.RowCount);
                 view.SelectRow(0);
                 view.SelectRow(1);
-                F<SimpleButton>(form, "btnCreate").PerformClick();
+                FieldOf<SimpleButton>(form, "btnCreate").PerformClick();
 
                 var pr = Host.Rows("PR").Last();
                 Assert.Equal("Calamba", pr["branch"].ToString());
@@ -64,11 +60,11 @@ namespace DalteVel.Tests
             {
                 var form = new frmPRStock_Creation();
                 form.Show();
-                var view = F<GridView>(form, "gridView1");
+                var view = FieldOf<GridView>(form, "gridView1");
                 Assert.Equal(3, view.RowCount);
                 view.SelectRow(0);
-                F<TextEdit>(form, "txtqty").Text = "6";
-                F<SimpleButton>(form, "btnCreate").PerformClick();
+                FieldOf<TextEdit>(form, "txtqty").Text = "6";
+                FieldOf<SimpleButton>(form, "btnCreate").PerformClick();
 
                 var item = Host.Rows("PRItems").Last();
                 Assert.Equal(Host.Rows("PR").Last()["id"].ToString(), item["pr_id"].ToString());
@@ -88,14 +84,14 @@ namespace DalteVel.Tests
                 int prs = Host.Rows("PR").Count, items = Host.Rows("PRItems").Count;
                 var dept = new frmPRDept_Creation();
                 dept.Show();
-                F<SimpleButton>(dept, "btnCreate").PerformClick();
+                FieldOf<SimpleButton>(dept, "btnCreate").PerformClick();
                 var stock = new frmPRStock_Creation();
                 stock.Show();
-                F<SimpleButton>(stock, "btnCreate").PerformClick();
-                F<GridView>(stock, "gridView1").SelectRow(0);
-                F<SimpleButton>(stock, "btnCreate").PerformClick();
+                FieldOf<SimpleButton>(stock, "btnCreate").PerformClick();
+                FieldOf<GridView>(stock, "gridView1").SelectRow(0);
+                FieldOf<SimpleButton>(stock, "btnCreate").PerformClick();
 
-                Assert.Equal("Required field!", F<TextEdit>(stock, "txtqty").ErrorText);
+                Assert.Equal("Required field!", FieldOf<TextEdit>(stock, "txtqty").ErrorText);
                 Assert.Equal(2, Host.Messages.Count(m => m == "Please select item!"));
                 Assert.Equal(prs, Host.Rows("PR").Count);
                 Assert.Equal(items, Host.Rows("PRItems").Count);
@@ -112,7 +108,7 @@ namespace DalteVel.Tests
             {
                 string Step(frmPRReport form)
                 {
-                    var button = F<SimpleButton>(form, "btnProceed");
+                    var button = FieldOf<SimpleButton>(form, "btnProceed");
                     string text = button.Visible ? button.Text : null;
                     form.Close();
                     return text;
@@ -141,10 +137,10 @@ namespace DalteVel.Tests
             {
                 global.branch = branch;
                 var form = Report(pid, status, true, true, true, true, true);
-                var view = F<GridView>(form, "gridView1");
+                var view = FieldOf<GridView>(form, "gridView1");
                 Assert.Equal(1, view.RowCount);
                 view.SelectRow(0);
-                F<SimpleButton>(form, "btnProceed").PerformClick();
+                FieldOf<SimpleButton>(form, "btnProceed").PerformClick();
 
                 Assert.Equal(next, Status(item));
                 WaitHistory(pid, Desc(item) + next);
@@ -159,8 +155,8 @@ namespace DalteVel.Tests
             {
                 Row("PPD", 4)["ppd_status"] = "";
                 var form = Report("3", "HO For Approval", ho: true);
-                F<GridView>(form, "gridView1").SelectRow(0);
-                F<SimpleButton>(form, "btnProceed").PerformClick();
+                FieldOf<GridView>(form, "gridView1").SelectRow(0);
+                FieldOf<SimpleButton>(form, "btnProceed").PerformClick();
 
                 Assert.Equal("Pending", Status(6));
                 Assert.Equal("Waiting for PO", Row("PPD", 3)["ppd_status"].ToString());
@@ -175,13 +171,13 @@ namespace DalteVel.Tests
             Host.Run(() =>
             {
                 var form = Report("2", "PR Acknowledged", review: true);
-                var remarks = F<MemoEdit>(form, "txtremarks");
-                var button = F<SimpleButton>(form, "btnReturn");
+                var remarks = FieldOf<MemoEdit>(form, "txtremarks");
+                var button = FieldOf<SimpleButton>(form, "btnReturn");
                 remarks.Text = "Wrong item";
                 button.PerformClick();
-                F<SimpleButton>(form, "btnProceed").PerformClick();
+                FieldOf<SimpleButton>(form, "btnProceed").PerformClick();
                 remarks.Text = "";
-                F<GridView>(form, "gridView1").SelectRow(0);
+                FieldOf<GridView>(form, "gridView1").SelectRow(0);
                 button.PerformClick();
                 Assert.Equal("Required field!", remarks.ErrorText);
                 Assert.Equal(2, Host.Messages.Count(m => m == "Please select item!"));
@@ -201,8 +197,8 @@ namespace DalteVel.Tests
             Host.Run(() =>
             {
                 var form = Report("2", "PR Acknowledged", review: true);
-                F<GridView>(form, "gridView1").SelectRow(0);
-                F<SimpleButton>(form, "btnProceed").PerformClick();
+                FieldOf<GridView>(form, "gridView1").SelectRow(0);
+                FieldOf<SimpleButton>(form, "btnProceed").PerformClick();
 
                 var update = Application.OpenForms.OfType<PR_Update.frmPR_Update>().Single();
                 Assert.Equal(new[] { "PR", "3", "2" }, new[] { update.pr_no, update.pr_item_id, update.pid });
@@ -220,7 +216,7 @@ namespace DalteVel.Tests
             {
                 var form = new frmPR_Pur { pid = "1", status = "PR Noted" };
                 form.Show();
-                F<SimpleButton>(form, "btnAcknowledge").PerformClick();
+                FieldOf<SimpleButton>(form, "btnAcknowledge").PerformClick();
 
                 Assert.Equal("PR Acknowledged", Status(2));
                 Assert.Equal("PR Created", Status(1));
@@ -235,13 +231,13 @@ namespace DalteVel.Tests
             {
                 var form = new frmPR_Pur { pid = "1", status = "PR Noted" };
                 form.Show();
-                var remarks = F<MemoEdit>(form, "txtremarks");
-                F<SimpleButton>(form, "btnDecline").PerformClick();
+                var remarks = FieldOf<MemoEdit>(form, "txtremarks");
+                FieldOf<SimpleButton>(form, "btnDecline").PerformClick();
                 Assert.Equal("Required field!", remarks.ErrorText);
                 Assert.Equal("PR Noted", Status(2));
 
                 remarks.Text = "Not in budget";
-                F<SimpleButton>(form, "btnDecline").PerformClick();
+                FieldOf<SimpleButton>(form, "btnDecline").PerformClick();
                 Assert.Equal("PR Declined", Status(2));
                 Assert.Equal("Not in budget", Row("PRItems", 2)["return_remarks"].ToString());
                 WaitHistory("1", Desc(2) + "PR Declined", "Not in budget");
@@ -255,8 +251,8 @@ namespace DalteVel.Tests
             {
                 var form = new frmPR_Pur { pid = "4", status = "PR Declined", update = true };
                 form.Show();
-                Assert.False(F<SimpleButton>(form, "btnDecline").Visible);
-                F<SimpleButton>(form, "btnAcknowledge").PerformClick();
+                Assert.False(FieldOf<SimpleButton>(form, "btnDecline").Visible);
+                FieldOf<SimpleButton>(form, "btnAcknowledge").PerformClick();
 
                 Assert.Equal("PR Created", Status(7));
                 Assert.Equal("For Revision", Status(8));

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DalteVel.PO_Update;
 using DalteVel.PR_Cancel;
@@ -7,18 +6,15 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
+using static DalteVel.Tests.Host;
+
 namespace DalteVel.Tests
 {
     public class Forms7bTests
     {
-        static T Get<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static string Field(string table, string id, string field)
         {
-            return Host.Rows(table).First(r => r["id"].ToString() == id)[field].ToString();
+            return Row(table, id)[field].ToString();
         }
 
         static bool Logged(string pr_id, string action)
@@ -33,8 +29,8 @@ namespace DalteVel.Tests
             {
                 var form = new frmPR_Cancel { pr_item_id = "3", pr_no = "PR-00002", pr_id = "2", status = "PR Acknowledged" };
                 form.Show();
-                Get<TextEdit>(form, "txtremarks").Text = "Supplier discontinued";
-                Get<SimpleButton>(form, "btnCancel").PerformClick();
+                FieldOf<TextEdit>(form, "txtremarks").Text = "Supplier discontinued";
+                FieldOf<SimpleButton>(form, "btnCancel").PerformClick();
                 Host.WaitFor(() => Logged("2", "Mechanical seal 35mm - Cancelled"));
                 Assert.Equal("Cancelled", Field("PRItems", "3", "pr_item_status"));
                 Assert.Equal("Supplier discontinued", Host.Rows("PRHistory").Last()["remarks"].ToString());
@@ -49,11 +45,11 @@ namespace DalteVel.Tests
             {
                 var form = new frmPO();
                 form.Show();
-                var view = Get<GridView>(form, "gridView1");
+                var view = FieldOf<GridView>(form, "gridView1");
                 Assert.Equal(1, view.RowCount);
                 view.SelectRow(0);
-                Get<TextEdit>(form, "txtpo").Text = "4500002002";
-                Get<SimpleButton>(form, "btnSave").PerformClick();
+                FieldOf<TextEdit>(form, "txtpo").Text = "4500002002";
+                FieldOf<SimpleButton>(form, "btnSave").PerformClick();
                 Host.WaitFor(() => Logged("5", "Gear reducer 1:30 - Pending for Delivery"));
                 Assert.Equal("Pending for Delivery", Field("PPD", "5", "ppd_status"));
                 Assert.Equal("4500002002", Field("PPD", "5", "po_pcf"));
@@ -68,9 +64,9 @@ namespace DalteVel.Tests
             {
                 var form = new frmLiquidation { pr_id = "6" };
                 form.Show();
-                Assert.Equal(1, Get<GridView>(form, "gridView1").RowCount);
-                Get<TextEdit>(form, "txtactual").Text = "720";
-                Get<SimpleButton>(form, "btnLiquidate").PerformClick();
+                Assert.Equal(1, FieldOf<GridView>(form, "gridView1").RowCount);
+                FieldOf<TextEdit>(form, "txtactual").Text = "720";
+                FieldOf<SimpleButton>(form, "btnLiquidate").PerformClick();
                 Host.WaitFor(() => Logged("6", "Gasket sheet 1/16in - Liquidated"));
                 Assert.Equal("Liquidated", Field("PPD", "10", "ppd_status"));
                 Assert.Equal("720", Field("PPD", "10", "actual_price"));
@@ -86,27 +82,27 @@ namespace DalteVel.Tests
                 int history = Host.Rows("PRHistory").Count;
                 var cancel = new frmPR_Cancel { pr_item_id = "2", pr_no = "PR-00001", pr_id = "1", status = "PR Noted" };
                 cancel.Show();
-                Get<SimpleButton>(cancel, "btnCancel").PerformClick();
-                Assert.Equal("Required field!", Get<TextEdit>(cancel, "txtremarks").ErrorText);
-                Get<TextEdit>(cancel, "txtremarks").Text = "Not needed";
+                FieldOf<SimpleButton>(cancel, "btnCancel").PerformClick();
+                Assert.Equal("Required field!", FieldOf<TextEdit>(cancel, "txtremarks").ErrorText);
+                FieldOf<TextEdit>(cancel, "txtremarks").Text = "Not needed";
                 Host.Answer = DialogResult.No;
-                Get<SimpleButton>(cancel, "btnCancel").PerformClick();
+                FieldOf<SimpleButton>(cancel, "btnCancel").PerformClick();
                 Host.Answer = DialogResult.Yes;
                 cancel.Close();
 
                 var po = new frmPO();
                 po.Show();
-                Get<SimpleButton>(po, "btnSave").PerformClick();
-                Assert.Equal("Required field!", Get<TextEdit>(po, "txtpo").ErrorText);
-                Get<TextEdit>(po, "txtpo").Text = "4500002002";
-                Get<SimpleButton>(po, "btnSave").PerformClick();
+                FieldOf<SimpleButton>(po, "btnSave").PerformClick();
+                Assert.Equal("Required field!", FieldOf<TextEdit>(po, "txtpo").ErrorText);
+                FieldOf<TextEdit>(po, "txtpo").Text = "4500002002";
+                FieldOf<SimpleButton>(po, "btnSave").PerformClick();
                 Assert.Equal("Please select an item.", Host.Messages.Last());
                 po.Close();
 
                 var liquidation = new frmLiquidation { pr_id = "6" };
                 liquidation.Show();
-                Get<SimpleButton>(liquidation, "btnLiquidate").PerformClick();
-                Assert.Equal("Required field!", Get<TextEdit>(liquidation, "txtactual").ErrorText);
+                FieldOf<SimpleButton>(liquidation, "btnLiquidate").PerformClick();
+                Assert.Equal("Required field!", FieldOf<TextEdit>(liquidation, "txtactual").ErrorText);
                 liquidation.Close();
 
                 Host.Pump();

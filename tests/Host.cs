@@ -126,6 +126,18 @@ namespace DalteVel.Tests
             return Server.Table(table);
         }
 
+        // A row of a stand-in server table by its id.
+        public static Newtonsoft.Json.Linq.JObject Row(string table, object id)
+        {
+            return Server.Table(table).First(r => r["id"].ToString() == id.ToString());
+        }
+
+        // A form's private field (its controls and state), as a test reads it.
+        public static T FieldOf<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         static void AnswerMessageBoxes()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())

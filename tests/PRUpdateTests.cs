@@ -7,11 +7,12 @@ using DalteVel.PR_Update;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
+using static DalteVel.Tests.Host;
+
 namespace DalteVel.Tests
 {
     public class PRUpdateTests
     {
-        static T F<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         static void Set(object form, string name, object value) => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
 
         // The seed's PR Acknowledged item (order 2), as frmPRReport opens it.
@@ -20,7 +21,7 @@ namespace DalteVel.Tests
             var item = Host.Rows("PRItems").Single(r => (string)r["pr_item_status"] == "PR Acknowledged");
             var form = new frmPR_Update { pr_no = (string)item["pr_no"], pr_item_id = (string)item["id"], pid = (string)item["pr_id"] };
             form.Show();
-            Host.WaitFor(() => form.Enabled && F<System.Data.DataTable>(form, "dtsupplier").Rows.Count > 0);
+            Host.WaitFor(() => form.Enabled && FieldOf<System.Data.DataTable>(form, "dtsupplier").Rows.Count > 0);
             Host.Pump();
             return form;
         }
@@ -35,19 +36,19 @@ namespace DalteVel.Tests
                 Host.Rows("PPD").Add(new JObject { ["id"] = 900, ["pr_item_id"] = 3, ["method"] = "PO", ["ppd_qty"] = 2, ["committed_date"] = "2030-01-10", ["supplier"] = "", ["unit_price"] = "", ["total_price"] = "" });
                 Host.Rows("PRAttachment").Add(new JObject { ["id"] = 900, ["pr_item_id"] = 3, ["filename"] = "q.pdf", ["gcp_name"] = "PR_q.pdf_Attachment_.pdf" });
                 var form = Open();
-                Assert.Equal("Mechanical seal 35mm", F<Control>(form, "lbldesc").Text);
-                Assert.Equal("JO-" + DateTime.Now.ToString("yy") + "-0102", F<Control>(form, "searchLookUpEdit1").Text);
-                Assert.Equal("PO", F<Control>(form, "cmbmethod").Text);
-                Assert.Equal("2", F<Control>(form, "txtcommitedqty").Text);
-                Assert.Equal(1, F<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView2").RowCount);
-                Assert.Equal("Makati Industrial Supply Corp.", F<System.Data.DataTable>(form, "dtsupplier").Rows[0]["supplier_name"]);
+                Assert.Equal("Mechanical seal 35mm", FieldOf<Control>(form, "lbldesc").Text);
+                Assert.Equal("JO-" + DateTime.Now.ToString("yy") + "-0102", FieldOf<Control>(form, "searchLookUpEdit1").Text);
+                Assert.Equal("PO", FieldOf<Control>(form, "cmbmethod").Text);
+                Assert.Equal("2", FieldOf<Control>(form, "txtcommitedqty").Text);
+                Assert.Equal(1, FieldOf<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView2").RowCount);
+                Assert.Equal("Makati Industrial Supply Corp.", FieldOf<System.Data.DataTable>(form, "dtsupplier").Rows[0]["supplier_name"]);
 
-                F<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbmethod").EditValue = "PCF-Local";
-                Host.WaitFor(() => form.Enabled && F<System.Data.DataTable>(form, "dtsupplier").Rows.Count > 0);
-                Assert.Equal("Calamba Hardware Center", F<System.Data.DataTable>(form, "dtsupplier").Rows[0]["supplier_name"]);
-                F<DevExpress.XtraEditors.SearchLookUpEdit>(form, "lookSupplier").EditValue = "JRC Auto Parts";
-                F<Control>(form, "txtunitprice").Text = "150";
-                F<DevExpress.XtraEditors.SimpleButton>(form, "btnUpdate").PerformClick();
+                FieldOf<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbmethod").EditValue = "PCF-Local";
+                Host.WaitFor(() => form.Enabled && FieldOf<System.Data.DataTable>(form, "dtsupplier").Rows.Count > 0);
+                Assert.Equal("Calamba Hardware Center", FieldOf<System.Data.DataTable>(form, "dtsupplier").Rows[0]["supplier_name"]);
+                FieldOf<DevExpress.XtraEditors.SearchLookUpEdit>(form, "lookSupplier").EditValue = "JRC Auto Parts";
+                FieldOf<Control>(form, "txtunitprice").Text = "150";
+                FieldOf<DevExpress.XtraEditors.SimpleButton>(form, "btnUpdate").PerformClick();
                 Host.WaitFor(() => form.IsDisposed);
                 Host.Pump();
 
@@ -67,22 +68,22 @@ namespace DalteVel.Tests
             Host.Run(() =>
             {
                 var form = Open();
-                var qty = F<Control>(form, "txtcommitedqty");
+                var qty = FieldOf<Control>(form, "txtcommitedqty");
                 qty.Text = "5";
                 Assert.Contains("Invalid committed quantity!", Host.Messages);
-                Assert.False(F<Control>(form, "tableLayoutPanel20").Visible);
+                Assert.False(FieldOf<Control>(form, "tableLayoutPanel20").Visible);
 
                 qty.Text = "1";
-                Assert.True(F<Control>(form, "tableLayoutPanel20").Visible);
-                var qty1 = F<DevExpress.XtraEditors.TextEdit>(form, "txtcommitedqty1");
+                Assert.True(FieldOf<Control>(form, "tableLayoutPanel20").Visible);
+                var qty1 = FieldOf<DevExpress.XtraEditors.TextEdit>(form, "txtcommitedqty1");
                 qty1.Text = "2";
                 Assert.Contains("Total committed quantity must be equal to order quantity!", Host.Messages);
                 qty1.Text = "1";
-                Assert.False(F<DevExpress.XtraEditors.TextEdit>(form, "txtunitprice1").Properties.ReadOnly);
+                Assert.False(FieldOf<DevExpress.XtraEditors.TextEdit>(form, "txtunitprice1").Properties.ReadOnly);
 
-                F<DevExpress.XtraEditors.SimpleButton>(form, "btnUpdate").PerformClick();
-                Assert.Equal("Required field!", F<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbmethod").ErrorText);
-                Assert.Equal("Required field!", F<DevExpress.XtraEditors.DateEdit>(form, "dtecdate").ErrorText);
+                FieldOf<DevExpress.XtraEditors.SimpleButton>(form, "btnUpdate").PerformClick();
+                Assert.Equal("Required field!", FieldOf<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbmethod").ErrorText);
+                Assert.Equal("Required field!", FieldOf<DevExpress.XtraEditors.DateEdit>(form, "dtecdate").ErrorText);
                 Host.Pump();
                 Assert.Empty(Ppd("3"));
                 Assert.Equal("PR Acknowledged", (string)Host.Rows("PRItems").Single(r => (int)r["id"] == 3)["pr_item_status"]);
@@ -101,9 +102,9 @@ namespace DalteVel.Tests
                 Set(form, "OFD", new OpenFileDialog { FileName = file });
                 Set(form, "path", file);
                 Set(form, "attachment_name", "quotation.pdf");
-                F<Control>(form, "buttonEdit1").Text = "quotation.pdf";
-                F<DevExpress.XtraEditors.SimpleButton>(form, "simpleButton1").PerformClick();
-                var grid = F<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView2");
+                FieldOf<Control>(form, "buttonEdit1").Text = "quotation.pdf";
+                FieldOf<DevExpress.XtraEditors.SimpleButton>(form, "simpleButton1").PerformClick();
+                var grid = FieldOf<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView2");
                 Host.WaitFor(() => grid.RowCount == 1 && Host.Server.Objects.Count(o => o.Key.EndsWith("_quotation.pdf_Attachment_.pdf")) == 1);
 
                 string gcp = (string)Host.Rows("PRAttachment").Single(r => (string)r["pr_item_id"] == "3")["gcp_name"];
@@ -114,12 +115,12 @@ namespace DalteVel.Tests
                 grid.FocusedRowHandle = 0;
                 form.GetType().GetMethod("gridControl2_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { grid.GridControl, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-                F<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem2").PerformClick();
+                FieldOf<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem2").PerformClick();
                 var view = Application.OpenForms.OfType<frmView_Attachment>().Single();
                 Assert.Equal(gcp, view.gcp_name);
                 view.Close();
                 Assert.True(form.Enabled);
-                F<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem3").PerformClick();
+                FieldOf<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem3").PerformClick();
                 Host.WaitFor(() => grid.RowCount == 0);
                 Assert.DoesNotContain(Host.Rows("PRAttachment"), r => (string)r["pr_item_id"] == "3");
                 Assert.DoesNotContain(Host.Server.Objects.Keys, k => k.EndsWith("/" + gcp));

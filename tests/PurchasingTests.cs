@@ -7,11 +7,12 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
+using static DalteVel.Tests.Host;
+
 namespace DalteVel.Tests
 {
     public class PurchasingTests
     {
-        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         // Opens the screen as frmMain does and waits for its load; runs the body, then closes both forms.
         static void WithScreen(Action<frmPurchasing, GridView> body)
@@ -21,7 +22,7 @@ namespace DalteVel.Tests
             try
             {
                 f.Show();
-                var view = F<GridView>(f, "gridView1");
+                var view = FieldOf<GridView>(f, "gridView1");
                 Host.WaitFor(() => view.RowCount > 0 && f.Enabled);
                 body(f, view);
             }
@@ -63,11 +64,11 @@ namespace DalteVel.Tests
                 global.access_list.Remove("PR For Approval");
                 WithScreen((f, view) =>
                 {
-                    F<BarButtonItem>(f, "barButtonItem3").PerformClick();
+                    FieldOf<BarButtonItem>(f, "barButtonItem3").PerformClick();
                     Host.WaitFor(() => f.Enabled && view.RowCount == 1);
                     Assert.Equal("PR Noted", view.GetDataRow(0)["Status"]);
                     Host.Rows("PRItems").Single(r => r["id"].ToString() == "2")["pr_item_status"] = "PR Acknowledged";
-                    F<BarButtonItem>(f, "barButtonItem3").PerformClick();
+                    FieldOf<BarButtonItem>(f, "barButtonItem3").PerformClick();
                     Host.WaitFor(() => f.Enabled && view.RowCount == 0);
                 });
             });
@@ -81,7 +82,7 @@ namespace DalteVel.Tests
                 Host.Rows("SRSItem").ForEach(r => r["status"] = "PR Created");
                 WithScreen((f, view) =>
                 {
-                    F<BarButtonItem>(f, "barButtonItem1").PerformClick();
+                    FieldOf<BarButtonItem>(f, "barButtonItem1").PerformClick();
                     Assert.Contains("No Pending For PR", Host.Messages);
                     Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is frmPRDept_Creation);
                 });
@@ -111,12 +112,12 @@ namespace DalteVel.Tests
         static int[] RightClick(frmPurchasing f, GridView view, string status)
         {
             view.SelectRow(Rows(view).ToList().FindIndex(r => (string)r["Status"] == status));
-            var grid = F<Control>(f, "gridControl1");
+            var grid = FieldOf<Control>(f, "gridControl1");
             f.GetType().GetMethod("gridControl1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(f, new object[] { grid, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
-            F<PopupMenu>(f, "popupMenu1").HidePopup();
+            FieldOf<PopupMenu>(f, "popupMenu1").HidePopup();
             return new[] { 2, 8, 12, 14, 23, 24, 25, 26, 30 }
-                .Where(n => F<BarButtonItem>(f, "barButtonItem" + n).Visibility == BarItemVisibility.Always).ToArray();
+                .Where(n => FieldOf<BarButtonItem>(f, "barButtonItem" + n).Visibility == BarItemVisibility.Always).ToArray();
         }
 
         [Fact]

@@ -4,6 +4,8 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
+using static DalteVel.Tests.Host;
+
 namespace DalteVel.Tests
 {
     // The service classes with no screen, called as a screen would call them, with the tables their callers hand in.
@@ -18,7 +20,6 @@ namespace DalteVel.Tests
             return table;
         }
 
-        static JObject Row(string table, string id) => Host.Rows(table).Single(r => r["id"].ToString() == id);
 
         static DataTable TRTable() => Table("ID", "Status", "TR No.", "Item Description", "Quantity", "UoM", "PR No.", "Category", "Remarks");
 
