@@ -71,6 +71,16 @@ namespace DevExpress.XtraEditors
 
         public FormIconOptions IconOptions { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        // closes while disabled, as on Windows (Mono drops WM_CLOSE then)
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0010 && !Enabled)
+            {
+                Enabled = true;
+            }
+            base.WndProc(ref m);
+        }
     }
 
     // Text editor over TextBox: EditValue is the text; EditValueChanged follows TextChanged.
