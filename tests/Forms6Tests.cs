@@ -96,6 +96,11 @@ namespace DalteVel.Tests
                 Assert.Equal("Waiting for Cash Release", Row("PPD", 8)["ppd_status"].ToString());
                 Assert.Equal("Pending", Row("PPD", 9)["ppd_status"].ToString());
                 Assert.False(form.Visible);
+                Assert.Equal(2, PcfCount());
+                var list = new frmItemForPCF { status = "" };
+                list.Show();
+                RowOf(FieldOf<GridView>(list, "gridView1"), "Electrical tape black");
+                list.Close();
             });
         }
 

@@ -79,9 +79,13 @@ namespace DalteVel.Tests
         {
             Host.Run(() =>
             {
-                Host.Rows("SRSItem").ForEach(r => r["status"] = "PR Created");
                 WithScreen((f, view) =>
                 {
+                    Assert.True(notificationBadge.badge4.Visible);
+                    Host.Rows("SRSItem").ForEach(r => r["status"] = "PR Created");
+                    f.GetType().GetMethod("CreatePR_FormClosed", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(f, new object[] { null, new FormClosedEventArgs(CloseReason.UserClosing) });
+                    Host.WaitFor(() => f.Enabled && !notificationBadge.badge4.Visible);
                     FieldOf<BarButtonItem>(f, "barButtonItem1").PerformClick();
                     Assert.Contains("No Pending For PR", Host.Messages);
                     Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is frmPRDept_Creation);

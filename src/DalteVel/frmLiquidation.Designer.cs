@@ -126,6 +126,7 @@ namespace DalteVel
             this.txtactual.Name = "txtactual";
             this.txtactual.Size = new System.Drawing.Size(200, 20);
             this.txtactual.TabIndex = 2;
+            this.txtactual.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtactual_KeyPress);
             // 
             // btnLiquidate
             // 

@@ -56,5 +56,19 @@ namespace DalteVel
                 Close();
             }
         }
+
+        private void txtactual_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) &&
+                (e.KeyChar != '.'))
+            {
+                e.Handled = true;
+            }
+            if (e.KeyChar == '.'
+                && (txtactual.Text).Contains("."))
+            {
+                e.Handled = true;
+            }
+        }
     }
 }

@@ -109,6 +109,7 @@ namespace DalteVel
             this.txtqty.Name = "txtqty";
             this.txtqty.Size = new System.Drawing.Size(120, 20);
             this.txtqty.TabIndex = 2;
+            this.txtqty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtqty_KeyPress);
             // 
             // btnCreate
             // 

@@ -58,5 +58,19 @@ namespace DalteVel
                 Close();
             }
         }
+
+        private void txtqty_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) &&
+                (e.KeyChar != '.'))
+            {
+                e.Handled = true;
+            }
+            if (e.KeyChar == '.'
+                && (txtqty.Text).Contains("."))
+            {
+                e.Handled = true;
+            }
+        }
     }
 }

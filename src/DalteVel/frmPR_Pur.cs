@@ -55,7 +55,7 @@ namespace DalteVel
                 api.updateData("PRItems/Status?id=" + row["id"], obj);
                 new pr_history(pid, row["item_description"] + " - " + new_status, global.name).Post(remarks);
             }
-            MessageBox.Show("PR " + new_status + "!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(new_status + "!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             Close();
         }
 

@@ -326,6 +326,7 @@ namespace DalteVel
                     if (srsContent == "[]")
                     {
                         notificationBadge.badge4.Visible = false;
+                        this.notif_Count = 0;
                     }
                     else
                     {

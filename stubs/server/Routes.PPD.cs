@@ -11,12 +11,11 @@ namespace StandInServer
     {
         static readonly string[] Approved = { "Pending", "Staggered", "Initially Closed" };
 
-        /// <summary>The PCF item made for a PPD line (by ppd_id, else by PR item): the latest not cancelled one, else the latest.</summary>
+        /// <summary>The PCF item made for a PPD line (by ppd_id, else by PR item): the latest not cancelled one.</summary>
         public JObject PcfItemFor(JObject ppd)
         {
-            var items = Table("PCF_Items").Where(i => S(i, "ppd_id") != "" ? Is(i, "ppd_id", S(ppd, "id"))
-                                                                           : Is(i, "pr_item_id", S(ppd, "pr_item_id"))).ToList();
-            return items.LastOrDefault(i => !Is(i, "pcf_status", "Cancelled")) ?? items.LastOrDefault();
+            return Table("PCF_Items").LastOrDefault(i => (S(i, "ppd_id") != "" ? Is(i, "ppd_id", S(ppd, "id"))
+                                                                              : Is(i, "pr_item_id", S(ppd, "pr_item_id"))) && !Is(i, "pcf_status", "Cancelled"));
         }
 
         /// <summary>A PPD line joined with its PR item (PR fields, then the line's own; pr_item_status from the item)
@@ -81,7 +80,7 @@ namespace StandInServer
                 {
                     ["PO"] = lines.Count(p => Is(p, "method", "PO") && Is(p, "ppd_status", "Waiting for PO")),
                     ["PCF"] = lines.Count(p => Is(p, "method", "PCF-Local") && Is(p, "ppd_status", "Pending") && ItemApproved(p)
-                                               && (PcfItemFor(p) == null || Is(PcfItemFor(p), "pcf_status", "Cancelled"))),
+                                               && PcfItemFor(p) == null),
                     ["for_liquidation"] = c("Item for Local Purchase"),
                     ["pcf_declined"] = c("Declined PCF")
                 };

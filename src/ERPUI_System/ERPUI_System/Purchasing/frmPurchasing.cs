@@ -91,7 +91,7 @@ cou + int.Parse(jObject["for_liquidation"].ToString());
                 if (response.IsSuccessStatusCode)
                 {
                     var content = await response.Content.ReadAsStringAsync();
-                    if(content == "[]") { notificationBadge.badge4.Visible = false; }
+                    if(content == "[]") { notificationBadge.badge4.Visible = false; notif_Count = 0; }
                     else
                     {
                         var jArray = JArray.Parse(content);
