@@ -20,7 +20,7 @@ namespace DalteVel
             Application.Run(new frmMain());
         }
 
-        // Fills global from App.config (there is no login screen in these files) and builds the clients.
+        // Fills global, the signed-in user among it, from App.config and builds the clients.
         public static void Setup(NameValueCollection settings)
         {
             global.user_id = settings["user_id"];

@@ -30,9 +30,6 @@ namespace DalteVel
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             this.SuspendLayout();
-            // 
-            // gridControl1
-            // 
             this.gridControl1.Location = new System.Drawing.Point(12, 12);
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
@@ -40,9 +37,6 @@ namespace DalteVel
             this.gridControl1.TabIndex = 0;
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
-            // 
-            // gridView1
-            // 
             this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn1,
             this.gridColumn2,
@@ -55,90 +49,57 @@ namespace DalteVel
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
             this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
-            // gridColumn1
-            // 
             this.gridColumn1.Caption = "PR No";
             this.gridColumn1.FieldName = "pr_no";
             this.gridColumn1.Name = "gridColumn1";
             this.gridColumn1.Visible = true;
             this.gridColumn1.VisibleIndex = 0;
-            // 
-            // gridColumn2
-            // 
             this.gridColumn2.Caption = "Item Description";
             this.gridColumn2.FieldName = "item_description";
             this.gridColumn2.Name = "gridColumn2";
             this.gridColumn2.Visible = true;
             this.gridColumn2.VisibleIndex = 1;
-            // 
-            // gridColumn3
-            // 
             this.gridColumn3.Caption = "Qty";
             this.gridColumn3.FieldName = "ppd_qty";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.Visible = true;
             this.gridColumn3.VisibleIndex = 2;
-            // 
-            // gridColumn4
-            // 
             this.gridColumn4.Caption = "UOM";
             this.gridColumn4.FieldName = "uom";
             this.gridColumn4.Name = "gridColumn4";
             this.gridColumn4.Visible = true;
             this.gridColumn4.VisibleIndex = 3;
-            // 
-            // gridColumn5
-            // 
             this.gridColumn5.Caption = "Supplier";
             this.gridColumn5.FieldName = "supplier";
             this.gridColumn5.Name = "gridColumn5";
             this.gridColumn5.Visible = true;
             this.gridColumn5.VisibleIndex = 4;
-            // 
-            // gridColumn6
-            // 
             this.gridColumn6.Caption = "Est. Price";
             this.gridColumn6.FieldName = "est_price";
             this.gridColumn6.Name = "gridColumn6";
             this.gridColumn6.Visible = true;
             this.gridColumn6.VisibleIndex = 5;
-            // 
-            // gridColumn7
-            // 
             this.gridColumn7.Caption = "PCF No";
             this.gridColumn7.FieldName = "po_pcf";
             this.gridColumn7.Name = "gridColumn7";
             this.gridColumn7.Visible = true;
             this.gridColumn7.VisibleIndex = 6;
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 277);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(70, 13);
             this.labelControl1.TabIndex = 1;
             this.labelControl1.Text = "Actual Price:";
-            // 
-            // txtactual
-            // 
             this.txtactual.Location = new System.Drawing.Point(88, 274);
             this.txtactual.Name = "txtactual";
             this.txtactual.Size = new System.Drawing.Size(200, 20);
             this.txtactual.TabIndex = 2;
             this.txtactual.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtactual_KeyPress);
-            // 
-            // btnLiquidate
-            // 
             this.btnLiquidate.Location = new System.Drawing.Point(572, 270);
             this.btnLiquidate.Name = "btnLiquidate";
             this.btnLiquidate.Size = new System.Drawing.Size(100, 30);
             this.btnLiquidate.TabIndex = 3;
             this.btnLiquidate.Text = "Liquidate";
             this.btnLiquidate.Click += new System.EventHandler(this.btnLiquidate_Click);
-            // 
-            // frmLiquidation
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(684, 312);

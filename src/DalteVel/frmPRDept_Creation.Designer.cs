@@ -30,9 +30,6 @@ namespace DalteVel
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             this.SuspendLayout();
-            // 
-            // gridControl1
-            // 
             this.gridControl1.Location = new System.Drawing.Point(12, 12);
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
@@ -40,9 +37,6 @@ namespace DalteVel
             this.gridControl1.TabIndex = 0;
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
-            // 
-            // gridView1
-            // 
             this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn1,
             this.gridColumn2,
@@ -57,72 +51,45 @@ namespace DalteVel
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CheckBoxRowSelect;
             this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
-            // gridColumn1
-            // 
             this.gridColumn1.Caption = "Index";
             this.gridColumn1.FieldName = "index";
             this.gridColumn1.Name = "gridColumn1";
-            // 
-            // gridColumn2
-            // 
             this.gridColumn2.Caption = "SRS No.";
             this.gridColumn2.FieldName = "srs_no";
             this.gridColumn2.Name = "gridColumn2";
             this.gridColumn2.Visible = true;
             this.gridColumn2.VisibleIndex = 0;
-            // 
-            // gridColumn3
-            // 
             this.gridColumn3.Caption = "Item Code";
             this.gridColumn3.FieldName = "item_code";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.Visible = true;
             this.gridColumn3.VisibleIndex = 1;
-            // 
-            // gridColumn4
-            // 
             this.gridColumn4.Caption = "Description";
             this.gridColumn4.FieldName = "item_description";
             this.gridColumn4.Name = "gridColumn4";
             this.gridColumn4.Visible = true;
             this.gridColumn4.VisibleIndex = 2;
-            // 
-            // gridColumn5
-            // 
             this.gridColumn5.Caption = "Qty";
             this.gridColumn5.FieldName = "qty_request";
             this.gridColumn5.Name = "gridColumn5";
             this.gridColumn5.Visible = true;
             this.gridColumn5.VisibleIndex = 3;
-            // 
-            // gridColumn6
-            // 
             this.gridColumn6.Caption = "UoM";
             this.gridColumn6.FieldName = "uom";
             this.gridColumn6.Name = "gridColumn6";
             this.gridColumn6.Visible = true;
             this.gridColumn6.VisibleIndex = 4;
-            // 
-            // gridColumn7
-            // 
             this.gridColumn7.Caption = "Purpose";
             this.gridColumn7.FieldName = "purpose";
             this.gridColumn7.Name = "gridColumn7";
             this.gridColumn7.Visible = true;
             this.gridColumn7.VisibleIndex = 5;
-            // 
-            // btnCreate
-            // 
             this.btnCreate.Location = new System.Drawing.Point(472, 272);
             this.btnCreate.Name = "btnCreate";
             this.btnCreate.Size = new System.Drawing.Size(100, 30);
             this.btnCreate.TabIndex = 3;
             this.btnCreate.Text = "Create PR";
             this.btnCreate.Click += new System.EventHandler(this.btnCreate_Click);
-            // 
-            // frmPRDept_Creation
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(584, 314);

@@ -41,69 +41,42 @@ namespace DalteVel
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtremarks.Properties)).BeginInit();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 12);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(60, 13);
             this.labelControl1.TabIndex = 0;
             this.labelControl1.Text = "PR No.:";
-            // 
-            // lblprno
-            // 
             this.lblprno.Location = new System.Drawing.Point(80, 12);
             this.lblprno.Name = "lblprno";
             this.lblprno.Size = new System.Drawing.Size(180, 13);
             this.lblprno.TabIndex = 1;
-            // 
-            // labelControl2
-            // 
             this.labelControl2.Location = new System.Drawing.Point(280, 12);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(60, 13);
             this.labelControl2.TabIndex = 2;
             this.labelControl2.Text = "JO No.:";
-            // 
-            // lbljono
-            // 
             this.lbljono.Location = new System.Drawing.Point(348, 12);
             this.lbljono.Name = "lbljono";
             this.lbljono.Size = new System.Drawing.Size(180, 13);
             this.lbljono.TabIndex = 3;
-            // 
-            // labelControl3
-            // 
             this.labelControl3.Location = new System.Drawing.Point(12, 34);
             this.labelControl3.Name = "labelControl3";
             this.labelControl3.Size = new System.Drawing.Size(60, 13);
             this.labelControl3.TabIndex = 4;
             this.labelControl3.Text = "PO Number:";
-            // 
-            // lblpono
-            // 
             this.lblpono.Location = new System.Drawing.Point(80, 34);
             this.lblpono.Name = "lblpono";
             this.lblpono.Size = new System.Drawing.Size(180, 13);
             this.lblpono.TabIndex = 5;
-            // 
-            // labelControl4
-            // 
             this.labelControl4.Location = new System.Drawing.Point(280, 34);
             this.labelControl4.Name = "labelControl4";
             this.labelControl4.Size = new System.Drawing.Size(60, 13);
             this.labelControl4.TabIndex = 6;
             this.labelControl4.Text = "Item Code:";
-            // 
-            // lblitemcode
-            // 
             this.lblitemcode.Location = new System.Drawing.Point(348, 34);
             this.lblitemcode.Name = "lblitemcode";
             this.lblitemcode.Size = new System.Drawing.Size(180, 13);
             this.lblitemcode.TabIndex = 7;
-            // 
-            // gridControl1
-            // 
             this.gridControl1.Location = new System.Drawing.Point(12, 58);
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
@@ -111,9 +84,6 @@ namespace DalteVel
             this.gridControl1.TabIndex = 8;
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
-            // 
-            // gridView1
-            // 
             this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn1,
             this.gridColumn2,
@@ -127,81 +97,51 @@ namespace DalteVel
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CheckBoxRowSelect;
             this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
-            // gridColumn1
-            // 
             this.gridColumn1.Caption = "ID";
             this.gridColumn1.FieldName = "id";
             this.gridColumn1.Name = "gridColumn1";
-            // 
-            // gridColumn2
-            // 
             this.gridColumn2.Caption = "Item Code";
             this.gridColumn2.FieldName = "item_code";
             this.gridColumn2.Name = "gridColumn2";
             this.gridColumn2.Visible = true;
             this.gridColumn2.VisibleIndex = 0;
-            // 
-            // gridColumn3
-            // 
             this.gridColumn3.Caption = "Description";
             this.gridColumn3.FieldName = "item_description";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.Visible = true;
             this.gridColumn3.VisibleIndex = 1;
-            // 
-            // gridColumn4
-            // 
             this.gridColumn4.Caption = "Qty";
             this.gridColumn4.FieldName = "replenish_qty";
             this.gridColumn4.Name = "gridColumn4";
             this.gridColumn4.Visible = true;
             this.gridColumn4.VisibleIndex = 2;
-            // 
-            // gridColumn5
-            // 
             this.gridColumn5.Caption = "UoM";
             this.gridColumn5.FieldName = "uom";
             this.gridColumn5.Name = "gridColumn5";
             this.gridColumn5.Visible = true;
             this.gridColumn5.VisibleIndex = 3;
-            // 
-            // gridColumn6
-            // 
             this.gridColumn6.Caption = "Status";
             this.gridColumn6.FieldName = "pr_item_status";
             this.gridColumn6.Name = "gridColumn6";
             this.gridColumn6.Visible = true;
             this.gridColumn6.VisibleIndex = 4;
-            // 
-            // lblremarks
-            // 
             this.lblremarks.Location = new System.Drawing.Point(12, 268);
             this.lblremarks.Name = "lblremarks";
             this.lblremarks.Size = new System.Drawing.Size(60, 13);
             this.lblremarks.TabIndex = 9;
             this.lblremarks.Text = "Remarks:";
             this.lblremarks.Visible = false;
-            // 
-            // txtremarks
-            // 
             this.txtremarks.Location = new System.Drawing.Point(80, 266);
             this.txtremarks.Name = "txtremarks";
             this.txtremarks.Size = new System.Drawing.Size(492, 50);
             this.txtremarks.TabIndex = 10;
             this.txtremarks.Visible = false;
-            // 
-            // btnProceed
-            // 
             this.btnProceed.Location = new System.Drawing.Point(366, 326);
             this.btnProceed.Name = "btnProceed";
             this.btnProceed.Size = new System.Drawing.Size(100, 30);
             this.btnProceed.TabIndex = 11;
             this.btnProceed.Text = "Proceed";
             this.btnProceed.Click += new System.EventHandler(this.btnProceed_Click);
-            // 
-            // btnReturn
-            // 
             this.btnReturn.Location = new System.Drawing.Point(472, 326);
             this.btnReturn.Name = "btnReturn";
             this.btnReturn.Size = new System.Drawing.Size(100, 30);
@@ -209,9 +149,6 @@ namespace DalteVel
             this.btnReturn.Text = "For Revision";
             this.btnReturn.Visible = false;
             this.btnReturn.Click += new System.EventHandler(this.btnReturn_Click);
-            // 
-            // frmPRReport
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(584, 368);

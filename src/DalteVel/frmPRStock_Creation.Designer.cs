@@ -31,9 +31,6 @@ namespace DalteVel
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtqty.Properties)).BeginInit();
             this.SuspendLayout();
-            // 
-            // gridControl1
-            // 
             this.gridControl1.Location = new System.Drawing.Point(12, 12);
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
@@ -41,9 +38,6 @@ namespace DalteVel
             this.gridControl1.TabIndex = 0;
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
-            // 
-            // gridView1
-            // 
             this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn1,
             this.gridColumn2,
@@ -56,72 +50,45 @@ namespace DalteVel
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CheckBoxRowSelect;
             this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
-            // gridColumn1
-            // 
             this.gridColumn1.Caption = "Item ID";
             this.gridColumn1.FieldName = "item_id";
             this.gridColumn1.Name = "gridColumn1";
-            // 
-            // gridColumn2
-            // 
             this.gridColumn2.Caption = "Item Code";
             this.gridColumn2.FieldName = "item_code";
             this.gridColumn2.Name = "gridColumn2";
             this.gridColumn2.Visible = true;
             this.gridColumn2.VisibleIndex = 0;
-            // 
-            // gridColumn3
-            // 
             this.gridColumn3.Caption = "Description";
             this.gridColumn3.FieldName = "item_description";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.Visible = true;
             this.gridColumn3.VisibleIndex = 1;
-            // 
-            // gridColumn4
-            // 
             this.gridColumn4.Caption = "Stock";
             this.gridColumn4.FieldName = "stock";
             this.gridColumn4.Name = "gridColumn4";
             this.gridColumn4.Visible = true;
             this.gridColumn4.VisibleIndex = 2;
-            // 
-            // gridColumn5
-            // 
             this.gridColumn5.Caption = "UoM";
             this.gridColumn5.FieldName = "uom";
             this.gridColumn5.Name = "gridColumn5";
             this.gridColumn5.Visible = true;
             this.gridColumn5.VisibleIndex = 3;
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 279);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(60, 13);
             this.labelControl1.TabIndex = 1;
             this.labelControl1.Text = "Quantity:";
-            // 
-            // txtqty
-            // 
             this.txtqty.Location = new System.Drawing.Point(80, 276);
             this.txtqty.Name = "txtqty";
             this.txtqty.Size = new System.Drawing.Size(120, 20);
             this.txtqty.TabIndex = 2;
             this.txtqty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtqty_KeyPress);
-            // 
-            // btnCreate
-            // 
             this.btnCreate.Location = new System.Drawing.Point(472, 272);
             this.btnCreate.Name = "btnCreate";
             this.btnCreate.Size = new System.Drawing.Size(100, 30);
             this.btnCreate.TabIndex = 3;
             this.btnCreate.Text = "Create PR";
             this.btnCreate.Click += new System.EventHandler(this.btnCreate_Click);
-            // 
-            // frmPRStock_Creation
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(584, 314);

@@ -33,9 +33,6 @@ namespace DalteVel
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtremarks.Properties)).BeginInit();
             this.SuspendLayout();
-            // 
-            // gridControl1
-            // 
             this.gridControl1.Location = new System.Drawing.Point(12, 12);
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
@@ -43,9 +40,6 @@ namespace DalteVel
             this.gridControl1.TabIndex = 0;
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
-            // 
-            // gridView1
-            // 
             this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn1,
             this.gridColumn2,
@@ -57,88 +51,55 @@ namespace DalteVel
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
             this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
-            // gridColumn1
-            // 
             this.gridColumn1.Caption = "ID";
             this.gridColumn1.FieldName = "id";
             this.gridColumn1.Name = "gridColumn1";
-            // 
-            // gridColumn2
-            // 
             this.gridColumn2.Caption = "Description";
             this.gridColumn2.FieldName = "item_description";
             this.gridColumn2.Name = "gridColumn2";
             this.gridColumn2.Visible = true;
             this.gridColumn2.VisibleIndex = 0;
-            // 
-            // gridColumn3
-            // 
             this.gridColumn3.Caption = "Qty";
             this.gridColumn3.FieldName = "replenish_qty";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.Visible = true;
             this.gridColumn3.VisibleIndex = 1;
-            // 
-            // gridColumn4
-            // 
             this.gridColumn4.Caption = "UoM";
             this.gridColumn4.FieldName = "uom";
             this.gridColumn4.Name = "gridColumn4";
             this.gridColumn4.Visible = true;
             this.gridColumn4.VisibleIndex = 2;
-            // 
-            // gridColumn5
-            // 
             this.gridColumn5.Caption = "Status";
             this.gridColumn5.FieldName = "pr_item_status";
             this.gridColumn5.Name = "gridColumn5";
             this.gridColumn5.Visible = true;
             this.gridColumn5.VisibleIndex = 3;
-            // 
-            // gridColumn6
-            // 
             this.gridColumn6.Caption = "Remarks";
             this.gridColumn6.FieldName = "return_remarks";
             this.gridColumn6.Name = "gridColumn6";
             this.gridColumn6.Visible = true;
             this.gridColumn6.VisibleIndex = 4;
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 222);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(60, 13);
             this.labelControl1.TabIndex = 1;
             this.labelControl1.Text = "Remarks:";
-            // 
-            // txtremarks
-            // 
             this.txtremarks.Location = new System.Drawing.Point(80, 220);
             this.txtremarks.Name = "txtremarks";
             this.txtremarks.Size = new System.Drawing.Size(492, 50);
             this.txtremarks.TabIndex = 2;
-            // 
-            // btnAcknowledge
-            // 
             this.btnAcknowledge.Location = new System.Drawing.Point(366, 280);
             this.btnAcknowledge.Name = "btnAcknowledge";
             this.btnAcknowledge.Size = new System.Drawing.Size(100, 30);
             this.btnAcknowledge.TabIndex = 3;
             this.btnAcknowledge.Text = "Acknowledge";
             this.btnAcknowledge.Click += new System.EventHandler(this.btnAcknowledge_Click);
-            // 
-            // btnDecline
-            // 
             this.btnDecline.Location = new System.Drawing.Point(472, 280);
             this.btnDecline.Name = "btnDecline";
             this.btnDecline.Size = new System.Drawing.Size(100, 30);
             this.btnDecline.TabIndex = 4;
             this.btnDecline.Text = "Decline";
             this.btnDecline.Click += new System.EventHandler(this.btnDecline_Click);
-            // 
-            // frmPR_Pur
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(584, 322);

@@ -22,54 +22,33 @@ namespace DalteVel
             this.lblsize = new DevExpress.XtraEditors.LabelControl();
             this.lblpath = new DevExpress.XtraEditors.LabelControl();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 12);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(50, 13);
             this.labelControl1.TabIndex = 0;
             this.labelControl1.Text = "File Name:";
-            // 
-            // labelControl2
-            // 
             this.labelControl2.Location = new System.Drawing.Point(12, 36);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(50, 13);
             this.labelControl2.TabIndex = 1;
             this.labelControl2.Text = "Size:";
-            // 
-            // labelControl3
-            // 
             this.labelControl3.Location = new System.Drawing.Point(12, 60);
             this.labelControl3.Name = "labelControl3";
             this.labelControl3.Size = new System.Drawing.Size(50, 13);
             this.labelControl3.TabIndex = 2;
             this.labelControl3.Text = "Saved to:";
-            // 
-            // lblname
-            // 
             this.lblname.Location = new System.Drawing.Point(80, 12);
             this.lblname.Name = "lblname";
             this.lblname.Size = new System.Drawing.Size(400, 13);
             this.lblname.TabIndex = 3;
-            // 
-            // lblsize
-            // 
             this.lblsize.Location = new System.Drawing.Point(80, 36);
             this.lblsize.Name = "lblsize";
             this.lblsize.Size = new System.Drawing.Size(400, 13);
             this.lblsize.TabIndex = 4;
-            // 
-            // lblpath
-            // 
             this.lblpath.Location = new System.Drawing.Point(80, 60);
             this.lblpath.Name = "lblpath";
             this.lblpath.Size = new System.Drawing.Size(400, 13);
             this.lblpath.TabIndex = 5;
-            // 
-            // frmView_Attachment
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(494, 90);

@@ -35,154 +35,94 @@ namespace DalteVel
             this.rtxtremarks = new DevExpress.XtraEditors.MemoEdit();
             this.btnUpdate = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 15);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(90, 13);
             this.labelControl1.TabIndex = 0;
             this.labelControl1.Text = "PR No.:";
-            // 
-            // labelControl2
-            // 
             this.labelControl2.Location = new System.Drawing.Point(12, 39);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(90, 13);
             this.labelControl2.TabIndex = 1;
             this.labelControl2.Text = "Description:";
-            // 
-            // labelControl3
-            // 
             this.labelControl3.Location = new System.Drawing.Point(12, 63);
             this.labelControl3.Name = "labelControl3";
             this.labelControl3.Size = new System.Drawing.Size(90, 13);
             this.labelControl3.TabIndex = 2;
             this.labelControl3.Text = "Quantity:";
-            // 
-            // labelControl4
-            // 
             this.labelControl4.Location = new System.Drawing.Point(12, 87);
             this.labelControl4.Name = "labelControl4";
             this.labelControl4.Size = new System.Drawing.Size(90, 13);
             this.labelControl4.TabIndex = 3;
             this.labelControl4.Text = "UoM:";
-            // 
-            // labelControl5
-            // 
             this.labelControl5.Location = new System.Drawing.Point(12, 111);
             this.labelControl5.Name = "labelControl5";
             this.labelControl5.Size = new System.Drawing.Size(90, 13);
             this.labelControl5.TabIndex = 4;
             this.labelControl5.Text = "Job Order:";
-            // 
-            // labelControl6
-            // 
             this.labelControl6.Location = new System.Drawing.Point(12, 135);
             this.labelControl6.Name = "labelControl6";
             this.labelControl6.Size = new System.Drawing.Size(90, 13);
             this.labelControl6.TabIndex = 5;
             this.labelControl6.Text = "Purpose:";
-            // 
-            // labelControl7
-            // 
             this.labelControl7.Location = new System.Drawing.Point(12, 159);
             this.labelControl7.Name = "labelControl7";
             this.labelControl7.Size = new System.Drawing.Size(90, 13);
             this.labelControl7.TabIndex = 6;
             this.labelControl7.Text = "Specification:";
-            // 
-            // labelControl8
-            // 
             this.labelControl8.Location = new System.Drawing.Point(12, 225);
             this.labelControl8.Name = "labelControl8";
             this.labelControl8.Size = new System.Drawing.Size(90, 13);
             this.labelControl8.TabIndex = 7;
             this.labelControl8.Text = "Date Needed:";
-            // 
-            // labelControl9
-            // 
             this.labelControl9.Location = new System.Drawing.Point(12, 249);
             this.labelControl9.Name = "labelControl9";
             this.labelControl9.Size = new System.Drawing.Size(90, 13);
             this.labelControl9.TabIndex = 8;
             this.labelControl9.Text = "Return Remarks:";
-            // 
-            // lblprno
-            // 
             this.lblprno.Location = new System.Drawing.Point(110, 15);
             this.lblprno.Name = "lblprno";
             this.lblprno.Size = new System.Drawing.Size(300, 13);
             this.lblprno.TabIndex = 9;
-            // 
-            // lbldesc
-            // 
             this.lbldesc.Location = new System.Drawing.Point(110, 39);
             this.lbldesc.Name = "lbldesc";
             this.lbldesc.Size = new System.Drawing.Size(300, 13);
             this.lbldesc.TabIndex = 10;
-            // 
-            // txtqty
-            // 
             this.txtqty.Location = new System.Drawing.Point(110, 60);
             this.txtqty.Name = "txtqty";
             this.txtqty.Size = new System.Drawing.Size(100, 20);
             this.txtqty.TabIndex = 11;
-            // 
-            // lbluom
-            // 
             this.lbluom.Location = new System.Drawing.Point(110, 87);
             this.lbluom.Name = "lbluom";
             this.lbluom.Size = new System.Drawing.Size(100, 13);
             this.lbluom.TabIndex = 12;
-            // 
-            // searchLookUpEdit1
-            // 
             this.searchLookUpEdit1.Location = new System.Drawing.Point(110, 108);
             this.searchLookUpEdit1.Name = "searchLookUpEdit1";
             this.searchLookUpEdit1.Size = new System.Drawing.Size(300, 20);
             this.searchLookUpEdit1.TabIndex = 13;
-            // 
-            // txtpurpose
-            // 
             this.txtpurpose.Location = new System.Drawing.Point(110, 132);
             this.txtpurpose.Name = "txtpurpose";
             this.txtpurpose.Size = new System.Drawing.Size(300, 20);
             this.txtpurpose.TabIndex = 14;
-            // 
-            // txtspecification
-            // 
             this.txtspecification.Location = new System.Drawing.Point(110, 156);
             this.txtspecification.Name = "txtspecification";
             this.txtspecification.Size = new System.Drawing.Size(300, 60);
             this.txtspecification.TabIndex = 15;
-            // 
-            // dteneeded
-            // 
             this.dteneeded.Location = new System.Drawing.Point(110, 222);
             this.dteneeded.Name = "dteneeded";
             this.dteneeded.Size = new System.Drawing.Size(150, 20);
             this.dteneeded.TabIndex = 16;
-            // 
-            // rtxtremarks
-            // 
             this.rtxtremarks.Location = new System.Drawing.Point(110, 246);
             this.rtxtremarks.Name = "rtxtremarks";
             this.rtxtremarks.Size = new System.Drawing.Size(300, 60);
             this.rtxtremarks.TabIndex = 17;
             this.rtxtremarks.Properties.ReadOnly = true;
-            // 
-            // btnUpdate
-            // 
             this.btnUpdate.Location = new System.Drawing.Point(310, 318);
             this.btnUpdate.Name = "btnUpdate";
             this.btnUpdate.Size = new System.Drawing.Size(100, 28);
             this.btnUpdate.TabIndex = 18;
             this.btnUpdate.Text = "Update";
             this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
-            // 
-            // frmPR_Revise
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(424, 358);

@@ -1,6 +1,6 @@
 namespace DalteVel.Properties
 {
-    // The program icon: a blank placeholder image (the original art is not among these files).
+    // The program icon: a blank placeholder image.
     internal class Resources
     {
         internal static System.Drawing.Bitmap dalviria1

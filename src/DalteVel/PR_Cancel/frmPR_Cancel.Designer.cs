@@ -23,65 +23,41 @@ namespace DalteVel.PR_Cancel
             this.txtremarks = new DevExpress.XtraEditors.TextEdit();
             this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // lblprno
-            // 
             this.lblprno.Location = new System.Drawing.Point(12, 12);
             this.lblprno.Name = "lblprno";
             this.lblprno.Size = new System.Drawing.Size(300, 13);
             this.lblprno.TabIndex = 0;
             this.lblprno.Text = "PR No:";
-            // 
-            // lbldesc
-            // 
             this.lbldesc.Location = new System.Drawing.Point(12, 31);
             this.lbldesc.Name = "lbldesc";
             this.lbldesc.Size = new System.Drawing.Size(300, 13);
             this.lbldesc.TabIndex = 1;
             this.lbldesc.Text = "Item";
-            // 
-            // lblqty
-            // 
             this.lblqty.Location = new System.Drawing.Point(12, 50);
             this.lblqty.Name = "lblqty";
             this.lblqty.Size = new System.Drawing.Size(300, 13);
             this.lblqty.TabIndex = 2;
             this.lblqty.Text = "Qty:";
-            // 
-            // lblstatus
-            // 
             this.lblstatus.Location = new System.Drawing.Point(12, 69);
             this.lblstatus.Name = "lblstatus";
             this.lblstatus.Size = new System.Drawing.Size(300, 13);
             this.lblstatus.TabIndex = 3;
             this.lblstatus.Text = "Status:";
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 94);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(45, 13);
             this.labelControl1.TabIndex = 4;
             this.labelControl1.Text = "Remarks:";
-            // 
-            // txtremarks
-            // 
             this.txtremarks.Location = new System.Drawing.Point(12, 113);
             this.txtremarks.Name = "txtremarks";
             this.txtremarks.Size = new System.Drawing.Size(300, 20);
             this.txtremarks.TabIndex = 5;
-            // 
-            // btnCancel
-            // 
             this.btnCancel.Location = new System.Drawing.Point(212, 145);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(100, 30);
             this.btnCancel.TabIndex = 6;
             this.btnCancel.Text = "Cancel Item";
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
-            // 
-            // frmPR_Cancel
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(324, 187);

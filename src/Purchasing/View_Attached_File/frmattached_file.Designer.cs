@@ -17,15 +17,9 @@ namespace DalteVel.View_Attached_File
         {
             this.lblfile = new DevExpress.XtraEditors.LabelControl();
             this.SuspendLayout();
-            // 
-            // lblfile
-            // 
             this.lblfile.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblfile.Name = "lblfile";
             this.lblfile.Text = "Downloading...";
-            // 
-            // frmattached_file
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(420, 120);

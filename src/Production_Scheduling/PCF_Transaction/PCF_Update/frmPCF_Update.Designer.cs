@@ -26,24 +26,15 @@ namespace DalteVel.PCF_Update
             this.rtxtremarks = new DevExpress.XtraEditors.MemoEdit();
             this.btnProceed = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // labelControl1
-            // 
             this.labelControl1.Location = new System.Drawing.Point(12, 15);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(60, 13);
             this.labelControl1.TabIndex = 0;
             this.labelControl1.Text = "PCF No.:";
-            // 
-            // lblpcfno
-            // 
             this.lblpcfno.Location = new System.Drawing.Point(80, 15);
             this.lblpcfno.Name = "lblpcfno";
             this.lblpcfno.Size = new System.Drawing.Size(200, 13);
             this.lblpcfno.TabIndex = 1;
-            // 
-            // gridControl1
-            // 
             this.gridControl1.Location = new System.Drawing.Point(12, 36);
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
@@ -53,62 +44,38 @@ namespace DalteVel.PCF_Update
             this.repositoryItemComboBox1});
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
-            // 
-            // gridView1
-            // 
             this.gridView1.Name = "gridView1";
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView1_CellValueChanged);
-            // 
-            // repositoryItemComboBox1
-            // 
             this.repositoryItemComboBox1.Items.AddRange(new object[] {
             "Open",
             "Cancel"});
             this.repositoryItemComboBox1.Name = "repositoryItemComboBox1";
-            // 
-            // labelControl2
-            // 
             this.labelControl2.Location = new System.Drawing.Point(560, 305);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(80, 13);
             this.labelControl2.TabIndex = 3;
             this.labelControl2.Text = "Total Amount:";
-            // 
-            // lbltotal
-            // 
             this.lbltotal.Location = new System.Drawing.Point(650, 305);
             this.lbltotal.Name = "lbltotal";
             this.lbltotal.Size = new System.Drawing.Size(120, 13);
             this.lbltotal.TabIndex = 4;
-            // 
-            // labelControl3
-            // 
             this.labelControl3.Location = new System.Drawing.Point(12, 305);
             this.labelControl3.Name = "labelControl3";
             this.labelControl3.Size = new System.Drawing.Size(60, 13);
             this.labelControl3.TabIndex = 5;
             this.labelControl3.Text = "Remarks:";
-            // 
-            // rtxtremarks
-            // 
             this.rtxtremarks.Location = new System.Drawing.Point(80, 302);
             this.rtxtremarks.Name = "rtxtremarks";
             this.rtxtremarks.Size = new System.Drawing.Size(400, 60);
             this.rtxtremarks.TabIndex = 6;
             this.rtxtremarks.Properties.ReadOnly = true;
-            // 
-            // btnProceed
-            // 
             this.btnProceed.Location = new System.Drawing.Point(672, 334);
             this.btnProceed.Name = "btnProceed";
             this.btnProceed.Size = new System.Drawing.Size(100, 28);
             this.btnProceed.TabIndex = 7;
             this.btnProceed.Text = "Proceed";
             this.btnProceed.Click += new System.EventHandler(this.btnProceed_Click);
-            // 
-            // frmPCF_Update
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 374);
