@@ -246,6 +246,7 @@ namespace DalteVel.PR_Update
             this.groupControl3.Name = "groupControl3";
             this.groupControl3.Text = "Purchasing";
             this.tableLayoutPanel10.ColumnCount = 1;
+            this.tableLayoutPanel10.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel10.Controls.Add(this.tableLayoutPanel19, 0, 0);
             this.tableLayoutPanel10.Controls.Add(this.tableLayoutPanel21, 0, 1);
             this.tableLayoutPanel10.Controls.Add(this.tableLayoutPanel20, 0, 2);
@@ -257,6 +258,12 @@ namespace DalteVel.PR_Update
             this.tableLayoutPanel10.Name = "tableLayoutPanel10";
             this.tableLayoutPanel19.AutoSize = true;
             this.tableLayoutPanel19.ColumnCount = 6;
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
             this.tableLayoutPanel19.Controls.Add(this.labelControl15, 0, 0);
             this.tableLayoutPanel19.Controls.Add(this.cmbmethod, 1, 0);
             this.tableLayoutPanel19.Controls.Add(this.labelControl27, 2, 0);
@@ -268,6 +275,7 @@ namespace DalteVel.PR_Update
             this.labelControl15.Name = "labelControl15";
             this.labelControl15.Text = "Method:";
             this.cmbmethod.EditValue = "-Select-";
+            this.cmbmethod.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbmethod.Name = "cmbmethod";
             this.cmbmethod.Properties.Items.AddRange(new object[] {
             "-Select-",
@@ -276,6 +284,7 @@ namespace DalteVel.PR_Update
             this.cmbmethod.SelectedIndexChanged += new System.EventHandler(this.cmbmethod_SelectedIndexChanged);
             this.labelControl27.Name = "labelControl27";
             this.labelControl27.Text = "Committed Qty:";
+            this.txtcommitedqty.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtcommitedqty.Name = "txtcommitedqty";
             this.txtcommitedqty.EditValueChanged += new System.EventHandler(this.txtcommitedqty_EditValueChanged);
             this.txtcommitedqty.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtcommitedqty_KeyDown);
@@ -283,9 +292,16 @@ namespace DalteVel.PR_Update
             this.txtcommitedqty.Leave += new System.EventHandler(this.txtcommitedqty_Leave);
             this.labelControl16.Name = "labelControl16";
             this.labelControl16.Text = "Committed Date:";
+            this.dtecdate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dtecdate.Name = "dtecdate";
             this.tableLayoutPanel21.AutoSize = true;
             this.tableLayoutPanel21.ColumnCount = 6;
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
             this.tableLayoutPanel21.Controls.Add(this.labelControl21, 0, 0);
             this.tableLayoutPanel21.Controls.Add(this.lookSupplier, 1, 0);
             this.tableLayoutPanel21.Controls.Add(this.labelControl20, 2, 0);
@@ -297,10 +313,10 @@ namespace DalteVel.PR_Update
             this.tableLayoutPanel21.Visible = false;
             this.labelControl21.Name = "labelControl21";
             this.labelControl21.Text = "Supplier:";
+            this.lookSupplier.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lookSupplier.Name = "lookSupplier";
             this.lookSupplier.Properties.NullText = "-Select-";
             this.lookSupplier.Properties.PopupView = this.searchLookUpEdit1View;
-            this.lookSupplier.Size = new System.Drawing.Size(200, 20);
             this.lookSupplier.EditValueChanged += new System.EventHandler(this.lookSupplier_EditValueChanged);
             this.searchLookUpEdit1View.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn4,
@@ -316,6 +332,7 @@ namespace DalteVel.PR_Update
             this.gridColumn5.VisibleIndex = 0;
             this.labelControl20.Name = "labelControl20";
             this.labelControl20.Text = "Unit Price:";
+            this.txtunitprice.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtunitprice.Name = "txtunitprice";
             this.txtunitprice.EditValueChanged += new System.EventHandler(this.txtunitprice_EditValueChanged);
             this.txtunitprice.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtunitprice_KeyDown);
@@ -326,6 +343,12 @@ namespace DalteVel.PR_Update
             this.lbltotal.Text = "0.00";
             this.tableLayoutPanel20.AutoSize = true;
             this.tableLayoutPanel20.ColumnCount = 6;
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
             this.tableLayoutPanel20.Controls.Add(this.labelControl17, 0, 0);
             this.tableLayoutPanel20.Controls.Add(this.cmbmethod1, 1, 0);
             this.tableLayoutPanel20.Controls.Add(this.labelControl18, 2, 0);
@@ -338,11 +361,13 @@ namespace DalteVel.PR_Update
             this.labelControl17.Name = "labelControl17";
             this.labelControl17.Text = "Method:";
             this.cmbmethod1.EditValue = "-Select-";
+            this.cmbmethod1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbmethod1.Name = "cmbmethod1";
             this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.cmbmethod1_SelectedIndexChanged);
             this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.frmPR_Update_Load_1);
             this.labelControl18.Name = "labelControl18";
             this.labelControl18.Text = "Committed Qty:";
+            this.txtcommitedqty1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtcommitedqty1.Name = "txtcommitedqty1";
             this.txtcommitedqty1.EditValueChanged += new System.EventHandler(this.txtcommitedqty1_EditValueChanged);
             this.txtcommitedqty1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtcommitedqty1_KeyDown);
@@ -350,9 +375,16 @@ namespace DalteVel.PR_Update
             this.txtcommitedqty1.Leave += new System.EventHandler(this.txtcommitedqty1_Leave);
             this.labelControl19.Name = "labelControl19";
             this.labelControl19.Text = "Committed Date:";
+            this.dtecdate1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dtecdate1.Name = "dtecdate1";
             this.tableLayoutPanel22.AutoSize = true;
             this.tableLayoutPanel22.ColumnCount = 6;
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
             this.tableLayoutPanel22.Controls.Add(this.labelControl25, 0, 0);
             this.tableLayoutPanel22.Controls.Add(this.lookSupplier1, 1, 0);
             this.tableLayoutPanel22.Controls.Add(this.labelControl29, 2, 0);
@@ -364,10 +396,10 @@ namespace DalteVel.PR_Update
             this.tableLayoutPanel22.Visible = false;
             this.labelControl25.Name = "labelControl25";
             this.labelControl25.Text = "Supplier:";
+            this.lookSupplier1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lookSupplier1.Name = "lookSupplier1";
             this.lookSupplier1.Properties.NullText = "-Select-";
             this.lookSupplier1.Properties.PopupView = this.gridView1;
-            this.lookSupplier1.Size = new System.Drawing.Size(200, 20);
             this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn6,
             this.gridColumn7});
@@ -382,6 +414,7 @@ namespace DalteVel.PR_Update
             this.gridColumn7.VisibleIndex = 0;
             this.labelControl29.Name = "labelControl29";
             this.labelControl29.Text = "Unit Price:";
+            this.txtunitprice1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtunitprice1.Name = "txtunitprice1";
             this.txtunitprice1.EditValueChanged += new System.EventHandler(this.txtunitprice1_EditValueChanged);
             this.txtunitprice1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtunitprice1_KeyDown);
@@ -420,6 +453,7 @@ namespace DalteVel.PR_Update
             this.gridColumn12});
             this.gridView2.GridControl = this.gridControl2;
             this.gridView2.Name = "gridView2";
+            this.gridView2.OptionsBehavior.Editable = false;
             this.gridColumn11.Caption = "Attachment";
             this.gridColumn11.FieldName = "filename";
             this.gridColumn11.Name = "gridColumn11";
