@@ -34,10 +34,9 @@ namespace StandInServer
         void Register_Inventory()
         {
             // item maintenance: {id, item_code, item_description, uom, item_category, specification, min_qty, max_qty}
-            MapCrud("ItemMaintenance", "ItemMaintenance");
+            Map("GET", "ItemMaintenance/Per_ID", r => Out("ItemMaintenance", Find("ItemMaintenance", r.Q("id"))));
 
             // item stock: {id, item_id, branch, stock, item_location, parameters, item_type, remarks}
-            MapCrud("ItemStock", "ItemStock");
             Map("GET", "ItemStock/List", r => new JArray(Rows("ItemStock", ("branch", r.Q("branch"))).Select(StockView)));
             Map("GET", "ItemStock/Per_ID", r => StockView(Find("ItemStock", r.Q("id"))));
             Map("GET", "ItemStock/ItemID", r => StockView(Rows("ItemStock", ("item_id", r.Q("item_id") ?? ""), ("branch", r.Q("branch"))).FirstOrDefault()));
@@ -45,14 +44,13 @@ namespace StandInServer
                 Rows("ItemStock", ("item_id", r.Q("item_id") ?? ""), ("branch", r.Q("branch"))).FirstOrDefault(), r.Body)));
 
             // item history: {id, item_action, item_id, reference_no, item_in, item_out, balance, issued_by, deptcode, branch}
-            MapCrud("ItemHistory", "ItemHistory");
+            Map("POST", "ItemHistory", r => Out("ItemHistory", Insert("ItemHistory", r.Body)));
 
             // incoming: {id, incoming_no, pr_item_id, item_id, deliver_qty, pcf_po, dr_no, tr_no, si_pl_wb, supplier, unit_price,
             //            type_of_delivery, remarks, incoming_by, branch, ppd_id, beg_qty, end_qty, status, reviewed_by, noted_by, date_incoming}
             foreach (var kind in new[] { "OTB", "SP" })
             {
                 string t = "Incoming" + kind, route = "Incoming/" + kind, prefix = kind == "OTB" ? "IPS" : "IDS";
-                MapCrud(route, t);
                 Map("POST", route, r =>
                 {
                     var b = r.Body;
@@ -64,14 +62,12 @@ namespace StandInServer
                 Map("GET", route + "/Transaction", r => new JArray(Rows(t, ("incoming_no", r.Q("tno") ?? ""), ("branch", r.Q("branch"))).Select(x => IncomingView(t, x))));
                 Map("GET", route + "/Per_ID", r => { var x = Find(t, r.Q("id")); return x == null ? null : IncomingView(t, x); });
                 Map("GET", route + "/Reference_No", r => Count(NextNumber(t, "incoming_no", r.Q("branch"), r.Q("year"))));
-                Func<Req, object> note = r =>
+                Map("GET", route + (kind == "OTB" ? "/Notification" : "/SP_Notification"), r =>
                 {
                     var rows = Rows(t, ("branch", r.Q("branch")));
                     Func<string, int> c = st => rows.Where(x => Is(x, "status", st)).Select(x => S(x, "incoming_no")).Distinct().Count();
                     return new JObject { ["For Review"] = c("For Review"), ["For Noted"] = c("For Noted") };
-                };
-                Map("GET", route + "/Notification", note);
-                Map("GET", route + "/" + kind + "_Notification", note);
+                });
                 Map("PUT", route + "/Review", r => Out(t, Merge(t, Find(t, r.Q("id")), new JObject(r.Body.Properties()) { ["status"] = "For Noted" })));
                 Map("PUT", route + "/Noted", r => Out(t, Merge(t, Find(t, r.Q("id")), new JObject(r.Body.Properties()) { ["status"] = "Noted" })));
                 Map("PUT", route + "/Cancel", r => Out(t, Merge(t, Find(t, r.Q("id")), new JObject(r.Body.Properties()) { ["status"] = "Cancelled" })));
@@ -81,7 +77,6 @@ namespace StandInServer
             // and disposals {id, rd_no, item_id, item_code, item_description, qty, uom, remarks, status, branch}
             foreach (var (t, no) in new[] { ("Return_Stock", "rs_no"), ("Return_Disposal", "rd_no") })
             {
-                MapCrud(t, t);
                 Func<JObject, JObject> view = x =>
                 {
                     var o = Out(t, x);
@@ -89,9 +84,7 @@ namespace StandInServer
                     if (m != null) foreach (var f in new[] { "item_code", "item_description", "uom" }) if (S(o, f) == "") o[f] = m[f];
                     return o;
                 };
-                Func<Req, object> next = r => Count(NextNumber(t, no, r.Q("branch"), r.Q("year")));
-                Map("GET", t + "/Get_Number", next);
-                Map("GET", t + "/Check_TNO", next);
+                Map("GET", t + (t == "Return_Stock" ? "/Get_Number" : "/Check_TNO"), r => Count(NextNumber(t, no, r.Q("branch"), r.Q("year"))));
                 Map("POST", t, r =>
                 {
                     var b = r.Body;
@@ -106,11 +99,11 @@ namespace StandInServer
                     foreach (var g in Rows(t, ("branch", r.Q("branch"))).GroupBy(x => S(x, "status"))) o[g.Key] = g.Count();
                     return o;
                 });
-                Map("GET", t + "/Latest_ID", r => new JObject { ["Latest ID"] = Table(t).Select(x => (int)Num(x, "id")).DefaultIfEmpty(0).Max() });
             }
+            Map("GET", "Return_Stock/Latest_ID", r => new JObject { ["Latest ID"] = Table("Return_Stock").Select(x => (int)Num(x, "id")).DefaultIfEmpty(0).Max() });
 
             // units of measure: {id, uom, description}
-            MapCrud("UoM", "UoM");
+            Map("GET", "UoM/List", r => Out("UoM", Table("UoM")));
         }
     }
 }

@@ -48,7 +48,6 @@ namespace StandInServer
         void Register_PPD()
         {
             // PPD lines: {id, pr_item_id, method, ppd_qty, committed_date, supplier, unit_price, total_price, ppd_status, po_pcf, ppd_delivered, actual_price}
-            MapCrud("PPD", "PPD", "ppd_status");
             Map("POST", "PPD", r =>
             {
                 var b = r.Body;
@@ -56,18 +55,15 @@ namespace StandInServer
                 return Out("PPD", Insert("PPD", b));
             });
             Map("PUT", "PPD", r => Out("PPD", Merge("PPD", Find("PPD", r.Q("id")), r.Body, "ppd_status")));
-            Map("GET", "PPD/Per_ID", r => { var p = Find("PPD", r.Q("id")); return p == null ? null : PpdView(p); });
             Map("GET", "PPD/Per_PR", r => new JArray(Table("PPD").Where(p => Is(Find("PRItems", S(p, "pr_item_id")), "pr_id", r.Q("pr_id") ?? "-"))
                 .Where(p => r.Q("status") == null || Is(p, "ppd_status", r.Q("status"))).ToList().Select(PpdView)));
             Map("GET", "PPD/Per_PR_Item", r => new JArray(Rows("PPD", ("pr_item_id", r.Q("pr_item_id") ?? "")).Select(PpdView)));
-            Func<Req, object> delete = r =>
+            Map("GET", "PPD/Delete", r =>
             {
                 var gone = Rows("PPD", ("pr_item_id", r.Q("pr_item_id") ?? "")).ToList();
                 gone.ForEach(p => Remove("PPD", p));
                 return new JObject { ["deleted"] = gone.Count };
-            };
-            Map("GET", "PPD/Delete", delete);
-            Map("DELETE", "PPD/Delete", delete);
+            });
             // grid rows: id is the PR item's id (the grid's pr_item_id column), ppd_id the line's
             Map("GET", "PPD/Filter", r => new JArray(PpdOfBranch(r.Q("branch")).Where(p => r.Q("status") == null || Is(p, "ppd_status", r.Q("status")))
                 .Select(p => { var v = PpdView(p); v["id"] = p["pr_item_id"]; return v; })));
@@ -101,7 +97,6 @@ namespace StandInServer
             Map("PUT", "PPD/Delivered", r => Out("PPD", Merge("PPD", Find("PPD", r.Q("id")), r.Body, "ppd_status")));
 
             // PCF requests: {id, pcf_entry, branch, status, declined_remarks, requested_by, total_amount}
-            MapCrud("PCF", "PCF");
             Map("GET", "PCF/Get_Number", r => Count(NextNumber("PCF", "pcf_entry", r.Q("branch"), r.Q("year"))));
             Map("POST", "PCF", r =>
             {
@@ -111,9 +106,6 @@ namespace StandInServer
                 if (S(b, "status") == "") b["status"] = "For Approval";
                 return Out("PCF", Insert("PCF", b));
             });
-            Map("PUT", "PCF/Status", r => new JArray(Table("PCF").Where(p => r.Q("id") != null ? Is(p, "id", r.Q("id"))
-                    : Is(p, "pcf_entry", r.Q("pcf_entry")) && (r.Q("branch") == null || Is(p, "branch", r.Q("branch"))))
-                .ToList().Select(p => Out("PCF", Merge("PCF", p, r.Body)))));
             // PCF/Per_PCF?pcf_entry=&branch=: the request's items with the request's remarks
             Map("GET", "PCF/Per_PCF", r =>
             {
@@ -129,7 +121,6 @@ namespace StandInServer
             });
 
             // PCF items: {id, pcf_id, pcf_entry, ppd_id, pr_item_id, srs_id, pr_no, description, qty_request, uom, est_price, actual_price, supplier, pcf_status}
-            MapCrud("PCF_Items", "PCF_Items", "pcf_status");
             Map("POST", "PCF_Items", r =>
             {
                 var b = r.Body;
@@ -140,13 +131,12 @@ namespace StandInServer
                 if (b["status"] != null) { b["pcf_status"] = b["status"]; b.Remove("status"); }
                 return Out("PCF_Items", Insert("PCF_Items", b));
             });
+            Map("PUT", "PCF_Items/Status", r => Out("PCF_Items", Merge("PCF_Items", Find("PCF_Items", r.Q("id")), r.Body, "pcf_status")));
 
             // PO details: {id, ppd_id, pr_item_id, po_number, supplier, qty, status}
-            MapCrud("PO_Details", "PO_Details");
             Map("PUT", "PO_Details/Status", r => new JArray(Rows("PO_Details", ("ppd_id", r.Q("ppd_id")), ("po_number", r.Q("po_number")), ("id", r.Q("id")))
                 .Where(_ => r.Q("ppd_id") != null || r.Q("po_number") != null || r.Q("id") != null)
                 .Select(p => Out("PO_Details", Merge("PO_Details", p, r.Body)))));
-            Map("GET", "PO_Details/Per_PR", r => Out("PO_Details", Table("PO_Details").Where(p => Is(Find("PRItems", S(p, "pr_item_id")), "pr_id", r.Q("pr_id") ?? "-")).ToList()));
             Map("GET", "Purchase_Order/Supplier", r => new JArray(Table("PO_Details").Select(p => S(p, "supplier"))
                 .Concat(Table("PPD").Where(p => Is(p, "method", "PO")).Select(p => S(p, "supplier")))
                 .Where(s => s != "").Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(s => s).Select(s => new JObject { ["supplier"] = s })));

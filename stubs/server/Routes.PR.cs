@@ -11,8 +11,6 @@ namespace StandInServer
         void Register_PR()
         {
             // PR headers: {id, pr_no, branch, dept_code, created_by, date_created}
-            MapCrud("PR", "PR");
-            Map("GET", "PR/Get_Number", r => Count(NextNumber("PR", "pr_no", r.Q("branch"), r.Q("year"))));
             Map("POST", "PR", r =>
             {
                 var b = r.Body;
@@ -25,7 +23,6 @@ namespace StandInServer
             });
 
             // PR items
-            MapCrud("PRItems", "PRItems", "pr_item_status");
             Map("GET", "PRItems/PRItem_List", r => Out("PRItems", Rows("PRItems", ("branch", r.Q("branch")))));
             Map("GET", "PRItems/Filter", r => Out("PRItems", Rows("PRItems", ("branch", r.Q("branch")), ("pr_item_status", r.Q("status")))));
             Map("GET", "PRItems/Filter_Dept", r => Out("PRItems", Rows("PRItems", ("branch", r.Q("branch")),
@@ -68,7 +65,6 @@ namespace StandInServer
             Map("PUT", "PRItems/Update_Order", r => Out("PRItems", Merge("PRItems", Find("PRItems", r.Q("id")), r.Body)));
 
             // PR history: {id, pr_id, action, user_name, remarks, log_date}
-            MapCrud("PRHistory", "PRHistory");
             Map("POST", "PRHistory", r =>
             {
                 var b = r.Body;
@@ -78,31 +74,22 @@ namespace StandInServer
             Map("GET", "PRHistory/Per_PR", r => Out("PRHistory", Rows("PRHistory", ("pr_id", r.Q("pr_id") ?? ""))));
 
             // PR attachments: {id, pr_item_id, filename, ext_name, gcp_name}
-            MapCrud("PRAttachment", "PRAttachment");
+            Map("POST", "PRAttachment", r => Out("PRAttachment", Insert("PRAttachment", r.Body)));
             Map("GET", "PRAttachment/List", r => Out("PRAttachment", Rows("PRAttachment", ("pr_item_id", r.Q("pr_item_id") ?? ""))));
-            Func<Req, object> delAttachment = r =>
+            Map("DELETE", "PRAttachment/Delete", r =>
             {
                 string g = (r.Q("gcp_name") ?? "").Trim();
                 var gone = Table("PRAttachment").Where(x => g != "" && (Is(x, "gcp_name", g) || S(x, "gcp_name").EndsWith("/" + g) || g.EndsWith("/" + S(x, "gcp_name")))).ToList();
                 gone.ForEach(x => Remove("PRAttachment", x));
                 return new JObject { ["deleted"] = gone.Count };
-            };
-            Map("DELETE", "PRAttachment/Delete", delAttachment);
-            Map("GET", "PRAttachment/Delete", delAttachment);
+            });
 
             // PR stock (delivered PR items on hand): {id, pr_item_id, stock_qty}
-            MapCrud("PRStock", "PRStock");
+            Map("POST", "PRStock", r => Out("PRStock", Insert("PRStock", r.Body)));
             Map("GET", "PRStock/Per_PR_Item", r => Out("PRStock", Rows("PRStock", ("pr_item_id", r.Q("pr_item_id") ?? "")).LastOrDefault()));
             // the caller passes the PR item id as id
             Map("PUT", "PRStock/Update", r => Out("PRStock", Merge("PRStock",
                 Rows("PRStock", ("pr_item_id", r.Q("id") ?? "")).LastOrDefault() ?? Find("PRStock", r.Q("id")), r.Body)));
-            Map("GET", "PRStock/List", r => new JArray(Filter("PRStock", r).Select(s =>
-            {
-                var o = Out("PRStock", s);
-                var it = Find("PRItems", S(s, "pr_item_id"));
-                if (it != null) foreach (var f in new[] { "pr_no", "item_code", "item_description", "uom", "branch", "dept_code" }) o[f] = it[f];
-                return o;
-            }).Where(o => r.Q("branch") == null || Is(o, "branch", r.Q("branch")))));
         }
     }
 }

@@ -23,7 +23,6 @@ namespace StandInServer
         void Register_Requests()
         {
             // job orders: {id, JO_Ref_No, JO_DescWork, branch, dept, jo_type ("JO" or "SP")}
-            MapCrud("JobOrder", "JobOrder");
             Func<string, Func<Req, object>> jo = type => r => Out("JobOrder", Rows("JobOrder", ("branch", r.Q("branch")),
                 ("dept", r.Q("dept") ?? r.Q("deptcode")), ("jo_type", type)));
             Map("GET", "JobOrder", jo("JO"));
@@ -31,17 +30,13 @@ namespace StandInServer
             Map("GET", "JobOrder/PerID", r => { var j = Find("JobOrder", r.Q("id")); return j == null ? null : new JObject { ["jo"] = Out("JobOrder", j) }; });
 
             // local suppliers: {id, supplier_name, contact_person, contact_number, address}
-            MapCrud("Supplier", "Supplier");
             Map("GET", "Supplier/List", r => Out("Supplier", Table("Supplier")));
             Map("GET", "supplier", r => new JArray(Table("Supplier").Select(s => { var o = Out("Supplier", s); o["supplier"] = S(s, "supplier_name"); return o; })));
 
             // employees: {id, Name, Position, dept, branch}
-            MapCrud("Employee", "Employee");
             Map("GET", "Employee/per_dept", r => Out("Employee", Rows("Employee", ("dept", r.Q("dept") ?? r.Q("deptcode")), ("branch", r.Q("branch")))));
 
             // SRS slips: {id, srs_no, deptcode, branch, status, shift_miller, requested_by}
-            MapCrud("SRS", "SRS");
-            Map("GET", "SRS/Get_Number", r => Count(NextNumber("SRS", "srs_no", r.Q("branch"), r.Q("year"))));
             Map("GET", "SRS/List", r => Out("SRS", Rows("SRS", ("deptcode", r.Q("deptcode") ?? r.Q("dept_code")), ("branch", r.Q("branch")))));
             Map("GET", "SRS/Spareparts_List", r => Out("SRS", Rows("SRS", ("branch", r.Q("branch")))));
             Map("GET", "SRS/Notification", r => new JObject
@@ -52,23 +47,19 @@ namespace StandInServer
             Map("GET", "SRS/Spareparts", r => new JObject { ["for acknowledge"] = Rows("SRS", ("branch", r.Q("branch")), ("status", "For Acknowledge")).Count() });
 
             // SRS items: {id, srs_id, item_id, item_description, qty_request, qty_served, uom, jo_id, date_needed, purpose, status}
-            MapCrud("SRSItem", "SRSItem");
             Map("GET", "SRSItem/List", r => new JArray(Rows("SRSItem", ("srs_id", r.Q("srs_id") ?? "")).Select(SrsItemView)));
-            Map("GET", "SRSItem/Per_ID", r => { var x = Find("SRSItem", r.Q("id")); return x == null ? null : SrsItemView(x); });
             // items waiting for a PR, of the branch's (and department's) slips
             Map("GET", "SRSItem/For_PR", r => new JArray(Rows("SRSItem", ("status", "For PR")).Select(SrsItemView)
                 .Where(o => (r.Q("branch") == null || Is(o, "branch", r.Q("branch")))
                             && (r.Q("dept_code") ?? r.Q("deptcode")) is var d && (d == null || Is(o, "deptcode", d)))));
+            Map("PUT", "SRSItem/Status", r => Out("SRSItem", Merge("SRSItem", Find("SRSItem", r.Q("id")), r.Body)));
             Map("PUT", "SRSItem/JO", r => Out("SRSItem", Merge("SRSItem", Find("SRSItem", r.Q("id")), new JObject { ["jo_id"] = S(r.Body, "jo_id") })));
 
             // SRS history: {id, srs_id, action, user_name, remarks, log_date}
-            MapCrud("SRSHistory", "SRSHistory");
             Map("POST", "SRSHistory", r => { var b = r.Body; if (S(b, "log_date") == "") b["log_date"] = Now(); return Out("SRSHistory", Insert("SRSHistory", b)); });
-            Map("GET", "SRSHistory/Per_SRS", r => Out("SRSHistory", Rows("SRSHistory", ("srs_id", r.Q("srs_id") ?? ""))));
 
             // transmittals, one row per item: {id, tno, item_description, qty, uom, pr_no, remarks, created_by, branch, dept_code,
             //   status ("For Received", "Received", "Acknowledged", "Declined"), category, received_by, acknowledged_by, declined_remarks, declined_by}
-            MapCrud("Transmittal", "Transmittal");
             Map("GET", "Transmittal/Generate_TNo", r => Count(NextNumber("Transmittal", "tno", r.Q("branch"), r.Q("year"))));
             Map("POST", "Transmittal", r =>
             {
@@ -101,15 +92,13 @@ namespace StandInServer
                 new JObject(r.Body.Properties()) { ["status"] = "Declined" })));
 
             // requestor authorization: {id, ip_address, branch, deptcode}
-            MapCrud("Requestor_Authorization", "Requestor_Authorization");
             Map("GET", "Requestor_Authorization", r => Out("Requestor_Authorization", Rows("Requestor_Authorization", ("ip_address", r.Q("ip_address") ?? "")).FirstOrDefault()));
 
             // logs: ActionLogs {module, action, personel, branch, remarks, transaction_id}; Audit_Trail {action, personel, ip_address}
-            MapCrud("ActionLogs", "ActionLogs");
-            MapCrud("Audit_Trail", "Audit_Trail");
+            Map("POST", "ActionLogs", r => Out("ActionLogs", Insert("ActionLogs", r.Body)));
+            Map("POST", "Audit_Trail", r => Out("Audit_Trail", Insert("Audit_Trail", r.Body)));
 
             // PQ items (the older update form): POST PQitem/Update?id= sets the fields of that row (made when missing)
-            MapCrud("PQitem", "PQitem");
             Map("POST", "PQitem/Update", r =>
             {
                 var row = Find("PQitem", r.Q("id"));

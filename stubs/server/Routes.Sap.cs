@@ -18,7 +18,6 @@ namespace StandInServer
                 string po = Uri.UnescapeDataString(r.Tail ?? "").Trim('/');
                 return Out("SapPO", Table("SapPO").FirstOrDefault(p => Is(p, "DocNum", po)));
             });
-            MapSap("GET", "api/PO", r => Out("SapPO", Table("SapPO")));
         }
     }
 }

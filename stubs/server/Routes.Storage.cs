@@ -1,19 +1,15 @@
 // Stand-in for Google Cloud Storage's JSON API (as the Google.Cloud.Storage.V1 client calls it with its
 // BaseUri set to http://127.0.0.1:{port}/storage/v1/) and for the OAuth token endpoint that the
 // service-account key's token_uri names. Objects are kept in memory by bucket and name.
-//   POST   upload/storage/v1/b/{bucket}/o?uploadType=resumable|multipart|media[&name=]
+//   POST   upload/storage/v1/b/{bucket}/o?uploadType=resumable
 //   PUT    upload/storage/v1/b/{bucket}/o?uploadType=resumable&upload_id=...   (Content-Range chunks, 308 until the last)
-//   GET    storage/v1/b/{bucket}/o/{name}            metadata (size, md5Hash, crc32c)   ?alt=media: the bytes
-//   GET    download/storage/v1/b/{bucket}/o/{name}?alt=media   the bytes (Range supported)
+//   GET    storage/v1/b/{bucket}/o/{name}?alt=media   the bytes (Range supported)
 //   DELETE storage/v1/b/{bucket}/o/{name}
-//   GET    storage/v1/b/{bucket}/o?prefix=            list
 //   POST   token                                     {"access_token","expires_in","token_type"}
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
@@ -44,8 +40,7 @@ namespace StandInServer
             });
             MapRoot("POST", "upload/storage/v1/b/*", r => Gcs(r, StartUpload));
             MapRoot("PUT", "upload/storage/v1/b/*", r => Gcs(r, UploadChunk));
-            MapRoot("GET", "storage/v1/b/*", r => Gcs(r, GetObject));
-            MapRoot("GET", "download/storage/v1/b/*", r => Gcs(r, Download));
+            MapRoot("GET", "storage/v1/b/*", r => Gcs(r, Download));
             MapRoot("DELETE", "storage/v1/b/*", r => Gcs(r, (q, b, n) =>
             {
                 if (!Objects.Remove(b + "/" + n)) return NoObject(b, n);
@@ -59,7 +54,7 @@ namespace StandInServer
             string tail = r.Tail ?? "";
             int i = tail.IndexOf('/');
             string bucket = Uri.UnescapeDataString(i < 0 ? tail : tail.Substring(0, i)), rest = i < 0 ? "" : tail.Substring(i + 1);
-            string name = rest.StartsWith("o/") ? Uri.UnescapeDataString(rest.Substring(2)) : rest == "o" ? "" : null;
+            string name = rest.StartsWith("o/") ? Uri.UnescapeDataString(rest.Substring(2)) : null;
             lock (gcsSync) return f(r, bucket, name);
         }
 
@@ -74,28 +69,17 @@ namespace StandInServer
 
         object StartUpload(Req r, string bucket, string _)
         {
-            string type = r.Q("uploadType") ?? "media";
-            var meta = r.BodyToken as JObject ?? new JObject();
-            if (type == "resumable")
+            if (r.Q("uploadType") != "resumable") return Error(400, "Only resumable uploads");
+            var meta = r.Body;
+            string id = Guid.NewGuid().ToString("N");
+            sessions[id] = new UploadSession
             {
-                string id = Guid.NewGuid().ToString("N");
-                sessions[id] = new UploadSession
-                {
-                    Bucket = bucket, Name = S(meta, "name") != "" ? S(meta, "name") : r.Q("name"),
-                    ContentType = S(meta, "contentType") != "" ? S(meta, "contentType") : r.Header("X-Upload-Content-Type") ?? "application/octet-stream"
-                };
-                var resp = new Resp();
-                resp.Headers["Location"] = BaseUrl + "upload/storage/v1/b/" + Uri.EscapeDataString(bucket) + "/o?uploadType=resumable&upload_id=" + id;
-                return resp;
-            }
-            if (type == "multipart")
-            {
-                var parts = Multipart(r.Bytes, r.Header("Content-Type") ?? "");
-                if (parts.Count < 2) return Error(400, "multipart upload needs metadata and media parts");
-                meta = ParseJson(parts[0].body) as JObject ?? new JObject();
-                return Store(bucket, S(meta, "name") != "" ? S(meta, "name") : r.Q("name"), S(meta, "contentType") != "" ? S(meta, "contentType") : parts[1].type, parts[1].body);
-            }
-            return Store(bucket, r.Q("name"), r.Header("Content-Type") ?? "application/octet-stream", r.Bytes);
+                Bucket = bucket, Name = S(meta, "name") != "" ? S(meta, "name") : r.Q("name"),
+                ContentType = S(meta, "contentType") != "" ? S(meta, "contentType") : r.Header("X-Upload-Content-Type") ?? "application/octet-stream"
+            };
+            var resp = new Resp();
+            resp.Headers["Location"] = BaseUrl + "upload/storage/v1/b/" + Uri.EscapeDataString(bucket) + "/o?uploadType=resumable&upload_id=" + id;
+            return resp;
         }
 
         object UploadChunk(Req r, string bucket, string _)
@@ -148,25 +132,12 @@ namespace StandInServer
             {
                 ["kind"] = "storage#object", ["id"] = o.Bucket + "/" + o.Name + "/" + o.Generation,
                 ["selfLink"] = BaseUrl + "storage/v1/b/" + b + "/o/" + enc,
-                ["mediaLink"] = BaseUrl + "download/storage/v1/b/" + b + "/o/" + enc + "?generation=" + o.Generation + "&alt=media",
+                ["mediaLink"] = BaseUrl + "storage/v1/b/" + b + "/o/" + enc + "?generation=" + o.Generation + "&alt=media",
                 ["name"] = o.Name, ["bucket"] = o.Bucket, ["generation"] = o.Generation.ToString(), ["metageneration"] = "1",
                 ["contentType"] = o.ContentType, ["storageClass"] = "STANDARD", ["size"] = o.Data.Length.ToString(),
                 ["md5Hash"] = Md5(o.Data), ["crc32c"] = Crc32c(o.Data), ["etag"] = "CAE=",
                 ["timeCreated"] = t, ["updated"] = t, ["timeStorageClassUpdated"] = t
             };
-        }
-
-        object GetObject(Req r, string bucket, string name)
-        {
-            if (name == "")
-                return new JObject
-                {
-                    ["kind"] = "storage#objects",
-                    ["items"] = new JArray(Objects.Values.Where(o => o.Bucket == bucket && o.Name.StartsWith(r.Q("prefix") ?? "")).OrderBy(o => o.Name).Select(ObjectJson))
-                };
-            if (name == null) return new JObject { ["kind"] = "storage#bucket", ["id"] = bucket, ["name"] = bucket };
-            if (r.Q("alt") == "media") return Download(r, bucket, name);
-            return Objects.TryGetValue(bucket + "/" + name, out var o) ? ObjectJson(o) : (object)NoObject(bucket, name);
         }
 
         object Download(Req r, string bucket, string name)
@@ -191,45 +162,6 @@ namespace StandInServer
                 resp.Headers["Content-Range"] = "bytes " + a + "-" + z + "/" + len;
             }
             return resp;
-        }
-
-        /// <summary>multipart/related parts: (content type, body bytes).</summary>
-        static List<(string type, byte[] body)> Multipart(byte[] data, string contentType)
-        {
-            var list = new List<(string, byte[])>();
-            var bm = Regex.Match(contentType, "boundary=\"?([^\";]+)\"?");
-            if (!bm.Success) return list;
-            byte[] delim = Encoding.ASCII.GetBytes("--" + bm.Groups[1].Value);
-            int pos = IndexOf(data, delim, 0);
-            while (pos >= 0)
-            {
-                int start = pos + delim.Length;
-                if (start + 1 < data.Length && data[start] == '-' && data[start + 1] == '-') break;
-                int next = IndexOf(data, delim, start);
-                if (next < 0) break;
-                int headEnd = IndexOf(data, Encoding.ASCII.GetBytes("\r\n\r\n"), start);
-                if (headEnd < 0 || headEnd > next) break;
-                string heads = Encoding.ASCII.GetString(data, start, headEnd - start);
-                var tm = Regex.Match(heads, @"Content-Type:\s*([^\r\n]+)", RegexOptions.IgnoreCase);
-                int bodyStart = headEnd + 4, bodyEnd = next;
-                if (bodyEnd >= 2 && data[bodyEnd - 2] == '\r' && data[bodyEnd - 1] == '\n') bodyEnd -= 2;
-                var body = new byte[Math.Max(0, bodyEnd - bodyStart)];
-                Array.Copy(data, bodyStart, body, 0, body.Length);
-                list.Add((tm.Success ? tm.Groups[1].Value.Trim() : "application/octet-stream", body));
-                pos = next;
-            }
-            return list;
-        }
-
-        static int IndexOf(byte[] data, byte[] pat, int from)
-        {
-            for (int i = from; i <= data.Length - pat.Length; i++)
-            {
-                int j = 0;
-                while (j < pat.Length && data[i + j] == pat[j]) j++;
-                if (j == pat.Length) return i;
-            }
-            return -1;
         }
 
         public static string Md5(byte[] data) { using (var md5 = MD5.Create()) return Convert.ToBase64String(md5.ComputeHash(data)); }

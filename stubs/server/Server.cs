@@ -120,27 +120,23 @@ namespace StandInServer
         // ---------------------------------------------------------------- routing
 
         /// <summary>ERP API route at /api/{path}. A path ending in "*" matches by prefix (Req.Tail = the rest, raw).</summary>
-        public void Map(string method, string path, Func<Req, object> h) => Add(method, "api/" + path, Locked(h), true);
+        public void Map(string method, string path, Func<Req, object> h) => Add(method, "api/" + path, Locked(h));
         /// <summary>SAP service route at /sap/{path}.</summary>
-        public void MapSap(string method, string path, Func<Req, object> h) => Add(method, "sap/" + path, Locked(h), true);
+        public void MapSap(string method, string path, Func<Req, object> h) => Add(method, "sap/" + path, Locked(h));
         /// <summary>Route at the server root, no lock taken (GCS, token).</summary>
-        public void MapRoot(string method, string path, Func<Req, object> h) => Add(method, path, h, true);
-        /// <summary>Like Map, but keeps a route already mapped (generic routes never override specific ones).</summary>
-        public void MapDefault(string method, string path, Func<Req, object> h) => Add(method, "api/" + path, Locked(h), false);
+        public void MapRoot(string method, string path, Func<Req, object> h) => Add(method, path, h);
 
         Func<Req, object> Locked(Func<Req, object> h) => r => { lock (Sync) return h(r); };
 
-        void Add(string method, string path, Func<Req, object> h, bool replace)
+        void Add(string method, string path, Func<Req, object> h)
         {
             string key = method.ToUpperInvariant() + " " + path.Trim('/');
             if (key.EndsWith("*"))
             {
-                int i = prefixRoutes.FindIndex(p => string.Equals(p.Key, key, StringComparison.OrdinalIgnoreCase));
-                if (i >= 0) { if (replace) prefixRoutes[i] = new KeyValuePair<string, Func<Req, object>>(key, h); }
-                else prefixRoutes.Add(new KeyValuePair<string, Func<Req, object>>(key, h));
+                prefixRoutes.Add(new KeyValuePair<string, Func<Req, object>>(key, h));
                 prefixRoutes.Sort((a, b) => b.Key.Length.CompareTo(a.Key.Length));
             }
-            else if (replace || !routes.ContainsKey(key)) routes[key] = h;
+            else routes[key] = h;
         }
 
         void Serve(HttpListenerContext ctx)
@@ -308,10 +304,6 @@ namespace StandInServer
         public IEnumerable<JObject> Rows(string table, params (string field, string value)[] where) =>
             Table(table).Where(r => where.All(w => w.value == null || Is(r, w.field, w.value))).ToList();
 
-        /// <summary>Rows filtered by every query parameter that names a column of the table.</summary>
-        public IEnumerable<JObject> Filter(string table, Req r) =>
-            Rows(table, r.Query.Where(kv => HasColumn(table, kv.Key)).Select(kv => (kv.Key, kv.Value)).ToArray());
-
         public bool Remove(string table, JObject row) => row != null && Table(table).Remove(row);
 
         /// <summary>A copy of the row with every known column present ("" or its default when unset).</summary>
@@ -368,25 +360,5 @@ namespace StandInServer
         public static double Num(JToken t, string field) => double.TryParse(S(t, field), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 0;
         /// <summary>"PR-25-00007" style numbers.</summary>
         public static string Number(string prefix, string year, int n) => prefix + "-" + year + "-" + n.ToString("00000");
-
-        /// <summary>Generic routes for a table under route: GET route (filtered by query columns), GET route/List, GET route/Per_ID?id=,
-        /// POST route, PUT route?id= and route/Update?id=, PUT route/Status?id= (body "status" goes to statusField), DELETE route?id= and route/Delete?id=.
-        /// Specific routes mapped with Map win over these.</summary>
-        public void MapCrud(string route, string table, string statusField = "status")
-        {
-            Table(table);
-            Func<Req, object> list = r => Out(table, Filter(table, r));
-            Func<Req, object> put = r => Out(table, Merge(table, Find(table, r.Q("id")), r.Body));
-            Func<Req, object> del = r => new JObject { ["deleted"] = Remove(table, Find(table, r.Q("id"))) ? 1 : 0 };
-            MapDefault("GET", route, list);
-            MapDefault("GET", route + "/List", list);
-            MapDefault("GET", route + "/Per_ID", r => Out(table, Find(table, r.Q("id"))));
-            MapDefault("POST", route, r => Out(table, Insert(table, r.Body)));
-            MapDefault("PUT", route, put);
-            MapDefault("PUT", route + "/Update", put);
-            MapDefault("PUT", route + "/Status", r => Out(table, Merge(table, Find(table, r.Q("id")), r.Body, statusField)));
-            MapDefault("DELETE", route, del);
-            MapDefault("DELETE", route + "/Delete", del);
-        }
     }
 }
