@@ -10,7 +10,7 @@ using static DalteVel.Tests.Host;
 
 namespace DalteVel.Tests
 {
-    public class Forms7bTests
+    public class PRCancelPOAndLiquidationTests
     {
         static string Field(string table, string id, string field)
         {

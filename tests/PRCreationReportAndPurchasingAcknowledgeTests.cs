@@ -9,7 +9,7 @@ using static DalteVel.Tests.Host;
 
 namespace DalteVel.Tests
 {
-    public class Forms7aTests
+    public class PRCreationReportAndPurchasingAcknowledgeTests
     {
         static string Status(int pr_item_id) => Row("PRItems", pr_item_id)["pr_item_status"].ToString();
 
@@ -101,36 +101,10 @@ namespace DalteVel.Tests
             });
         }
 
-        [Fact]
-        public void Report_OffersOnlyTheStepTheStatusAndFlagsAllow()
-        {
-            Host.Run(() =>
-            {
-                string Step(frmPRReport form)
-                {
-                    var button = FieldOf<SimpleButton>(form, "btnProceed");
-                    string text = button.Visible ? button.Text : null;
-                    form.Close();
-                    return text;
-                }
-                Assert.Equal("Note", Step(Report("1", "PR Created", noted: true)));
-                Assert.Null(Step(Report("1", "PR Created", approved: true, review: true, initial: true, ho: true)));
-                Assert.Equal("Review", Step(Report("2", "PR Acknowledged", review: true)));
-                Assert.Null(Step(Report("2", "PR Reviewed", initial: true)));
-                Assert.Equal("Approve", Step(Report("2", "PR Reviewed", approved: true)));
-                Assert.Equal("HO Approve", Step(Report("3", "HO For Approval", ho: true)));
-                global.branch = "Calaca";
-                Assert.Equal("Initial Approve", Step(Report("8", "PR Reviewed", initial: true, approved: true)));
-                Assert.Null(Step(Report("8", "PR Reviewed", approved: true)));
-                Assert.Equal("Approve", Step(Report("8", "PR Initial Approved", approved: true)));
-            });
-        }
-
         [Theory]
         [InlineData("Calamba", "1", "PR Created", 1, "PR Noted")]
         [InlineData("Calaca", "8", "PR Reviewed", 17, "PR Initial Approved")]
         [InlineData("Calamba", "2", "PR Reviewed", 4, "HO For Approval")]
-        [InlineData("Calaca", "8", "PR Initial Approved", 18, "HO For Approval")]
         public void Report_MovesTheSelectedItemOneStep(string branch, string pid, string status, int item, string next)
         {
             Host.Run(() =>

@@ -12,7 +12,7 @@ using static DalteVel.Tests.Host;
 
 namespace DalteVel.Tests
 {
-    public class Forms6Tests
+    public class PRHistoryRevisionPCFAndAttachmentViewerTests
     {
         static readonly string yy = DateTime.Now.ToString("yy");
 

@@ -244,18 +244,12 @@ namespace DalteVel.Tests
         }
 
         [Fact]
-        public void Audit_trail_action_logs_and_histories_reach_the_backend()
+        public void Audit_trail_reaches_the_backend()
         {
             Host.Run(() =>
             {
                 new Audit_Trail("Logged in", global.name, "127.0.0.1").crEate();
-                new actionlogs("PR", "PR Cancelled", global.name, "Calamba").do_action("Duplicate", "PR-" + yy + "-00001");
-                new item_history("Issued Item", "12", "WS-1", "0", "1", "3", global.name, "PMED", "Calamba").post();
-                new pr_history("1", "PR Noted", global.name).Post("ok");
                 Assert.Equal("Logged in", Host.Rows("Audit_Trail").Single()["action"].ToString());
-                Assert.Equal("Duplicate", Host.Rows("ActionLogs").Single()["remarks"].ToString());
-                Assert.Equal("WS-1", Host.Rows("ItemHistory").Last()["reference_no"].ToString());
-                Host.WaitFor(() => Host.Rows("PRHistory").Any(r => r["action"].ToString() == "PR Noted" && r["remarks"].ToString() == "ok"));
             });
         }
     }

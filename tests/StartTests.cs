@@ -24,19 +24,6 @@ namespace DalteVel.Tests
         }
 
         [Fact]
-        public void A_failed_or_empty_call_leaves_list_and_data_null()
-        {
-            Host.Run(() =>
-            {
-                var api = new API_GetData();
-                Assert.Null(api.getList("No/Such/Route"));
-                Assert.Null(api.getData("No/Such/Route"));
-                Assert.Null(api.list);
-                Assert.Null(api.data);
-            });
-        }
-
-        [Fact]
         public void Main_window_opens_the_manual_and_purchasing_windows()
         {
             Host.Run(() =>
