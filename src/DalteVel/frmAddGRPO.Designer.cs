@@ -44,7 +44,6 @@ namespace DalteVel
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
             this.gridColumn1.Caption = "PR No";
             this.gridColumn1.FieldName = "pr_no";
             this.gridColumn1.Name = "gridColumn1";

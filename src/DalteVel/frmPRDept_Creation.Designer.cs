@@ -50,7 +50,6 @@ namespace DalteVel
             this.gridView1.OptionsBehavior.Editable = false;
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CheckBoxRowSelect;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
             this.gridColumn1.Caption = "Index";
             this.gridColumn1.FieldName = "index";
             this.gridColumn1.Name = "gridColumn1";

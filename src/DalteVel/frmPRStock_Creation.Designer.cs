@@ -29,7 +29,6 @@ namespace DalteVel
             this.btnCreate = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtqty.Properties)).BeginInit();
             this.SuspendLayout();
             this.gridControl1.Location = new System.Drawing.Point(12, 12);
             this.gridControl1.MainView = this.gridView1;
@@ -49,7 +48,6 @@ namespace DalteVel
             this.gridView1.OptionsBehavior.Editable = false;
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.OptionsSelection.MultiSelectMode = DevExpress.XtraGrid.Views.Grid.GridMultiSelectMode.CheckBoxRowSelect;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
             this.gridColumn1.Caption = "Item ID";
             this.gridColumn1.FieldName = "item_id";
             this.gridColumn1.Name = "gridColumn1";
@@ -104,7 +102,6 @@ namespace DalteVel
             this.Load += new System.EventHandler(this.frmPRStock_Creation_Load);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtqty.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

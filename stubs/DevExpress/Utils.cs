@@ -1,4 +1,4 @@
-// Stands in for DevExpress WinForms (DevExpress.Utils and its Drawing, Menu, VisualEffects namespaces), over System.Windows.Forms.
+// Stands in for DevExpress WinForms (DevExpress.Utils and its Drawing, VisualEffects namespaces), over System.Windows.Forms.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -9,12 +9,6 @@ using DevExpress.Utils.Drawing;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-
     // A list that tells when it changes: the base of the stand-in's collections.
     public partial class NotifyingCollection<T> : Collection<T>
     {
@@ -37,50 +31,26 @@ namespace DevExpress.Utils
     public partial class AppearanceOptions
     {
         public bool UseFont { get; set; }
-        public bool UseForeColor { get; set; }
-        public bool UseBackColor { get; set; }
-        public bool UseTextOptions { get; set; }
-    }
-
-    public partial class TextOptions
-    {
-        private readonly AppearanceObject owner;
-        private HorzAlignment hAlignment;
-        internal TextOptions(AppearanceObject owner) { this.owner = owner; }
-        public HorzAlignment HAlignment { get => hAlignment; set { hAlignment = value; owner.RaiseChanged(); } }
-        public VertAlignment VAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
     }
 
     // Font and colours of a control (or a part of it); the owner applies what is set.
     public partial class AppearanceObject
     {
         private Font font;
-        private Color foreColor, backColor;
-
-        public AppearanceObject() { TextOptions = new TextOptions(this); }
+        private Color backColor;
 
         public event EventHandler Changed;
         public AppearanceOptions Options { get; } = new AppearanceOptions();
-        public TextOptions TextOptions { get; }
-        public Font Font { get => font ?? Control.DefaultFont; set { font = value; Options.UseFont = value != null; RaiseChanged(); } }
-        public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = !value.IsEmpty; RaiseChanged(); } }
-        public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = !value.IsEmpty; RaiseChanged(); } }
-        internal bool HasFont => font != null;
-        internal void RaiseChanged() => Changed?.Invoke(this, EventArgs.Empty);
+        public Font Font { get => font ?? Control.DefaultFont; set { font = value; RaiseChanged(); } }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get => backColor; set { backColor = value; RaiseChanged(); } }
+        private void RaiseChanged() => Changed?.Invoke(this, EventArgs.Empty);
 
         public SizeF CalcTextSize(GraphicsCache cache, string text, int width) => cache.Graphics.MeasureString(text ?? "", Font, width);
 
         public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
         {
-            using (var brush = new SolidBrush(foreColor.IsEmpty ? SystemColors.GrayText : foreColor)) cache.Graphics.DrawString(text ?? "", Font, brush, bounds);
-        }
-
-        internal void ApplyTo(Control control)
-        {
-            if (font != null) control.Font = font;
-            if (!foreColor.IsEmpty) control.ForeColor = foreColor;
-            if (!backColor.IsEmpty) control.BackColor = backColor;
+            using (var brush = new SolidBrush(ForeColor)) cache.Graphics.DrawString(text ?? "", Font, brush, bounds);
         }
     }
 
@@ -88,21 +58,6 @@ namespace DevExpress.Utils
     public partial class StateAppearances
     {
         public AppearanceObject Normal { get; } = new AppearanceObject();
-        public AppearanceObject Hovered { get; } = new AppearanceObject();
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
-    }
-
-    public partial class FormatInfo
-    {
-        public FormatType FormatType { get; set; }
-        public string FormatString { get; set; } = "";
-    }
-
-    public partial class ImageOptions
-    {
-        private Image image;
-        public event EventHandler Changed;
-        public Image Image { get => image; set { image = value; Changed?.Invoke(this, EventArgs.Empty); } }
     }
 
     internal static class ImageIconConverter
@@ -126,15 +81,9 @@ namespace DevExpress.Utils.Drawing
     }
 }
 
-namespace DevExpress.Utils.Menu
-{
-    // What an editor's or grid's MenuManager is set to (a BarManager).
-    public partial interface IDXMenuManager { }
-}
-
 namespace DevExpress.Utils.VisualEffects
 {
-    public enum BadgePaintStyle { Default, Critical, Information, Question, Warning }
+    public enum BadgePaintStyle { Critical }
 
     // What a badge can be placed by (a bar item): Bounds are in Owner's client coordinates.
     public partial interface ISupportAdornerElement
@@ -158,7 +107,7 @@ namespace DevExpress.Utils.VisualEffects
         private Control host;
 
         public bool Visible { get => visible; set { visible = value; Update(); } }
-        public AdornerUIManager Manager { get; internal set; }
+        internal AdornerUIManager Manager { get; set; }
 
         public ISupportAdornerElement TargetElement
         {
@@ -181,10 +130,8 @@ namespace DevExpress.Utils.VisualEffects
             if (owner != host)
             {
                 if (host is IAdornerHost oldHost) oldHost.PaintAdorners -= OnHostPaint;
-                else if (host != null) host.Paint -= OnHostPaint;
                 host = owner;
                 if (host is IAdornerHost newHost) newHost.PaintAdorners += OnHostPaint;
-                else if (host != null) host.Paint += OnHostPaint;
             }
             host?.Invalidate();
         }
@@ -238,13 +185,9 @@ namespace DevExpress.Utils.VisualEffects
     }
 
     // Holds a form's badges; a badge shows (painted over its target) while it is in Elements and Visible.
-    public partial class AdornerUIManager : Component, ISupportInitialize
+    public partial class AdornerUIManager : Component
     {
-        public AdornerUIManager() { Elements = new AdornerElementCollection(this); }
-        public AdornerUIManager(IContainer container) : this() { container?.Add(this); }
+        public AdornerUIManager(IContainer container) { Elements = new AdornerElementCollection(this); container?.Add(this); }
         public AdornerElementCollection Elements { get; }
-        public ContainerControl Owner { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 }

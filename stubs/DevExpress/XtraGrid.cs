@@ -11,9 +11,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -21,15 +19,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.Data
 {
-    public partial class SelectionChangedEventArgs : EventArgs
-    {
-        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
-        public CollectionChangeAction Action { get; }
-        public int ControllerRow { get; }
-    }
-
-    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
-
     // Reads the rows of a DataTable, DataView or BindingSource as WinForms binding does: DataRowViews in display order.
     internal static class DataHelper
     {
@@ -58,26 +47,21 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowFocus { get; set; } = true;
     }
 
     // A grid column: FieldName names the data field it shows; Visible and VisibleIndex say where.
     public partial class GridColumn
     {
         private string caption = "", fieldName = "";
-        private int width = 75, visibleIndex = -1;
+        private int visibleIndex = -1;
 
         public string Name { get; set; } = "";
         public string Caption { get => caption; set { caption = value ?? ""; Changed(); } }
         public string FieldName { get => fieldName; set { fieldName = value ?? ""; Changed(); } }
-        public int Width { get => width; set { width = value; Changed(); } }
-        public int MinWidth { get; set; } = 20;
         public int VisibleIndex { get => visibleIndex; set { visibleIndex = value < 0 ? -1 : value; Changed(); } }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
-        public FormatInfo DisplayFormat { get; } = new FormatInfo();
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public RepositoryItem ColumnEdit { get; set; }
-        public ColumnView View { get; internal set; }
+        internal GridView View { get; set; }
 
         public bool Visible
         {
@@ -94,21 +78,12 @@ namespace DevExpress.XtraGrid.Columns
 
     public partial class GridColumnCollection : NotifyingCollection<GridColumn>
     {
-        private readonly ColumnView view;
+        private readonly GridView view;
 
-        internal GridColumnCollection(ColumnView view) { this.view = view; }
+        internal GridColumnCollection(GridView view) { this.view = view; }
 
-        // The column with this FieldName (else with this Name), or null.
-        public GridColumn this[string fieldName] => ColumnByFieldName(fieldName) ?? this.FirstOrDefault(c => c.Name == fieldName);
-        public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.OrdinalIgnoreCase));
-
-        public GridColumn AddVisible(string fieldName, string caption = null)
-        {
-            var column = new GridColumn { FieldName = fieldName, Caption = caption ?? fieldName, Name = "col" + fieldName };
-            Add(column);
-            column.Visible = true;
-            return column;
-        }
+        // The column with this FieldName, or null.
+        public GridColumn this[string fieldName] => this.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.OrdinalIgnoreCase));
 
         protected override void OnAdded(GridColumn item) => item.View = view;
         protected override void OnRemoved(GridColumn item) => item.View = null;
@@ -117,45 +92,19 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public partial class CellValueChangedEventArgs : EventArgs
-    {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-    }
+    public partial class CellValueChangedEventArgs : EventArgs { }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
-    public partial class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
-    }
-
-    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
-
-    public partial class ValidateRowEventArgs : EventArgs
-    {
-        public ValidateRowEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; }
-        public int RowHandle { get; }
-        public object Row { get; }
-        public bool Valid { get; set; } = true;
-        public string ErrorText { get; set; }
-    }
-
-    public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
+    public partial class ValidateRowEventArgs : EventArgs { }
 
     // Arguments of a custom-draw event (CustomDrawEmptyForeground): paint with Cache within Bounds.
     public partial class CustomDrawEventArgs : EventArgs
     {
         public CustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance) { Cache = cache; Bounds = bounds; Appearance = appearance; }
         public GraphicsCache Cache { get; }
-        public Graphics Graphics => Cache?.Graphics;
         public Rectangle Bounds { get; }
         public AppearanceObject Appearance { get; }
-        public bool Handled { get; set; }
 
         public void DefaultDraw() { }
     }
@@ -166,10 +115,7 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         private GridControl gridControl;
 
-        public event EventHandler DoubleClick;
-
         public string Name { get; set; } = "";
-        public virtual int RowCount => 0;
         public bool IsLoading { get; private set; }
 
         public GridControl GridControl
@@ -185,42 +131,51 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void BeginInit() => IsLoading = true;
         public void EndInit() { IsLoading = false; gridControl?.Rebuild(); }
-        public void LayoutChanged() => gridControl?.Rebuild();
-        public void RefreshData() => gridControl?.Refresh();
+    }
+}
 
-        internal virtual void OnDataChanged() { }
-        internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMultiSelectMode { RowSelect, CheckBoxRowSelect }
+
+    public partial class GridOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
     }
 
-    // Rows and columns of a grid. Row handles index the data source's list (a DataTable's DefaultView) in display order.
-    public partial class ColumnView : BaseView
+    public partial class GridOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+        public GridMultiSelectMode MultiSelectMode { get; set; }
+    }
+
+    public partial class CustomRowCellEditEventArgs : EventArgs { }
+
+    // The grid's main view: its columns, options and rows. Row handles index the data source's list (a DataTable's DefaultView) in display order.
+    public partial class GridView : BaseView
     {
         private readonly HashSet<object> selected = new HashSet<object>();
         private int focused;
 
-        public ColumnView()
+        public GridView()
         {
             Columns = new GridColumnCollection(this);
             Columns.Changed += (s, e) => GridControl?.Rebuild();
         }
 
         public event CellValueChangedEventHandler CellValueChanged;
-        public event FocusedRowChangedEventHandler FocusedRowChanged;
-        public event SelectionChangedEventHandler SelectionChanged;
-#pragma warning disable 67 // declared for handlers; the stand-in does not validate
-        public event ValidateRowEventHandler ValidateRow;
-        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
-#pragma warning restore 67
+        public event CustomDrawEventHandler CustomDrawEmptyForeground;
 
         public GridColumnCollection Columns { get; }
-        public GridColumn FocusedColumn { get; set; }
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         internal IList List => DataHelper.GetList(GridControl?.DataSource);
-        internal virtual bool MultiSelectOn => false;
-        internal virtual bool CheckBoxSelectOn => false;
-        internal virtual bool EditableOn => true;
+        internal bool MultiSelectOn => OptionsSelection.MultiSelect;
+        internal bool CheckBoxSelectOn => MultiSelectOn && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CheckBoxRowSelect;
+        internal bool EditableOn => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
 
-        public override int RowCount => List?.Count ?? 0;
-        public int SelectedRowsCount => GetSelectedRows().Length;
+        public int RowCount => List?.Count ?? 0;
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
 
         public int FocusedRowHandle
@@ -228,7 +183,6 @@ namespace DevExpress.XtraGrid.Views.Base
             get => RowCount == 0 || focused < 0 ? GridControl.InvalidRowHandle : Math.Min(focused, RowCount - 1);
             set
             {
-                int old = FocusedRowHandle;
                 focused = value < 0 ? -1 : value;
                 if (MultiSelectOn && !CheckBoxSelectOn && IsValidRowHandle(value))
                 {
@@ -236,7 +190,6 @@ namespace DevExpress.XtraGrid.Views.Base
                     selected.Add(KeyOf(value));
                 }
                 GridControl?.ShowFocused(FocusedRowHandle);
-                RaiseFocusedRowChanged(old);
             }
         }
 
@@ -247,10 +200,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public DataRow GetDataRow(int rowHandle) => DataHelper.RowOf(GetRow(rowHandle));
-        public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
-        public object GetRowCellValue(int rowHandle, GridColumn column) => GetRowCellValue(rowHandle, column?.FieldName);
         public object GetRowCellValue(int rowHandle, string fieldName) => string.IsNullOrEmpty(fieldName) ? null : DataHelper.GetValue(GetRow(rowHandle), fieldName);
-        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(FocusedRowHandle, fieldName);
 
         // Writes the value into the row's field and raises CellValueChanged.
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
@@ -258,11 +208,8 @@ namespace DevExpress.XtraGrid.Views.Base
             DataRow row = GetDataRow(rowHandle);
             if (row == null || fieldName == null || !row.Table.Columns.Contains(fieldName)) return;
             row[fieldName] = value ?? DBNull.Value;
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value));
+            RaiseCellValueChanged();
         }
-
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value) { if (column != null) SetRowCellValue(rowHandle, column.FieldName, value); }
-        public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(FocusedRowHandle, fieldName, value);
 
         // Adds a new DataRow to the shown table and focuses it.
         public void AddNewRow()
@@ -274,15 +221,11 @@ namespace DevExpress.XtraGrid.Views.Base
             FocusedRowHandle = Enumerable.Range(0, RowCount).FirstOrDefault(i => GetDataRow(i) == row);
         }
 
-        public void DeleteRow(int rowHandle) => Delete(new[] { rowHandle });
-        public void DeleteSelectedRows() => Delete(GetSelectedRows());
-
-        private void Delete(int[] rowHandles)
+        public void DeleteSelectedRows()
         {
-            List<DataRow> rows = rowHandles.Select(GetDataRow).Where(r => r != null && r.RowState != DataRowState.Deleted).ToList();
+            List<DataRow> rows = GetSelectedRows().Select(GetDataRow).Where(r => r != null && r.RowState != DataRowState.Deleted).ToList();
             selected.ExceptWith(rows);
             rows.ForEach(r => r.Delete());
-            if (rows.Count > 0) RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
         }
 
         // The checked rows (CheckBoxRowSelect), the selected rows (MultiSelect), else the focused row.
@@ -292,39 +235,19 @@ namespace DevExpress.XtraGrid.Views.Base
             return Enumerable.Range(0, RowCount).Where(i => selected.Contains(KeyOf(i))).ToArray();
         }
 
-        public bool IsRowSelected(int rowHandle) => GetSelectedRows().Contains(rowHandle);
-
         public void SelectRow(int rowHandle)
         {
             if (!IsValidRowHandle(rowHandle)) return;
             if (!MultiSelectOn) FocusedRowHandle = rowHandle;
-            else if (selected.Add(KeyOf(rowHandle))) ChangedSelection(CollectionChangeAction.Add, rowHandle);
+            else if (selected.Add(KeyOf(rowHandle))) GridControl?.ShowSelection();
         }
 
         public void UnselectRow(int rowHandle)
         {
-            if (IsValidRowHandle(rowHandle) && selected.Remove(KeyOf(rowHandle))) ChangedSelection(CollectionChangeAction.Remove, rowHandle);
+            if (IsValidRowHandle(rowHandle) && selected.Remove(KeyOf(rowHandle))) GridControl?.ShowSelection();
         }
-
-        public void SelectAll()
-        {
-            if (!MultiSelectOn) return;
-            for (int i = 0; i < RowCount; i++) selected.Add(KeyOf(i));
-            ChangedSelection(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
-        }
-
-        public void ClearSelection()
-        {
-            selected.Clear();
-            ChangedSelection(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
-        }
-
-        public bool CloseEditor() => GridControl?.EndEdit() ?? true;
-        public bool UpdateCurrentRow() => CloseEditor();
 
         // Makes one visible column per field of the data source.
-        public void PopulateColumns() => PopulateColumns(GridControl?.DataSource);
-
         public void PopulateColumns(object dataSource)
         {
             IList list = DataHelper.GetList(dataSource);
@@ -332,7 +255,7 @@ namespace DevExpress.XtraGrid.Views.Base
             Columns.Clear();
             foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(list))
                 if (!typeof(IList).IsAssignableFrom(pd.PropertyType) || pd.PropertyType == typeof(byte[]))
-                    Columns.Add(new GridColumn { FieldName = pd.Name, Caption = pd.DisplayName, Name = "col" + pd.Name, VisibleIndex = Columns.Count });
+                    Columns.Add(new GridColumn { FieldName = pd.Name, Caption = pd.DisplayName, VisibleIndex = Columns.Count });
         }
 
         // A row is kept selected by its DataRow, which stays the same while the view is sorted again.
@@ -344,7 +267,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             selected.Clear();
             foreach (int h in rowHandles) if (IsValidRowHandle(h)) selected.Add(KeyOf(h));
-            RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
         }
 
         internal void ToggleRow(int rowHandle)
@@ -354,106 +276,15 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         // The grid tells that its current row changed.
-        internal void SetFocusedFromGrid(int rowHandle)
-        {
-            int old = FocusedRowHandle;
-            focused = rowHandle;
-            RaiseFocusedRowChanged(old);
-        }
+        internal void SetFocusedFromGrid(int rowHandle) => focused = rowHandle;
 
-        internal override void OnDataChanged()
+        internal void OnDataChanged()
         {
             focused = 0;
             selected.IntersectWith(Enumerable.Range(0, RowCount).Select(KeyOf));
         }
 
-        internal void RaiseCellValueChanged(int rowHandle, GridColumn column) =>
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));
-
-        private void ChangedSelection(CollectionChangeAction action, int rowHandle)
-        {
-            GridControl?.ShowSelection();
-            RaiseSelectionChanged(action, rowHandle);
-        }
-
-        private void RaiseSelectionChanged(CollectionChangeAction action, int rowHandle) =>
-            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, rowHandle));
-
-        private void RaiseFocusedRowChanged(int old)
-        {
-            if (old != FocusedRowHandle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, FocusedRowHandle));
-        }
-    }
-}
-
-namespace DevExpress.XtraGrid.Views.Grid
-{
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum NewItemRowPosition { None, Top, Bottom }
-
-    public partial class GridOptionsView
-    {
-        public bool ShowGroupPanel { get; set; } = true;
-        public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowIndicator { get; set; } = true;
-        public bool ColumnAutoWidth { get; set; } = true;
-        public bool ShowAutoFilterRow { get; set; }
-        public bool ShowFooter { get; set; }
-        public NewItemRowPosition NewItemRowPosition { get; set; }
-    }
-
-    public partial class GridOptionsBehavior
-    {
-        public bool Editable { get; set; } = true;
-        public bool ReadOnly { get; set; }
-        public bool AutoPopulateColumns { get; set; } = true;
-    }
-
-    public partial class GridOptionsSelection
-    {
-        public bool MultiSelect { get; set; }
-        public GridMultiSelectMode MultiSelectMode { get; set; }
-        public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
-    }
-
-    public partial class GridOptionsFind
-    {
-        public bool AlwaysVisible { get; set; }
-    }
-
-    public partial class CustomRowCellEditEventArgs : EventArgs
-    {
-        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem) { RowHandle = rowHandle; Column = column; RepositoryItem = repositoryItem; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public RepositoryItem RepositoryItem { get; set; }
-    }
-
-    public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
-
-    // The grid's main view: columns, options (read when the grid is built or bound) and the DevExpress-named events.
-    public partial class GridView : ColumnView
-    {
-        public GridView() { }
-        public GridView(GridControl grid) { GridControl = grid; }
-
-        public event CustomDrawEventHandler CustomDrawEmptyForeground;
-#pragma warning disable 67 // declared for handlers; the stand-in has no in-place editors to swap
-        public event CustomRowCellEditEventHandler CustomRowCellEdit;
-        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
-#pragma warning restore 67
-
-        public GridOptionsView OptionsView { get; } = new GridOptionsView();
-        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
-        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
-        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
-        public DrawFocusRectStyle FocusRectStyle { get; set; }
-
-        internal override bool MultiSelectOn => OptionsSelection.MultiSelect;
-        internal override bool CheckBoxSelectOn => MultiSelectOn && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CheckBoxRowSelect;
-        internal override bool EditableOn => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
+        internal void RaiseCellValueChanged() => CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());
 
         internal void RaiseCustomDrawEmptyForeground(Graphics graphics, Rectangle bounds) =>
             CustomDrawEmptyForeground?.Invoke(this, new CustomDrawEventArgs(new GraphicsCache(graphics), bounds, new AppearanceObject { ForeColor = SystemColors.GrayText }));
@@ -473,7 +304,6 @@ namespace DevExpress.XtraGrid
     public partial class GridControl : DataGridView, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
         private const string CheckColumnName = "DX_CheckboxSelector";
 
         private object dataSource;
@@ -485,11 +315,12 @@ namespace DevExpress.XtraGrid
             AutoGenerateColumns = false;
             AllowUserToAddRows = AllowUserToDeleteRows = AllowUserToResizeRows = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             BackgroundColor = SystemColors.Window;
             ViewCollection = new GridViewCollection(this);
             CurrentCellChanged += (s, e) => { if (building == 0 && CurrentCell != null) View?.SetFocusedFromGrid(CurrentCell.RowIndex); };
             SelectionChanged += (s, e) => { if (building == 0 && View?.MultiSelectOn == true && !View.CheckBoxSelectOn) View.SetSelectionFromGrid(SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct()); };
-            CellValueChanged += (s, e) => { if (building == 0 && e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn c) View?.RaiseCellValueChanged(e.RowIndex, c); };
+            CellValueChanged += (s, e) => { if (building == 0 && e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Tag is GridColumn) View?.RaiseCellValueChanged(); };
             CellMouseDown += OnGridCellMouseDown;
             CellMouseClick += OnGridCellMouseClick;
             DataBindingComplete += (s, e) => ShowSelection();
@@ -523,15 +354,12 @@ namespace DevExpress.XtraGrid
         }
 
         public GridViewCollection ViewCollection { get; }
-        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public bool UseEmbeddedNavigator { get; set; }
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
-        public IDXMenuManager MenuManager { get; set; }
-        private ColumnView View => MainView as ColumnView;
+        private GridView View => MainView as GridView;
 
         public void BeginInit() => initCount++;
         public void EndInit() { if (initCount > 0) initCount--; Rebuild(); }
-        public void RefreshDataSource() { Rebuild(); Refresh(); }
 
         internal void AttachView(BaseView view)
         {
@@ -542,38 +370,29 @@ namespace DevExpress.XtraGrid
         // Builds the columns and the selection mode from the view, then binds the data source.
         internal void Rebuild()
         {
-            var view = mainView as ColumnView;
-            var grid = view as GridView;
+            var view = mainView as GridView;
             if (initCount > 0 || view?.IsLoading == true || building > 0) return;
             building++;
             try
             {
-                if (view != null && view.Columns.Count == 0 && dataSource != null && grid?.OptionsBehavior.AutoPopulateColumns != false) view.PopulateColumns(dataSource);
+                if (view != null && view.Columns.Count == 0 && dataSource != null) view.PopulateColumns(dataSource);
                 bool check = view?.CheckBoxSelectOn == true;
                 MultiSelect = view?.MultiSelectOn == true && !check;
-                if (grid != null)
-                {
-                    ColumnHeadersVisible = grid.OptionsView.ShowColumnHeaders;
-                    RowHeadersVisible = grid.OptionsView.ShowIndicator;
-                    AutoSizeColumnsMode = grid.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-                }
                 Columns.Clear();
                 if (check) Columns.Add(new DataGridViewCheckBoxColumn { Name = CheckColumnName, HeaderText = "", Width = 30, ReadOnly = true,
                     SortMode = DataGridViewColumnSortMode.NotSortable, AutoSizeMode = DataGridViewAutoSizeColumnMode.None });
                 foreach (GridColumn c in view?.Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex) ?? Enumerable.Empty<GridColumn>())
                 {
-                    DataGridViewColumn col = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
-                    col.Name = "dx" + Columns.Count + "_" + c.FieldName;
-                    col.DataPropertyName = c.FieldName;
-                    col.HeaderText = c.Caption.Length > 0 ? c.Caption : c.FieldName;
-                    col.Width = c.Width > 0 ? c.Width : 75;
-                    col.FillWeight = col.Width;
-                    col.ReadOnly = !view.EditableOn || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || c.ColumnEdit?.ReadOnly == true;
-                    col.DefaultCellStyle.Format = c.DisplayFormat.FormatString;
-                    if (c.AppearanceCell.HasFont) col.DefaultCellStyle.Font = c.AppearanceCell.Font;
-                    if (!c.AppearanceCell.BackColor.IsEmpty) col.DefaultCellStyle.BackColor = c.AppearanceCell.BackColor;
-                    col.Tag = c;
-                    Columns.Add(col);
+                    Columns.Add(new DataGridViewTextBoxColumn
+                    {
+                        Name = "dx" + Columns.Count + "_" + c.FieldName,
+                        DataPropertyName = c.FieldName,
+                        HeaderText = c.Caption.Length > 0 ? c.Caption : c.FieldName,
+                        Width = 75,
+                        FillWeight = 75,
+                        ReadOnly = !view.EditableOn || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || c.ColumnEdit?.ReadOnly == true,
+                        Tag = c,
+                    });
                 }
                 if (!ReferenceEquals(base.DataSource, dataSource))
                 {
@@ -600,7 +419,7 @@ namespace DevExpress.XtraGrid
         // Shows the view's selection: check marks (CheckBoxRowSelect) or selected rows.
         internal void ShowSelection()
         {
-            ColumnView view = View;
+            GridView view = View;
             if (view == null || building > 0 || !view.MultiSelectOn) return;
             if (view.CheckBoxSelectOn != Columns.Contains(CheckColumnName)) Rebuild();
             building++;
@@ -620,7 +439,7 @@ namespace DevExpress.XtraGrid
         // A right click focuses the row under the mouse (as the menu that follows expects).
         private void OnGridCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            ColumnView view = View;
+            GridView view = View;
             if (view == null || e.Button != MouseButtons.Right || e.RowIndex < 0) return;
             if (!view.MultiSelectOn || view.CheckBoxSelectOn || !view.IsKeySelected(e.RowIndex)) view.FocusedRowHandle = e.RowIndex;
         }
@@ -630,15 +449,13 @@ namespace DevExpress.XtraGrid
             if (e.RowIndex >= 0 && e.Button == MouseButtons.Left && IsCheckColumn(e.ColumnIndex)) View.ToggleRow(e.RowIndex);
         }
 
-        protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); View?.RaiseDoubleClick(e); }
-
         // While there are no rows, the view's CustomDrawEmptyForeground paints over the empty area.
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (!(View is GridView grid) || grid.RowCount > 0) return;
+            if (View == null || View.RowCount > 0) return;
             int top = ColumnHeadersVisible ? ColumnHeadersHeight : 0;
-            try { grid.RaiseCustomDrawEmptyForeground(e.Graphics, new Rectangle(0, top, ClientSize.Width, Math.Max(0, ClientSize.Height - top))); }
+            try { View.RaiseCustomDrawEmptyForeground(e.Graphics, new Rectangle(0, top, ClientSize.Width, Math.Max(0, ClientSize.Height - top))); }
             catch (Exception) { }
         }
     }

@@ -49,7 +49,6 @@ namespace DalteVel.PO_Update
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
             this.gridView1.OptionsSelection.MultiSelect = true;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
             this.gridColumn1.Caption = "PR No";
             this.gridColumn1.FieldName = "pr_no";
             this.gridColumn1.Name = "gridColumn1";

@@ -40,8 +40,6 @@ namespace DalteVel.PCF_Update
             this.gridControl1.Name = "gridControl1";
             this.gridControl1.Size = new System.Drawing.Size(760, 260);
             this.gridControl1.TabIndex = 2;
-            this.gridControl1.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
-            this.repositoryItemComboBox1});
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
             this.gridView1.Name = "gridView1";
@@ -50,7 +48,6 @@ namespace DalteVel.PCF_Update
             this.repositoryItemComboBox1.Items.AddRange(new object[] {
             "Open",
             "Cancel"});
-            this.repositoryItemComboBox1.Name = "repositoryItemComboBox1";
             this.labelControl2.Location = new System.Drawing.Point(560, 305);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(80, 13);
