@@ -59,7 +59,6 @@ namespace DevExpress.XtraBars
 
         public string Caption { get => caption; set { caption = value ?? ""; UpdateViews(); } }
         public BarItemVisibility Visibility { get => visibility; set { visibility = value; UpdateViews(); } }
-        public int Id { get; set; }
         public string Name { get; set; } = "";
         public StateAppearances ItemAppearance { get; } = new StateAppearances();
         internal List<ToolStripItem> Views { get; } = new List<ToolStripItem>();

@@ -11,28 +11,45 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    // An editor's error mark (ErrorText), shown with an ErrorProvider; a new value clears it.
+    // An editor's error mark (ErrorText): an error icon inside the editor, clear of its button, drop-down arrow
+    // or scroll bar, with the text as its tool tip; a new value clears it.
     internal sealed class ErrorMark
     {
         private readonly Control owner;
-        private ErrorProvider provider;
+        private PictureBox icon;
+        private ToolTip tip;
         private string text = "";
         private ErrorIconAlignment alignment = ErrorIconAlignment.MiddleRight;
 
-        public ErrorMark(Control owner) { this.owner = owner; }
+        public ErrorMark(Control owner) { this.owner = owner; owner.Resize += (s, e) => Place(); }
         public string Text { get => text; set { if ((value ?? "") != text) { text = value ?? ""; Apply(); } } }
-        public ErrorIconAlignment Alignment { get => alignment; set { alignment = value; Apply(); } }
+        public ErrorIconAlignment Alignment { get => alignment; set { alignment = value; Place(); } }
 
         private void Apply()
         {
-            if (provider == null && text.Length == 0) return;
-            try
+            if (icon == null && text.Length == 0) return;
+            if (icon == null)
             {
-                provider = provider ?? new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
-                provider.SetIconAlignment(owner, alignment);
-                provider.SetError(owner, text);
+                icon = new PictureBox { Size = new Size(16, 16), SizeMode = PictureBoxSizeMode.Zoom, Image = SystemIcons.Error.ToBitmap(), Cursor = Cursors.Default };
+                tip = new ToolTip();
+                owner.Controls.Add(icon);
             }
-            catch (Exception) { }
+            tip.SetToolTip(icon, text);
+            icon.Visible = text.Length > 0;
+            Place();
+        }
+
+        private void Place()
+        {
+            if (icon == null) return;
+            bool left = alignment == ErrorIconAlignment.TopLeft || alignment == ErrorIconAlignment.MiddleLeft || alignment == ErrorIconAlignment.BottomLeft;
+            int side = left || !(owner is ComboBox || (owner as TextBox)?.ScrollBars == ScrollBars.Vertical) ? 0 : SystemInformation.VerticalScrollBarWidth;
+            foreach (Control c in owner.Controls)
+            {
+                if (c != icon && c.Visible && c.Dock == (left ? DockStyle.Left : DockStyle.Right)) side += c.Width;
+            }
+            icon.Location = new Point(left ? side + 1 : owner.ClientSize.Width - side - icon.Width - 1, Math.Max(0, (owner.ClientSize.Height - icon.Height) / 2));
+            icon.BringToFront();
         }
     }
 
@@ -362,16 +379,6 @@ namespace DevExpress.XtraEditors
     public partial class GroupControl : GroupBox { }
 
     public partial class NavigatorButtonClickEventArgs : EventArgs { }
-
-    public delegate void NavigatorButtonClickEventHandler(object sender, NavigatorButtonClickEventArgs e);
-
-    // A grid's navigator; the stand-in shows none and never raises ButtonClick.
-    public partial class ControlNavigator
-    {
-#pragma warning disable 67 // declared for handlers
-        public event NavigatorButtonClickEventHandler ButtonClick;
-#pragma warning restore 67
-    }
 }
 
 namespace DevExpress.XtraRichEdit

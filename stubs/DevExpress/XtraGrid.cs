@@ -354,8 +354,6 @@ namespace DevExpress.XtraGrid
         }
 
         public GridViewCollection ViewCollection { get; }
-        public bool UseEmbeddedNavigator { get; set; }
-        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
         private GridView View => MainView as GridView;
 
         public void BeginInit() => initCount++;
