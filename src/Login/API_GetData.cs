@@ -10,6 +10,7 @@ namespace DalteVel.Login
         public JArray list;
         public JObject data;
 
+        // The body of a successful call ("" when it has none); null when the call fails.
         private string Send(Func<Task<HttpResponseMessage>> call)
         {
             try
@@ -20,7 +21,7 @@ namespace DalteVel.Login
                     return null;
                 }
                 string content = Task.Run(() => response.Content.ReadAsStringAsync()).Result;
-                return string.IsNullOrWhiteSpace(content) || content == "null" ? null : content;
+                return string.IsNullOrWhiteSpace(content) || content == "null" ? "" : content;
             }
             catch (Exception)
             {
@@ -31,14 +32,14 @@ namespace DalteVel.Login
         public JArray getList(string url)
         {
             string content = Send(() => global.client.GetAsync(url));
-            list = content == null ? null : JArray.Parse(content);
+            list = string.IsNullOrEmpty(content) ? null : JArray.Parse(content);
             return list;
         }
 
         public JObject getData(string url)
         {
             string content = Send(() => global.client.GetAsync(url));
-            data = content == null || content == "[]" ? null : JObject.Parse(content);
+            data = string.IsNullOrEmpty(content) || content == "[]" ? null : JObject.Parse(content);
             return data;
         }
 
