@@ -94,7 +94,7 @@ namespace DalteVel
                                         //for IM and RA (must not display PR Initially Approved transaction status)
                                         if (pr_initial || pr_approved)
                                         {
-                                            if (status2 == "PR Created" || status2 == "PR Noted" || status2 == "PR Acknowledged" || status2 == "For Revision" || status2 == "PR Declined" || status2 == "PR Reviewed")
+                                            if (status2 == "PR Created" || status2 == "PR Noted" || status2 == "PR Acknowledged" || status2 == "For Revision" || status2 == "PR Declined" || (status2 == "PR Reviewed" && pr_initial))
                                             {
 
                                             }else if(pr_initial == false &&  status2 =="PR Reviewed")
@@ -125,7 +125,7 @@ namespace DalteVel
                                         }
                                         string status3 = "";
 
-                                        if (arr1[j]["pr_item_status"].ToString() == "Pending" || arr1[j]["pr_item_status"].ToString() == "Staggered" || arr[i]["pr_item_status"].ToString() == "Initially Closed")
+                                        if (arr1[j]["pr_item_status"].ToString() == "Pending" || arr1[j]["pr_item_status"].ToString() == "Staggered" || arr1[j]["pr_item_status"].ToString() == "Initially Closed")
                                         {
                                             status3 = arr1[j]["ppd_status"].ToString();
                                         }
@@ -236,7 +236,7 @@ namespace DalteVel
                                 if (response.IsSuccessStatusCode)
                                 {
                                     content = await response.Content.ReadAsStringAsync();
-                                    if (content == "[]")
+                                    if (content == "[]" || content == "null")
                                         jo_ref_no = arr[i]["jo_id"].ToString();
                                 else
                                 {
@@ -264,6 +264,10 @@ namespace DalteVel
                         }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

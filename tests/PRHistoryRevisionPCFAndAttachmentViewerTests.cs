@@ -17,7 +17,7 @@ namespace DalteVel.Tests
         static readonly string yy = DateTime.Now.ToString("yy");
 
         [Fact]
-        public void History_lists_the_PRs_log()
+        public void History_lists_the_PRs_log_and_opens_empty_when_it_cannot_be_read()
         {
             Host.Run(() =>
             {
@@ -29,6 +29,12 @@ namespace DalteVel.Tests
                 Assert.Equal("Chain sprocket 40B20 - For Revision", view.GetRowCellValue(2, "action"));
                 Assert.Equal("Please revise quantity and specification", view.GetRowCellValue(2, "remarks"));
                 form.Close();
+
+                Host.Server.Map("GET", "PRHistory/Per_PR", r => StandInServer.Server.Error(500, "down"));
+                var failed = new frmPR_History { pr_id = "4" };
+                failed.Show();
+                Assert.Equal(0, ((System.Data.DataTable)FieldOf<DevExpress.XtraGrid.GridControl>(failed, "gridControl1").DataSource).Rows.Count);
+                failed.Close();
             });
         }
 
@@ -57,7 +63,7 @@ namespace DalteVel.Tests
         }
 
         [Fact]
-        public void Revision_without_quantity_or_unconfirmed_changes_nothing()
+        public void Revision_without_quantity_or_JO_unconfirmed_or_refused_changes_nothing()
         {
             Host.Run(() =>
             {
@@ -70,7 +76,17 @@ namespace DalteVel.Tests
                 qty.Text = "3";
                 Host.Answer = DialogResult.No;
                 FieldOf<SimpleButton>(form, "btnUpdate").PerformClick();
+                Host.Answer = DialogResult.Yes;
+                var jo = FieldOf<SearchLookUpEdit>(form, "searchLookUpEdit1");
+                jo.EditValue = null;
+                FieldOf<SimpleButton>(form, "btnUpdate").PerformClick();
+                Assert.Equal("Required field!", jo.ErrorText);
+                jo.EditValue = "2";
+                Host.Server.Map("PUT", "PRItems/Revision", r => StandInServer.Server.Error(500, "down"));
+                FieldOf<SimpleButton>(form, "btnUpdate").PerformClick();
                 Host.Pump();
+                Assert.Contains("Revision failed! Please try again", Host.Messages);
+                Assert.True(form.Visible);
                 Assert.Equal("For Revision", Row("PRItems", 8)["pr_item_status"].ToString());
                 Assert.Equal(16, Host.Rows("PRHistory").Count);
                 form.Close();
@@ -141,7 +157,7 @@ namespace DalteVel.Tests
         }
 
         [Fact]
-        public void PCF_request_of_lines_that_all_have_a_PCF_makes_none()
+        public void PCF_request_of_lines_that_all_have_a_PCF_or_that_the_server_refuses_makes_none()
         {
             Host.Run(() =>
             {
@@ -152,6 +168,22 @@ namespace DalteVel.Tests
                 FieldOf<SimpleButton>(form, "btnCreate").PerformClick();
                 Assert.Equal(2, Host.Rows("PCF").Count);
                 Assert.Equal(3, Host.Rows("PCF_Items").Count);
+
+                Host.Server.Map("POST", "PCF_Items", r => StandInServer.Server.Error(500, "down"));
+                view.SelectRow(RowOf(view, "Teflon tape 3/4in"));
+                FieldOf<SimpleButton>(form, "btnCreate").PerformClick();
+                Assert.Equal("Pending", Row("PPD", 7)["ppd_status"].ToString());
+                Assert.Contains("PCF No. PCF-" + yy + "-00003 incomplete! Please check its items", Host.Messages);
+                Assert.False(form.Visible);
+
+                Host.Server.Map("GET", "PCF/Get_Number", r => null);
+                form = new frmItemForPCF();
+                form.Show();
+                view = FieldOf<GridView>(form, "gridView1");
+                view.SelectRow(RowOf(view, "Teflon tape 3/4in"));
+                FieldOf<SimpleButton>(form, "btnCreate").PerformClick();
+                Assert.Equal(3, Host.Rows("PCF").Count);
+                Assert.Contains("PCF No. not generated! Please try again", Host.Messages);
                 form.Close();
             });
         }

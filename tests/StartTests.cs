@@ -8,7 +8,7 @@ namespace DalteVel.Tests
     public class StartTests
     {
         [Fact]
-        public void Setup_fills_global_and_API_GetData_reads_the_backend_through_it()
+        public void Setup_fills_global_and_API_GetData_reads_and_writes_the_backend_through_it()
         {
             Host.Run(() =>
             {
@@ -20,6 +20,10 @@ namespace DalteVel.Tests
                 var api = new API_GetData();
                 Assert.NotEmpty(api.getList("UoM/List"));
                 Assert.NotNull(api.list);
+                Host.Server.Map("PUT", "PRItems/Status", r => new StandInServer.Resp { Status = 204 });
+                Assert.NotNull(api.updateData("PRItems/Status?id=1", new Newtonsoft.Json.Linq.JObject()));
+                Host.Server.Map("PUT", "PRItems/Status", r => StandInServer.Server.Error(500, "down"));
+                Assert.Null(api.updateData("PRItems/Status?id=1", new Newtonsoft.Json.Linq.JObject()));
             });
         }
 

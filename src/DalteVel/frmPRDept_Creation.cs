@@ -45,14 +45,25 @@ namespace DalteVel
             else if (MessageBox.Show("Are you sure you want to create PR of the selected item(s)?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 string status = access_noted ? "PR Noted" : "PR Created";
-                JObject pr = JObject.Parse(api.postData("PR", new JObject { { "branch", global.branch }, { "dept_code", global.deptcode }, { "created_by", global.name } }));
+                string created = api.postData("PR", new JObject { { "branch", global.branch }, { "dept_code", global.deptcode }, { "created_by", global.name } });
+                if (created == null)
+                {
+                    MessageBox.Show("PR not created! Please try again", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                JObject pr = JObject.Parse(created);
                 foreach (int i in rows)
                 {
                     JToken srs = srs_items[int.Parse(gridView1.GetDataRow(i)["index"].ToString())];
-                    api.postData("PRItems", new JObject { { "pr_id", pr["id"] }, { "srs_id", srs["srs_id"] }, { "srs_no", srs["srs_no"] }, { "srs_item_id", srs["id"] },
+                    if (api.postData("PRItems", new JObject { { "pr_id", pr["id"] }, { "srs_id", srs["srs_id"] }, { "srs_no", srs["srs_no"] }, { "srs_item_id", srs["id"] },
                         { "item_id", srs["item_id"] }, { "item_code", srs["item_code"] }, { "item_description", srs["item_description"] }, { "replenish_qty", srs["qty_request"] },
-                        { "uom", srs["uom"] }, { "jo_id", srs["jo_id"] }, { "date_needed", srs["date_needed"] }, { "purpose", srs["purpose"] }, { "status", status }, { "created_by", global.name } });
-                    api.updateData("SRSItem/Status?id=" + srs["id"], new JObject { { "status", "PR Created" } });
+                        { "uom", srs["uom"] }, { "jo_id", srs["jo_id"] }, { "date_needed", srs["date_needed"] }, { "purpose", srs["purpose"] }, { "status", status }, { "created_by", global.name } }) == null
+                        || api.updateData("SRSItem/Status?id=" + srs["id"], new JObject { { "status", "PR Created" } }) == null)
+                    {
+                        MessageBox.Show(pr["pr_no"] + " incomplete! Please check its items", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        Close();
+                        return;
+                    }
                     new pr_history(pr["id"].ToString(), srs["item_description"] + " - " + status, global.name).Post("");
                 }
                 MessageBox.Show(pr["pr_no"] + " Created!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -39,19 +39,30 @@ namespace DalteVel
             {
                 MessageBox.Show("Please select item!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            else if (String.IsNullOrEmpty(txtqty.Text))
+            else if (String.IsNullOrEmpty(txtqty.Text.Trim('.')))
             {
                 txtqty.ErrorText = "Required field!";
             }
             else if (MessageBox.Show("Are you sure you want to create PR of the selected item(s)?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                JObject pr = JObject.Parse(api.postData("PR", new JObject { { "branch", global.branch }, { "dept_code", global.deptcode }, { "created_by", global.name } }));
+                string created = api.postData("PR", new JObject { { "branch", global.branch }, { "dept_code", global.deptcode }, { "created_by", global.name } });
+                if (created == null)
+                {
+                    MessageBox.Show("PR not created! Please try again", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                JObject pr = JObject.Parse(created);
                 foreach (int i in rows)
                 {
                     DataRow row = gridView1.GetDataRow(i);
-                    api.postData("PRItems", new JObject { { "pr_id", pr["id"] }, { "item_id", row["item_id"].ToString() }, { "item_code", row["item_code"].ToString() },
+                    if (api.postData("PRItems", new JObject { { "pr_id", pr["id"] }, { "item_id", row["item_id"].ToString() }, { "item_code", row["item_code"].ToString() },
                         { "item_description", row["item_description"].ToString() }, { "replenish_qty", txtqty.Text }, { "uom", row["uom"].ToString() },
-                        { "status", "PR Created" }, { "created_by", global.name } });
+                        { "status", "PR Created" }, { "created_by", global.name } }) == null)
+                    {
+                        MessageBox.Show(pr["pr_no"] + " incomplete! Please check its items", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        Close();
+                        return;
+                    }
                     new pr_history(pr["id"].ToString(), row["item_description"] + " - PR Created", global.name).Post("");
                 }
                 MessageBox.Show(pr["pr_no"] + " Created!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -44,19 +44,27 @@ namespace DalteVel
             }
             else if (MessageBox.Show("Are you sure you want to create a PCF request of " + rows.Count + " item(s)?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                api.getData("PCF/Get_Number?branch=" + global.branch + "&year=" + DateTime.Now.Year);
+                if (api.getData("PCF/Get_Number?branch=" + global.branch + "&year=" + DateTime.Now.Year) == null)
+                {
+                    MessageBox.Show("PCF No. not generated! Please try again", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 string pcf_entry = "PCF-" + DateTime.Now.ToString("yy") + "-" + api.data["Count"].ToString().PadLeft(5, '0');
 
-                api.postData("PCF", new JObject
+                if (api.postData("PCF", new JObject
                 {
                     {"pcf_entry", pcf_entry},
                     {"branch", global.branch},
                     {"requested_by", global.name},
                     {"total_amount", rows.Sum(row => double.Parse(row["Qty"].ToString()) * double.Parse(row["Est Price"].ToString()))}
-                });
+                }) == null)
+                {
+                    MessageBox.Show("PCF request failed! Please try again", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 foreach (DataRow row in rows)
                 {
-                    api.postData("PCF_Items", new JObject
+                    if (api.postData("PCF_Items", new JObject
                     {
                         {"pcf_entry", pcf_entry},
                         {"ppd_id", row["ppd_id"].ToString()},
@@ -67,8 +75,12 @@ namespace DalteVel
                         {"uom", row["UoM"].ToString()},
                         {"est_price", row["Est Price"].ToString()},
                         {"supplier", row["Supplier"].ToString()}
-                    });
-                    api.updateData("PPD?id=" + row["ppd_id"], new JObject { { "status", "Waiting for Cash Release" }, { "po_pcf", pcf_entry } });
+                    }) == null || api.updateData("PPD?id=" + row["ppd_id"], new JObject { { "status", "Waiting for Cash Release" }, { "po_pcf", pcf_entry } }) == null)
+                    {
+                        MessageBox.Show("PCF No. " + pcf_entry + " incomplete! Please check its items", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        Close();
+                        return;
+                    }
                 }
                 MessageBox.Show("PCF No. " + pcf_entry + " Created!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();

@@ -43,6 +43,10 @@ namespace DalteVel.PR_History
         public void fill()
         {
             JArray pr_array = get_Data.getList("PRItems/Per_PR?pr_id=" + pr_id);
+            if (pr_array == null)
+            {
+                return;
+            }
 
             for (int i = 0; i < pr_array.Count; i++)
             {
@@ -53,6 +57,10 @@ namespace DalteVel.PR_History
         public DataTable log_data ()
         {
             JArray log_array = get_Data.getList("PRHistory/Per_PR?pr_id=" + pr_id);
+            if (log_array == null)
+            {
+                return dt_log;
+            }
 
             for (int i = 0; i < log_array.Count; i++)
             {

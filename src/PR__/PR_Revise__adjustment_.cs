@@ -69,6 +69,10 @@ namespace DalteVel.PR_Revise
         public JObject fetch_Data()
         {
             data_object = getdata.getData("PRItems/Per_ID?id=" + pr_item_id);
+            if (data_object == null)
+            {
+                return null;
+            }
             pr_dept = data_object["dept_code"].ToString();
             pr_id = data_object["pr_id"].ToString();
             return data_object;
@@ -89,10 +93,9 @@ namespace DalteVel.PR_Revise
             return dt_jo;
         }
 
-        public async void Update_Data()
+        public bool Update_Data()
         {
-            await global.client.PutAsJsonAsync("PRItems/Revision?id=" + pr_item_id, put_data);
-
+            return getdata.updateData("PRItems/Revision?id=" + pr_item_id, put_data) != null;
         }
     }
 }

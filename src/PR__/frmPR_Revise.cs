@@ -20,6 +20,12 @@ namespace DalteVel
         {
             revise = new PR_Revise_Class(pr_item_id);
             JObject item = revise.fetch_Data();
+            if (item == null)
+            {
+                MessageBox.Show("Item not found!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Close();
+                return;
+            }
             lblprno.Text = pr_no;
             lbldesc.Text = item["item_description"].ToString();
             txtqty.Text = item["replenish_qty"].ToString();
@@ -50,6 +56,10 @@ namespace DalteVel
             {
                 dteneeded.ErrorText = "Required field!";
             }
+            else if (searchLookUpEdit1.EditValue == null)
+            {
+                searchLookUpEdit1.ErrorText = "Required field!";
+            }
             else if (MessageBox.Show("Are you sure you want to revise this item?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 revise.Put_Data = new JObject
@@ -61,7 +71,11 @@ namespace DalteVel
                     {"date_needed", dteneeded.DateTime.ToString("yyyy-MM-dd")},
                     {"status", "PR Acknowledged"}
                 };
-                revise.Update_Data();
+                if (!revise.Update_Data())
+                {
+                    MessageBox.Show("Revision failed! Please try again", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 pr_history pr_his = new pr_history(revise.PR_ID, lbldesc.Text + " - Revised", global.name);
                 pr_his.Post("");

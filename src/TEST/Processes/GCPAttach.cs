@@ -31,7 +31,7 @@ namespace DalteVel
             this.gcp_name = GCP_Name;
         }
 
-        public async void Attach()
+        public async Task Attach()
         {
             using (FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
             {

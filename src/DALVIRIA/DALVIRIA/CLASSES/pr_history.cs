@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using System;
 using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace DalteVel
 {
@@ -21,14 +22,15 @@ namespace DalteVel
             this.username = Username;
         }
 
-        public async void Post(String Remarks)
+        public async Task<bool> Post(String Remarks)
         {
             var postdata = new JObject();
             postdata.Add("pr_id", pr_id);
             postdata.Add("action", action);
             postdata.Add("user_name", username);
             postdata.Add("remarks", Remarks);
-            await @global.client.PostAsJsonAsync("PRHistory", postdata);
+            HttpResponseMessage response = await @global.client.PostAsJsonAsync("PRHistory", postdata);
+            return response.IsSuccessStatusCode;
         }
     }
 }

@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using System;
 using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace DalteVel
 {
@@ -15,13 +16,14 @@ namespace DalteVel
             this.description = Description;
         }
 
-        public async void Add(String Status)
+        public async Task<bool> Add(String Status)
         {
             var postdata = new JObject();
             postdata.Add("srs_id", srs_id);
             postdata.Add("action", description + " - " + Status);
             postdata.Add("user_name", global.name);
-            await @global.client.PostAsJsonAsync("SRSHistory", postdata);
+            HttpResponseMessage response = await @global.client.PostAsJsonAsync("SRSHistory", postdata);
+            return response.IsSuccessStatusCode;
         }
     }
 }
