@@ -142,5 +142,31 @@ namespace DalteVel.Tests
                 WithScreen((f, view) => Assert.Equal(new[] { 2, 23, 26 }, RightClick(f, view, "PR Noted")));
             });
         }
+
+        // The load on opening fails on a malformed reply; then, with the server down, the refresh and the list load it ends with.
+        [Fact]
+        public void A_failed_load_says_so_and_leaves_the_screen_and_main_window_enabled()
+        {
+            Host.Run(() =>
+            {
+                var main = new frmMain();
+                var f = new frmPurchasing(main);
+                try
+                {
+                    Host.Server.Map("GET", "PRItems/Notification", r => "not an object");
+                    f.Show();
+                    Host.WaitFor(() => Host.Messages.Count == 1 && f.Enabled && main.Enabled);
+                    Host.Server.Stop();
+                    f.GetType().GetMethod("Pcf_update_FormClosed", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(f, new object[] { null, new FormClosedEventArgs(CloseReason.UserClosing) });
+                    Host.WaitFor(() => Host.Messages.Count == 3 && f.Enabled && main.Enabled);
+                }
+                finally
+                {
+                    f.Close();
+                    main.Close();
+                }
+            });
+        }
     }
 }

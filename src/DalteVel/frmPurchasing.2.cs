@@ -260,6 +260,7 @@ namespace DalteVel
                     }
                     else
                     {
+                        notificationBadge.badge7.Visible = false;
                         if (notification["For Approved"].ToString() == "0")
                         {
                             notificationBadge.badge8.Visible = false;
@@ -388,7 +389,7 @@ namespace DalteVel
                     string method = "";
                     bool showItem = global.access == "Administrator"
                         || !(this.pr_initial || this.pr_approved)
-                        || (itemStatus != "PR Created" && itemStatus != "PR Noted" && itemStatus != "PR Acknowledged" && itemStatus != "For Revision" && itemStatus != "PR Declined" && itemStatus != "PR Reviewed");
+                        || (itemStatus != "PR Created" && itemStatus != "PR Noted" && itemStatus != "PR Acknowledged" && itemStatus != "For Revision" && itemStatus != "PR Declined" && (itemStatus != "PR Reviewed" || this.pr_initial));
                     response = await global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + prItem["id"].ToString());
                     if (!response.IsSuccessStatusCode)
                     {
@@ -442,6 +443,10 @@ namespace DalteVel
                     }
                 }
                 this.gridControl1.DataSource = this.dt;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

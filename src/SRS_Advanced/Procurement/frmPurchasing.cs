@@ -14,14 +14,16 @@ namespace DalteVel
         {
             this.Enabled = false;
             frm1.Enabled = false;
+            try
+            {
             var response = await @global.client.GetAsync("PRItems/PRItem_List?branch=" + @global.branch); 
             if (response.IsSuccessStatusCode)
             {
                 var jsonString = await response.Content.ReadAsStringAsync();
+                dt.Rows.Clear();
                 if(jsonString != "[]")
                 {
                     JArray jad = JArray.Parse(jsonString); //Convert string to JSON Array
-                    dt.Rows.Clear();
                     for (int i = 0; i < jad.Count; i++)
                     {
                         string d = ((dynamic)jad[i])["dept_code"].ToString();
@@ -88,7 +90,7 @@ namespace DalteVel
                                             ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Noted" ||
                                             ((dynamic)jad[i])["pr_item_status"].ToString() == "For Revision" ||
                                             ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Declined" || 
-                                            ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed")
+                                            (((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
                                             {
                                                 
                                             }
@@ -204,7 +206,7 @@ namespace DalteVel
                                                     ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Noted" ||
                                                     ((dynamic)jad[i])["pr_item_status"].ToString() == "For Revision" ||
                                                     ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Declined" || 
-                                                    ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed")
+                                                    (((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
                                                     {
                                                         
                                                     }
@@ -281,8 +283,16 @@ namespace DalteVel
                     }
                 } 
             }
-            frm1.Enabled = true;
-            this.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                frm1.Enabled = true;
+                this.Enabled = true;
+            }
         }
     }
 }

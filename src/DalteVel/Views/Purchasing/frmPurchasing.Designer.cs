@@ -138,7 +138,6 @@ namespace DalteVel
                     item_id = row["pr_item_id"].ToString();
                     po_number = row["PO Number"].ToString();
                     pr_item_id = row["pr_item_id"].ToString();
-                    popupMenu1.ShowPopup(System.Windows.Forms.Cursor.Position);
 
                     barButtonItem8.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                     barButtonItem14.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
@@ -189,6 +188,7 @@ namespace DalteVel
                             }
                         }
                     }
+                    popupMenu1.ShowPopup(System.Windows.Forms.Cursor.Position);
 
                 }
             }

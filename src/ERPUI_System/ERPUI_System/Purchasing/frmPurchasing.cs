@@ -101,6 +101,10 @@ cou + int.Parse(jObject["for_liquidation"].ToString());
 
                 }
             }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 splashScreenManager1.CloseWaitForm();
