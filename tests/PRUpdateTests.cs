@@ -33,13 +33,17 @@ namespace DalteVel.Tests
         {
             Host.Run(() =>
             {
-                Host.Rows("PPD").Add(new JObject { ["id"] = 900, ["pr_item_id"] = 3, ["method"] = "PO", ["ppd_qty"] = 2, ["committed_date"] = "2030-01-10", ["supplier"] = "", ["unit_price"] = "", ["total_price"] = "" });
+                // a split over two lines, now committed whole to one; the item came from SRS item 2 and its job is cleared
+                Host.Rows("PPD").Add(new JObject { ["id"] = 900, ["pr_item_id"] = 3, ["method"] = "PO", ["ppd_qty"] = 1, ["committed_date"] = "2030-01-10", ["supplier"] = "", ["unit_price"] = "", ["total_price"] = "" });
+                Host.Rows("PPD").Add(new JObject { ["id"] = 901, ["pr_item_id"] = 3, ["method"] = "PO", ["ppd_qty"] = 1, ["committed_date"] = "2030-01-12", ["supplier"] = "", ["unit_price"] = "", ["total_price"] = "" });
+                Host.Row("PRItems", 3)["srs_item_id"] = "2";
                 Host.Rows("PRAttachment").Add(new JObject { ["id"] = 900, ["pr_item_id"] = 3, ["filename"] = "q.pdf", ["gcp_name"] = "PR_q.pdf_Attachment_.pdf" });
                 var form = Open();
                 Assert.Equal("Mechanical seal 35mm", FieldOf<Control>(form, "lbldesc").Text);
                 Assert.Equal("JO-" + DateTime.Now.ToString("yy") + "-0102", FieldOf<Control>(form, "searchLookUpEdit1").Text);
                 Assert.Equal("PO", FieldOf<Control>(form, "cmbmethod").Text);
-                Assert.Equal("2", FieldOf<Control>(form, "txtcommitedqty").Text);
+                Assert.Equal("1", FieldOf<Control>(form, "txtcommitedqty").Text);
+                Assert.Equal("PO", FieldOf<Control>(form, "cmbmethod1").Text);
                 Assert.Equal(1, FieldOf<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView2").RowCount);
                 Assert.Equal("Makati Industrial Supply Corp.", FieldOf<System.Data.DataTable>(form, "dtsupplier").Rows[0]["supplier_name"]);
 
@@ -47,7 +51,9 @@ namespace DalteVel.Tests
                 Host.WaitFor(() => form.Enabled && FieldOf<System.Data.DataTable>(form, "dtsupplier").Rows.Count > 0);
                 Assert.Equal("Calamba Hardware Center", FieldOf<System.Data.DataTable>(form, "dtsupplier").Rows[0]["supplier_name"]);
                 FieldOf<DevExpress.XtraEditors.SearchLookUpEdit>(form, "lookSupplier").EditValue = "JRC Auto Parts";
+                FieldOf<Control>(form, "txtcommitedqty").Text = "2";
                 FieldOf<Control>(form, "txtunitprice").Text = "150";
+                FieldOf<DevExpress.XtraEditors.SearchLookUpEdit>(form, "searchLookUpEdit1").EditValue = null;
                 FieldOf<DevExpress.XtraEditors.SimpleButton>(form, "btnUpdate").PerformClick();
                 Host.WaitFor(() => form.IsDisposed);
                 Host.Pump();
@@ -57,6 +63,7 @@ namespace DalteVel.Tests
                 Assert.Equal("JRC Auto Parts", (string)line["supplier"]);
                 Assert.Equal("300", (string)line["total_price"]);
                 Assert.Equal("PR Reviewed", (string)Host.Rows("PRItems").Single(r => (int)r["id"] == 3)["pr_item_status"]);
+                Assert.Equal("", (string)Host.Row("SRSItem", 2)["jo_id"]);
                 Assert.Contains(Host.Rows("PRHistory"), h => (string)h["pr_id"] == "2" && (string)h["action"] == "Mechanical seal 35mm - Updated");
                 Assert.Equal(1, Host.Messages.Count(m => m == "Are you sure you want to update this item?"));
             });
@@ -69,6 +76,9 @@ namespace DalteVel.Tests
             {
                 var form = Open();
                 var qty = FieldOf<Control>(form, "txtcommitedqty");
+                qty.Text = ".";
+                FieldOf<Control>(form, "txtunitprice").Text = ".";
+                Assert.False(FieldOf<Control>(form, "tableLayoutPanel20").Visible);
                 qty.Text = "5";
                 Assert.Contains("Invalid committed quantity!", Host.Messages);
                 Assert.False(FieldOf<Control>(form, "tableLayoutPanel20").Visible);
@@ -88,6 +98,41 @@ namespace DalteVel.Tests
                 Assert.Empty(Ppd("3"));
                 Assert.Equal("PR Acknowledged", (string)Host.Rows("PRItems").Single(r => (int)r["id"] == 3)["pr_item_status"]);
                 form.Close();
+            });
+        }
+
+        [Fact]
+        public void Update_that_cannot_be_saved_says_so_keeps_the_item_unreviewed_and_a_bad_date_keeps_its_PPD_line()
+        {
+            Host.Run(() =>
+            {
+                Host.Rows("PPD").Add(new JObject { ["id"] = 900, ["pr_item_id"] = 3, ["method"] = "PO", ["ppd_qty"] = 2, ["committed_date"] = "2030-01-10", ["supplier"] = "", ["unit_price"] = "", ["total_price"] = "" });
+                Action<string> update = date =>
+                {
+                    var form = Open();
+                    FieldOf<Control>(form, "dtecdate").Text = date;
+                    FieldOf<DevExpress.XtraEditors.SimpleButton>(form, "btnUpdate").PerformClick();
+                    Host.WaitFor(() => form.IsDisposed);
+                    Host.Pump();
+                };
+                update("someday");
+                Assert.Equal(900, (int)Ppd("3").Single()["id"]);
+
+                Host.Server.Map("POST", "PPD", r => StandInServer.Server.Error(500, "down"));
+                update("2030-01-10");
+                Assert.Equal("PR Acknowledged", (string)Host.Row("PRItems", 3)["pr_item_status"]);
+                Assert.DoesNotContain(Host.Messages, m => m.EndsWith(" Updated!"));
+                Assert.Contains(Host.Messages, m => m.Contains("500"));
+
+                // supplier service unreachable when the form opens: said, and the form stays usable
+                Host.Server.Stop();
+                Host.Messages.Clear();
+                var down = new frmPR_Update { pr_no = "PR-1", pr_item_id = "3", pid = "2" };
+                down.Show();
+                Host.WaitFor(() => Host.Messages.Count == 2);
+                Host.Pump();
+                Assert.True(down.Enabled);
+                down.Close();
             });
         }
 

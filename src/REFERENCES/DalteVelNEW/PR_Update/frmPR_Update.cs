@@ -170,7 +170,7 @@ namespace DalteVel.PR_Update
 
         private void txtunitprice_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtunitprice.Text))
+            if (!double.TryParse(txtunitprice.Text, out _))
             {
                 lbltotal.Text = "0.00";
             }
@@ -182,7 +182,7 @@ namespace DalteVel.PR_Update
         bool error_cq = false;
         private void txtcommitedqty_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtcommitedqty.Text))
+            if (!double.TryParse(txtcommitedqty.Text, out _))
             {
                 tableLayoutPanel20.Visible = false;
                 txtunitprice.Properties.ReadOnly = true;
@@ -211,9 +211,9 @@ namespace DalteVel.PR_Update
                         cmbmethod1.Properties.Items.Add("PO");
                     }
                     error_cq = false;
-                    if (!String.IsNullOrEmpty(txtunitprice.Text))
+                    if (double.TryParse(txtunitprice.Text, out _))
                     {
-                        lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("0,#.##");
+                        lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("#,0.##");
                     }
                 }
                 else if (double.Parse(txtcommitedqty.Text) > double.Parse(lblorder.Text))
@@ -231,9 +231,9 @@ namespace DalteVel.PR_Update
                     tableLayoutPanel20.Visible = false;
                     tableLayoutPanel22.Visible = false;
                     error_cq = false;
-                    if (!String.IsNullOrEmpty(txtunitprice.Text))
+                    if (double.TryParse(txtunitprice.Text, out _))
                     {
-                        lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("0,#.##");
+                        lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("#,0.##");
                     }
                 }
             }
@@ -332,7 +332,7 @@ namespace DalteVel.PR_Update
         bool error_cq1 = false;
         private void txtcommitedqty1_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtcommitedqty1.Text))
+            if (!double.TryParse(txtcommitedqty1.Text, out _))
             {
                 txtunitprice1.Properties.ReadOnly = true;
                 txtunitprice1.Text = "";
@@ -340,8 +340,8 @@ namespace DalteVel.PR_Update
             }
             else
             {
-                double quantity = double.Parse(txtcommitedqty.Text) + double.Parse(txtcommitedqty1.Text);
-                if (quantity != double.Parse(lblorder.Text))
+                decimal quantity = decimal.Parse(txtcommitedqty.Text) + decimal.Parse(txtcommitedqty1.Text);
+                if (quantity != decimal.Parse(lblorder.Text))
                 {
                     MessageBox.Show("Total committed quantity must be equal to order quantity!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     txtunitprice1.Properties.ReadOnly = true;
@@ -352,7 +352,7 @@ namespace DalteVel.PR_Update
                 {
                     txtunitprice1.Properties.ReadOnly = false;
                     error_cq1 = false;
-                    if (!String.IsNullOrEmpty(txtunitprice1.Text))
+                    if (double.TryParse(txtunitprice1.Text, out _))
                     {
                         lbltotal1.Text = (double.Parse(txtcommitedqty1.Text) * double.Parse(txtunitprice1.Text)).ToString("#,0.##");
                     }
@@ -378,7 +378,7 @@ namespace DalteVel.PR_Update
 
         private void txtunitprice1_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtunitprice1.Text))
+            if (!double.TryParse(txtunitprice1.Text, out _))
             {
                 lbltotal1.Text = "0.00";
             }
@@ -453,12 +453,19 @@ namespace DalteVel.PR_Update
             DialogResult remove = MessageBox.Show("Are you sure you want to remove this attachment?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (DialogResult.Yes == remove)
             {
-                global.storageClient.DeleteObject(global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
+                try
+                {
+                    global.storageClient.DeleteObject(global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
 
-                await global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + gcp_name);
+                    (await global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + Uri.EscapeDataString(gcp_name))).EnsureSuccessStatusCode();
 
-                MessageBox.Show("Selected attached file removed!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                gridView2.DeleteSelectedRows();
+                    MessageBox.Show("Selected attached file removed!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    gridView2.DeleteSelectedRows();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
             }
         }
@@ -516,14 +523,14 @@ namespace DalteVel.PR_Update
         bool duplicate = false;
         private void btnUpdate_Click(object sender, EventArgs e)
         {
-            if (cmbmethod.Text == "-Select-" || string.IsNullOrEmpty(txtcommitedqty.Text) || string.IsNullOrEmpty(dtecdate.Text))
+            if (cmbmethod.Text == "-Select-" || !double.TryParse(txtcommitedqty.Text, out _) || string.IsNullOrEmpty(dtecdate.Text))
             {
                 if (cmbmethod.Text == "-Select-")
                 {
                     cmbmethod.ErrorText = "Required field!";
                     cmbmethod.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
                 }
-                if (string.IsNullOrEmpty(txtcommitedqty.Text))
+                if (!double.TryParse(txtcommitedqty.Text, out _))
                 {
                     txtcommitedqty.ErrorText = "Required field!";
                     txtcommitedqty.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -539,7 +546,7 @@ namespace DalteVel.PR_Update
                 lookSupplier.ErrorText = "Required field!";
                 lookSupplier.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
             }
-            else if (string.IsNullOrEmpty(txtunitprice.Text) && cmbmethod.Text == "PCF-Local")
+            else if (!double.TryParse(txtunitprice.Text, out _) && cmbmethod.Text == "PCF-Local")
             {
                 txtunitprice.ErrorText = "Required field!";
                 txtunitprice.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -549,7 +556,7 @@ namespace DalteVel.PR_Update
                 bool error = false;
                 if (double.Parse(txtcommitedqty.Text) < double.Parse(lblorder.Text))
                 {
-                    if (cmbmethod1.Text == "-Select-" || string.IsNullOrEmpty(txtcommitedqty1.Text) || string.IsNullOrEmpty(dtecdate1.Text))
+                    if (cmbmethod1.Text == "-Select-" || !double.TryParse(txtcommitedqty1.Text, out _) || string.IsNullOrEmpty(dtecdate1.Text))
                     {
                         if (cmbmethod1.Text == "-Select-")
                         {
@@ -557,7 +564,7 @@ namespace DalteVel.PR_Update
                             cmbmethod1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
                             error = true;
                         }
-                        if (string.IsNullOrEmpty(txtcommitedqty1.Text))
+                        if (!double.TryParse(txtcommitedqty1.Text, out _))
                         {
                             txtcommitedqty1.ErrorText = "Required field!";
                             txtcommitedqty1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -576,7 +583,7 @@ namespace DalteVel.PR_Update
                         lookSupplier1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
                         error = true;
                     }
-                    else if (string.IsNullOrEmpty(txtunitprice1.Text) && cmbmethod1.Text == "PCF-Local")
+                    else if (!double.TryParse(txtunitprice1.Text, out _) && cmbmethod1.Text == "PCF-Local")
                     {
                         txtunitprice1.ErrorText = "Required field!";
                         txtunitprice1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;

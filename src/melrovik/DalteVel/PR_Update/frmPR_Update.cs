@@ -40,6 +40,10 @@ namespace DalteVel.PR_Update
                     }
                     response = null;
                 }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 finally
                 {
                     Enabled = true;
@@ -47,28 +51,35 @@ namespace DalteVel.PR_Update
             }
             else
             {
-                cmbmethod1.Properties.Items.Clear();
-                cmbmethod1.Properties.Items.Add("PO");
-                HttpResponseMessage response = await global.client.GetAsync("Supplier/List");
-                if (response.IsSuccessStatusCode)
+                try
                 {
-                    String Content = await response.Content.ReadAsStringAsync();
-                    if (Content != "[]" && Content != "null")
+                    cmbmethod1.Properties.Items.Clear();
+                    cmbmethod1.Properties.Items.Add("PO");
+                    HttpResponseMessage response = await global.client.GetAsync("Supplier/List");
+                    if (response.IsSuccessStatusCode)
                     {
-                        JArray array = JArray.Parse(Content);
-                        dtsupplier.Rows.Clear();
-                        for (int i = 0; i <= array.Count - 1; i++)
+                        String Content = await response.Content.ReadAsStringAsync();
+                        if (Content != "[]" && Content != "null")
                         {
-                            dtsupplier.Rows.Add(array[i]["id"], array[i]["supplier_name"]);
+                            JArray array = JArray.Parse(Content);
+                            dtsupplier.Rows.Clear();
+                            for (int i = 0; i <= array.Count - 1; i++)
+                            {
+                                dtsupplier.Rows.Add(array[i]["id"], array[i]["supplier_name"]);
+                            }
+                            lookSupplier.Properties.DataSource = dtsupplier;
+                            lookSupplier.Properties.DisplayMember = "supplier_name";
+                            lookSupplier.Properties.ValueMember = "supplier_name";
+                            array = null;
                         }
-                        lookSupplier.Properties.DataSource = dtsupplier;
-                        lookSupplier.Properties.DisplayMember = "supplier_name";
-                        lookSupplier.Properties.ValueMember = "supplier_name";
-                        array = null;
+                        Content = null;
                     }
-                    Content = null;
+                    response = null;
                 }
-                response = null;
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -101,6 +112,10 @@ namespace DalteVel.PR_Update
                     }
                     response = null;
                 }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 finally
                 {
                     Enabled = true;
@@ -108,26 +123,33 @@ namespace DalteVel.PR_Update
             }
             else
             {
-                HttpResponseMessage response = await global.client.GetAsync("Supplier/List");
-                if (response.IsSuccessStatusCode)
+                try
                 {
-                    String Content = await response.Content.ReadAsStringAsync();
-                    if (Content != "[]" && Content != "null")
+                    HttpResponseMessage response = await global.client.GetAsync("Supplier/List");
+                    if (response.IsSuccessStatusCode)
                     {
-                        JArray array = JArray.Parse(Content);
-                        dtsupplier1.Rows.Clear();
-                        for (int i = 0; i <= array.Count - 1; i++)
+                        String Content = await response.Content.ReadAsStringAsync();
+                        if (Content != "[]" && Content != "null")
                         {
-                            dtsupplier1.Rows.Add(array[i]["id"], array[i]["supplier_name"]);
+                            JArray array = JArray.Parse(Content);
+                            dtsupplier1.Rows.Clear();
+                            for (int i = 0; i <= array.Count - 1; i++)
+                            {
+                                dtsupplier1.Rows.Add(array[i]["id"], array[i]["supplier_name"]);
+                            }
+                            lookSupplier1.Properties.DataSource = dtsupplier1;
+                            lookSupplier1.Properties.DisplayMember = "supplier_name";
+                            lookSupplier1.Properties.ValueMember = "supplier_name";
+                            array = null;
                         }
-                        lookSupplier1.Properties.DataSource = dtsupplier1;
-                        lookSupplier1.Properties.DisplayMember = "supplier_name";
-                        lookSupplier1.Properties.ValueMember = "supplier_name";
-                        array = null;
+                        Content = null;
                     }
-                    Content = null;
+                        response = null;
                 }
-                    response = null;
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -138,6 +160,9 @@ namespace DalteVel.PR_Update
                 try
                 {
                     Enabled = false;
+                    bool second_line = !String.IsNullOrEmpty(cmbmethod1.Text) && cmbmethod1.Text != "-Select-" && double.Parse(txtcommitedqty.Text) < double.Parse(lblorder.Text);
+                    string committed_date = DateTime.Parse(dtecdate.Text).ToString("yyyy-MM-dd");
+                    string committed_date1 = second_line ? DateTime.Parse(dtecdate1.Text).ToString("yyyy-MM-dd") : null;
 
                     JObject produpdate = new JObject
                     {
@@ -145,53 +170,57 @@ namespace DalteVel.PR_Update
                         {"ppd_remarks", rtxtpremarks.Text},
                         {"updated_by", global.name }
                     };
-                    await global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pr_item_id, produpdate);
+                    (await global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pr_item_id, produpdate)).EnsureSuccessStatusCode();
 
 
-                    await global.client.GetAsync("PPD/Delete?pr_item_id=" + pr_item_id);
+                    (await global.client.GetAsync("PPD/Delete?pr_item_id=" + pr_item_id)).EnsureSuccessStatusCode();
 
                     JObject pospost = new JObject
                 {
                     {"pr_item_id", pr_item_id},
                     {"method", cmbmethod.Text },
                     {"ppd_qty", txtcommitedqty.Text},
-                    {"committed_date", DateTime.Parse(dtecdate.Text).ToString("yyyy-MM-dd")},
+                    {"committed_date", committed_date},
                     {"supplier", lookSupplier.Text},
                     {"unit_price", txtunitprice.Text},
                     {"total_price", lbltotal.Text },
                     {"status", "Pending"}
                 };
-                    await global.client.PostAsJsonAsync("PPD", pospost);
+                    (await global.client.PostAsJsonAsync("PPD", pospost)).EnsureSuccessStatusCode();
 
-                    if (!String.IsNullOrEmpty(cmbmethod1.Text) && cmbmethod1.Text != "-Select-")
+                    if (second_line)
                     {
                         pospost = new JObject
                 {
                     {"pr_item_id", pr_item_id},
                     {"method", cmbmethod1.Text },
                     {"ppd_qty", txtcommitedqty1.Text},
-                    {"committed_date", DateTime.Parse(dtecdate1.Text).ToString("yyyy-MM-dd")},
+                    {"committed_date", committed_date1},
                     {"supplier", lookSupplier1.Text},
                     {"unit_price", txtunitprice1.Text},
                     {"total_price", lbltotal1.Text },
                     {"status", hold_status}
                 };
-                        await global.client.PostAsJsonAsync("PPD", pospost);
+                        (await global.client.PostAsJsonAsync("PPD", pospost)).EnsureSuccessStatusCode();
                     }
                     if (!String.IsNullOrEmpty(srs_id))
                     {
-                        produpdate.Add("jo_id", searchLookUpEdit1.EditValue.ToString());
-                        await global.client.PutAsJsonAsync("SRSItem/JO?id=" + srs_id, produpdate);
+                        produpdate.Add("jo_id", Convert.ToString(searchLookUpEdit1.EditValue));
+                        (await global.client.PutAsJsonAsync("SRSItem/JO?id=" + srs_id, produpdate)).EnsureSuccessStatusCode();
                     }
                     produpdate = new JObject
                 {
                     {"status", "PR Reviewed"}
                 };
-                    await global.client.PutAsJsonAsync("PRItems/Status?id=" + pr_item_id, produpdate);
+                    (await global.client.PutAsJsonAsync("PRItems/Status?id=" + pr_item_id, produpdate)).EnsureSuccessStatusCode();
 
                     pr_history pr_his = new pr_history(pid, lbldesc.Text + " - Updated", global.name);
                     pr_his.Post("");
                     MessageBox.Show(lbldesc.Text + " Updated!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
