@@ -26,7 +26,7 @@ namespace DalteVel
         private void btnUpdate_Click(object sender, EventArgs e)
         {
             if (cmbmethod.Text == "-Select-" ||
-                String.IsNullOrEmpty(txtcommitedqty.Text) ||
+                !double.TryParse(txtcommitedqty.Text, out _) ||
                 String.IsNullOrEmpty(dtecdate.Text))
             {
                 if (cmbmethod.Text == "-Select-")
@@ -34,7 +34,7 @@ namespace DalteVel
                     cmbmethod.ErrorText = "Required field!";
                     cmbmethod.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
                 }
-                if (String.IsNullOrEmpty(txtcommitedqty.Text))
+                if (!double.TryParse(txtcommitedqty.Text, out _))
                 {
                     txtcommitedqty.ErrorText = "Required field!";
                     txtcommitedqty.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -52,7 +52,7 @@ namespace DalteVel
                     lookSupplier.ErrorText = "Required field!";
                     lookSupplier.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
                 }
-                else if (String.IsNullOrEmpty(txtunitprice.Text) && cmbmethod.Text == "PCF-Local")
+                else if (!double.TryParse(txtunitprice.Text, out _) && cmbmethod.Text == "PCF-Local")
                 {
                     txtunitprice.ErrorText = "Required field!";
                     txtunitprice.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -64,7 +64,7 @@ namespace DalteVel
                     if (double.Parse(txtcommitedqty.Text) < double.Parse(lblorder.Text))
                     {
                         if (cmbmethod1.Text == "-Select-" ||
-                            String.IsNullOrEmpty(txtcommitedqty1.Text) ||
+                            !double.TryParse(txtcommitedqty1.Text, out _) ||
                             String.IsNullOrEmpty(dtecdate1.Text))
                         {
                             if (cmbmethod1.Text == "-Select-")
@@ -73,7 +73,7 @@ namespace DalteVel
                                 cmbmethod1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
                                 eu = true;
                             }
-                            if (String.IsNullOrEmpty(txtcommitedqty1.Text))
+                            if (!double.TryParse(txtcommitedqty1.Text, out _))
                             {
                                 txtcommitedqty1.ErrorText = "Required field!";
                                 txtcommitedqty1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -95,7 +95,7 @@ namespace DalteVel
                                 lookSupplier1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
                                 eu = true;
                             }
-                            else if (String.IsNullOrEmpty(txtunitprice1.Text) && cmbmethod1.Text == "PCF-Local")
+                            else if (!double.TryParse(txtunitprice1.Text, out _) && cmbmethod1.Text == "PCF-Local")
                             {
                                 txtunitprice1.ErrorText = "Required field!";
                                 txtunitprice1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -234,7 +234,10 @@ namespace DalteVel
 
                     gridView2.SetRowCellValue(gridView2.FocusedRowHandle, "gcp_name", gcp_name);
 
-                    @global.storageClient.UploadObject(@global.bucketName, "purchasing/PR_Attachment/" + gcp_name, "application/pdf", new System.IO.FileStream(fd.FileName, System.IO.FileMode.Open));
+                    using (System.IO.FileStream stream = new System.IO.FileStream(fd.FileName, System.IO.FileMode.Open))
+                    {
+                        @global.storageClient.UploadObject(@global.bucketName, "purchasing/PPD_Attachment/" + gcp_name, "application/pdf", stream);
+                    }
                 }
             }
         }
@@ -245,11 +248,18 @@ namespace DalteVel
                 @global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (System.Windows.Forms.DialogResult.Yes == remove)
             {
-                @global.storageClient.DeleteObject(@global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
-                await @global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + gcp_name);
-                buttonEdit1.Text = null;
-                DialogResult missingFocus = MessageBox.Show("Selected attached file removed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                gridView2.DeleteSelectedRows();
+                try
+                {
+                    @global.storageClient.DeleteObject(@global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
+                    (await @global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + Uri.EscapeDataString(gcp_name))).EnsureSuccessStatusCode();
+                    buttonEdit1.Text = null;
+                    DialogResult missingFocus = MessageBox.Show("Selected attached file removed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    gridView2.DeleteSelectedRows();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -300,7 +310,7 @@ namespace DalteVel
         {
            
 
-            if (DateTime.Parse(dtecdate.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
+            if (!String.IsNullOrEmpty(dtecdate.Text) && DateTime.Parse(dtecdate.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
             {
                 DialogResult result = MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.dtecdate.Text = null;
@@ -313,7 +323,7 @@ namespace DalteVel
         {
 
 
-            if (DateTime.Parse(dtecdate1.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
+            if (!String.IsNullOrEmpty(dtecdate1.Text) && DateTime.Parse(dtecdate1.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
             {
                 DialogResult result = MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.dtecdate1.Text = null;
@@ -455,10 +465,22 @@ namespace DalteVel
                     if (ok) {
                         response_update(q, price, suppier);
                     }
+                    else
+                    {
+                        MessageBox.Show("Update failed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        btnUpdate.Text = "Update";
+                        btnUpdate.Enabled = true;
+                    }
                 }
                 else { 
                     response_update(q,price,suppier);
                }
+            }
+            else
+            {
+                MessageBox.Show("Update failed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                btnUpdate.Text = "Update";
+                btnUpdate.Enabled = true;
             }
         }
 
@@ -466,33 +488,44 @@ namespace DalteVel
 
         private async void response_update(String q, String price, String supplier)
         {
-            await @global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pid, new JObject(new JProperty("quotation", q), new JProperty("updated_by", @global.name)));
-            await @global.client.GetAsync("PPD/Delete?pr_item_id=" + pid);
-            await @global.client.PostAsJsonAsync("PPD", new JObject(
-                        new JProperty("pr_item_id", pid),
-                        new JProperty("method", cmbmethod.Text),
-                        new JProperty("ppd_qty", txtcommitedqty.Text),
-                        new JProperty("committed_date", DateTime.Parse(dtecdate.Text).ToString("yyyy-MM-dd")),
-                        new JProperty("supplier", supplier),
-                        new JProperty("unit_price", price),
-                        new JProperty("total_price", lbltotal.Text),
-                        new JProperty("status", "Pending")));
-            if (cmbmethod1.Text != "-Select-")
+            try
             {
-                await @global.client.PostAsJsonAsync("PPD", new JObject(
-                        new JProperty("pr_item_id", pid),
-                        new JProperty("method", cmbmethod1.Text),
-                        new JProperty("ppd_qty", txtcommitedqty1.Text),
-                        new JProperty("committed_date", DateTime.Parse(dtecdate1.Text).ToString("yyyy-MM-dd")),
-                        new JProperty("supplier", lookSupplier1.Text),
-                        new JProperty("unit_price", txtunitprice1.Text),
-                        new JProperty("total_price", lbltotal1.Text),
-                        new JProperty("status", "Pending")));
+                String committed_date = DateTime.Parse(dtecdate.Text).ToString("yyyy-MM-dd");
+                String committed_date1 = cmbmethod1.Text != "-Select-" ? DateTime.Parse(dtecdate1.Text).ToString("yyyy-MM-dd") : null;
+                (await @global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pid, new JObject(new JProperty("quotation", q), new JProperty("updated_by", @global.name)))).EnsureSuccessStatusCode();
+                (await @global.client.GetAsync("PPD/Delete?pr_item_id=" + pid)).EnsureSuccessStatusCode();
+                (await @global.client.PostAsJsonAsync("PPD", new JObject(
+                            new JProperty("pr_item_id", pid),
+                            new JProperty("method", cmbmethod.Text),
+                            new JProperty("ppd_qty", txtcommitedqty.Text),
+                            new JProperty("committed_date", committed_date),
+                            new JProperty("supplier", supplier),
+                            new JProperty("unit_price", price),
+                            new JProperty("total_price", lbltotal.Text),
+                            new JProperty("status", "Pending")))).EnsureSuccessStatusCode();
+                if (cmbmethod1.Text != "-Select-")
+                {
+                    (await @global.client.PostAsJsonAsync("PPD", new JObject(
+                            new JProperty("pr_item_id", pid),
+                            new JProperty("method", cmbmethod1.Text),
+                            new JProperty("ppd_qty", txtcommitedqty1.Text),
+                            new JProperty("committed_date", committed_date1),
+                            new JProperty("supplier", lookSupplier1.Text),
+                            new JProperty("unit_price", txtunitprice1.Text),
+                            new JProperty("total_price", lbltotal1.Text),
+                            new JProperty("status", "Pending")))).EnsureSuccessStatusCode();
+                }
+                (await @global.client.PutAsJsonAsync("PRItems/Status?id=" + pid, new JObject(new JProperty("status", "PR Reviewed")))).EnsureSuccessStatusCode();
+                new pr_history(pr, lbldesc.Text + " - Updated", @global.name).Post("");
+                MessageBox.Show(lbldesc.Text + " Updated!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                Close();
             }
-            await @global.client.PutAsJsonAsync("PRItems/Status?id=" + pid, new JObject(new JProperty("status", "PR Reviewed")));
-            new pr_history(pr, lbldesc.Text + " - Updated", @global.name).Post("");
-            MessageBox.Show(lbldesc.Text + " Updated!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            Close();
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                btnUpdate.Text = "Update";
+                btnUpdate.Enabled = true;
+            }
         }
 
         private void repositoryItemButtonEdit1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)

@@ -73,6 +73,10 @@ namespace DalteVel
                         }
                     }
                 }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                }
                 finally
                 {
                     this.Enabled = true;
@@ -81,34 +85,41 @@ namespace DalteVel
             }
             else
             {
-                cmbmethod1.Properties.Items.Clear();
-                cmbmethod1.Properties.Items.Add("PO");
-
-                HttpResponseMessage res = await @global.client.GetAsync("Supplier/List");
-
-                if (res.IsSuccessStatusCode)
+                try
                 {
-                    string ress = await res.Content.ReadAsStringAsync();
+                    cmbmethod1.Properties.Items.Clear();
+                    cmbmethod1.Properties.Items.Add("PO");
 
-                    if (ress == "[]" || ress == "null")
+                    HttpResponseMessage res = await @global.client.GetAsync("Supplier/List");
+
+                    if (res.IsSuccessStatusCode)
                     {
+                        string ress = await res.Content.ReadAsStringAsync();
 
-                    }
-                    else
-                    {
-                        JArray jsupplier = JArray.Parse(ress);
-
-                        dtsupplier.Rows.Clear();
-
-                        for (int i = 0; i < jsupplier.Count; i++)
+                        if (ress == "[]" || ress == "null")
                         {
-                            dtsupplier.Rows.Add(jsupplier[i]["id"], jsupplier[i]["supplier_name"]);
-                        }
 
-                        lookSupplier.Properties.DataSource = dtsupplier;
-                        lookSupplier.Properties.DisplayMember = "supplier_name";
-                        lookSupplier.Properties.ValueMember = "supplier_name";
+                        }
+                        else
+                        {
+                            JArray jsupplier = JArray.Parse(ress);
+
+                            dtsupplier.Rows.Clear();
+
+                            for (int i = 0; i < jsupplier.Count; i++)
+                            {
+                                dtsupplier.Rows.Add(jsupplier[i]["id"], jsupplier[i]["supplier_name"]);
+                            }
+
+                            lookSupplier.Properties.DataSource = dtsupplier;
+                            lookSupplier.Properties.DisplayMember = "supplier_name";
+                            lookSupplier.Properties.ValueMember = "supplier_name";
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
         }
@@ -148,6 +159,10 @@ namespace DalteVel
                         }
                     }
                 }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                }
                 finally
                 {
                     this.Enabled = true;
@@ -156,31 +171,38 @@ namespace DalteVel
             }
             else
             {
-                HttpResponseMessage res = await @global.client.GetAsync("Supplier/List");
-
-                if (res.IsSuccessStatusCode)
+                try
                 {
-                    string ress = await res.Content.ReadAsStringAsync();
+                    HttpResponseMessage res = await @global.client.GetAsync("Supplier/List");
 
-                    if (ress == "[]" || ress == "null")
+                    if (res.IsSuccessStatusCode)
                     {
+                        string ress = await res.Content.ReadAsStringAsync();
 
-                    }
-                    else
-                    {
-                        JArray jsupplier = JArray.Parse(ress);
-
-                        dtsupplier1.Rows.Clear();
-
-                        for (int i = 0; i < jsupplier.Count; i++)
+                        if (ress == "[]" || ress == "null")
                         {
-                            dtsupplier1.Rows.Add(jsupplier[i]["id"], jsupplier[i]["supplier_name"]);
-                        }
 
-                        lookSupplier1.Properties.DataSource = dtsupplier1;
-                        lookSupplier1.Properties.DisplayMember = "supplier_name";
-                        lookSupplier1.Properties.ValueMember = "supplier_name";
+                        }
+                        else
+                        {
+                            JArray jsupplier = JArray.Parse(ress);
+
+                            dtsupplier1.Rows.Clear();
+
+                            for (int i = 0; i < jsupplier.Count; i++)
+                            {
+                                dtsupplier1.Rows.Add(jsupplier[i]["id"], jsupplier[i]["supplier_name"]);
+                            }
+
+                            lookSupplier1.Properties.DataSource = dtsupplier1;
+                            lookSupplier1.Properties.DisplayMember = "supplier_name";
+                            lookSupplier1.Properties.ValueMember = "supplier_name";
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
         }
@@ -224,7 +246,7 @@ namespace DalteVel
                     string ext = Path.GetExtension(path);
 
                     var gcp_name = "";
-                    gcp_name = "purchasing/PPD_Attachment/" + lblprno.Text + "_" + attachment_name + "_Attachment_" + ext;
+                    gcp_name = lblprno.Text + "_" + attachment_name + "_Attachment_" + ext;
 
                     using (FileStream stream1 = new FileStream(OFD.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
@@ -234,7 +256,7 @@ namespace DalteVel
 
                         await @global.storageClient.UploadObjectAsync(
                                     @global.bucketName,
-                                    gcp_name,
+                                    "purchasing/PPD_Attachment/" + gcp_name,
                                     MimeMapping.MimeUtility.GetMimeMapping(OFD.FileName),
                                     stream1, objectAcl, CancellationToken.None, uploadProgress).ConfigureAwait(true);
                     }
@@ -246,7 +268,7 @@ namespace DalteVel
                     file.Add("ext_name", ext);
                     file.Add("gcp_name", gcp_name);
 
-                    await @global.client.PostAsJsonAsync("PRAttachment", file);
+                    (await @global.client.PostAsJsonAsync("PRAttachment", file)).EnsureSuccessStatusCode();
 
                     dtattachment.Rows.Add(new object[]
                     {

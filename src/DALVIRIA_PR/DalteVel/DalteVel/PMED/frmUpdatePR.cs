@@ -227,7 +227,7 @@ namespace DalteVel
 
         private void txtcommitedqty_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtcommitedqty.Text))
+            if (!double.TryParse(txtcommitedqty.Text, out _))
             {
                 tableLayoutPanel20.Visible = false;
                 this.txtunitprice.Properties.ReadOnly = true;
@@ -257,9 +257,9 @@ namespace DalteVel
                     }
                     error_cq = false;
 
-                    if (!string.IsNullOrEmpty(txtunitprice.Text))
+                    if (double.TryParse(txtunitprice.Text, out _))
                     {
-                        this.lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("0,#.##");
+                        this.lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("#,0.##");
                     }
 
 
@@ -281,9 +281,9 @@ namespace DalteVel
                     tableLayoutPanel22.Visible = false;
                     error_cq = false;
 
-                    if (!string.IsNullOrEmpty(txtunitprice.Text))
+                    if (double.TryParse(txtunitprice.Text, out _))
                     {
-                        this.lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("0,#.##");
+                        this.lbltotal.Text = (double.Parse(txtcommitedqty.Text) * double.Parse(txtunitprice.Text)).ToString("#,0.##");
                     }
                 }
             }
@@ -355,7 +355,7 @@ namespace DalteVel
 
         private void txtunitprice_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtunitprice.Text))
+            if (!double.TryParse(txtunitprice.Text, out _))
             {
                 lbltotal.Text = "0.00";
             }
@@ -367,7 +367,7 @@ namespace DalteVel
 
         private void txtcommitedqty1_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtcommitedqty1.Text))
+            if (!double.TryParse(txtcommitedqty1.Text, out _))
             {
                 this.txtunitprice1.Properties.ReadOnly = true;
                 txtunitprice1.Text = "";
@@ -375,9 +375,9 @@ namespace DalteVel
             }
             else
             {
-                double total = double.Parse(txtcommitedqty.Text) + double.Parse(txtcommitedqty1.Text);
+                decimal total = decimal.Parse(txtcommitedqty.Text) + decimal.Parse(txtcommitedqty1.Text);
 
-                if (total != double.Parse(lblorder.Text))
+                if (total != decimal.Parse(lblorder.Text))
                 {
                     MessageBox.Show("Total committed quantity must be equal to order quantity!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.txtunitprice1.Properties.ReadOnly = true;
@@ -389,7 +389,7 @@ namespace DalteVel
                     this.txtunitprice1.Properties.ReadOnly = false;
                     error_cq1 = false;
 
-                    if (!string.IsNullOrEmpty(txtunitprice1.Text))
+                    if (double.TryParse(txtunitprice1.Text, out _))
                     {
                         this.lbltotal1.Text = (double.Parse(txtcommitedqty1.Text) * double.Parse(txtunitprice1.Text)).ToString("#,0.##");
                     }
@@ -419,7 +419,7 @@ namespace DalteVel
 
         private void txtunitprice1_EditValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtunitprice1.Text))
+            if (!double.TryParse(txtunitprice1.Text, out _))
             {
                 lbltotal1.Text = "0.00";
             }
