@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -83,6 +84,11 @@ namespace DalteVel.Tests
                 Assert.Equal("Juan Dela Cruz", Row("Transmittal", "3")["acknowledged_by"].ToString());
                 form.Populate_Column();
                 Assert.Equal(2, form.Data_Report("TR-" + yy + "-00001", "", "Calamba", "").Rows.Count);
+
+                // a failed fetch gives an empty report, not a crash
+                Host.Server.Map("GET", "Transmittal/Per_TR", r => StandInServer.Server.Error(500, "down"));
+                form.Populate_Column();
+                Assert.Empty(form.Data_Report("TR-" + yy + "-00002", "PR-" + yy + "-00002", "Calamba", "").Rows);
             });
         }
 
@@ -142,8 +148,11 @@ namespace DalteVel.Tests
                 Assert.Equal(new[] { "Ball bearing 6205-2RS", "DR # - DR-88213\nSI/PL/WB # - SI-55102\n", "PO", "1" },
                     new[] { "description", "docs_ref", "method", "incoming_id" }.Select(c => row[c].ToString()));
                 Assert.Equal("Gasket sheet 1/16in", form.Generate_Data("SP", "IDS-" + yy + "-00001", "Calamba").Rows[0]["description"]);
-                form.rEview("1", "OTB");
+                // a PR-type transaction (loaded from OTB) is reviewed and noted on OTB
+                form.rEview("1", "PR");
                 Assert.Equal(new[] { "For Noted", "Juan Dela Cruz" }, new[] { "status", "reviewed_by" }.Select(f => Row("IncomingOTB", "1")[f].ToString()));
+                form.nOted("1", "PR");
+                Assert.Equal(new[] { "Noted", "Juan Dela Cruz" }, new[] { "status", "noted_by" }.Select(f => Row("IncomingOTB", "1")[f].ToString()));
                 form.nOted("1", "SP");
                 Assert.Equal("Noted", Row("IncomingSP", "1")["status"].ToString());
                 form.update_Status("11", "Delivered");
@@ -173,8 +182,9 @@ namespace DalteVel.Tests
                 string rs = rc.transaction_no("Stock");
                 Assert.Equal("RS-" + year + "-00002", rs);
                 rc.postData = new JObject { ["rs_no"] = rs, ["item_id"] = 12, ["return_qty"] = 1, ["remarks"] = "Spare", ["branch"] = "Calamba" };
-                rc.post_Data("Stock");
-                Host.WaitFor(() => Host.Rows("Return_Stock").Count() == 2);
+                Func<Task<bool>, bool> done = t => { Host.WaitFor(() => t.IsCompleted); return t.Result; };
+                Assert.True(done(rc.post_Data("Stock")));
+                Assert.Equal(2, Host.Rows("Return_Stock").Count());
 
                 rc.DTList = Table("Status", "RS No.", "Item Code", "Item Description", "Quantity", "UoM", "Remarks", "Item ID");
                 var listed = rc.return_list("Stock").Rows.Cast<DataRow>().Single(r => r["RS No."].ToString() == rs);
@@ -183,12 +193,18 @@ namespace DalteVel.Tests
                 Assert.Equal(2, rc.Latest_ID());
 
                 Assert.Equal("4", rc.item_stock("12"));
-                rc.Update_Stock("12", "5");
-                Host.WaitFor(() => Row("ItemStock", "2")["stock"].ToString() == "5");
+                Assert.True(done(rc.Update_Stock("12", "5")));
+                Assert.Equal("5", Row("ItemStock", "2")["stock"].ToString());
                 rc.DTItems = Table("Item ID", "Item Code", "Item Description", "Stock", "UoM", "Location", "Parameters", "Type");
                 Assert.Equal(new[] { "ITM-0001", "ITM-0002", "ITM-0003" }, rc.item_list().Rows.Cast<DataRow>().Select(r => r["Item Code"].ToString()));
                 rc.DTEmployee = Table("Name", "Position");
                 Assert.Equal(3, rc.employee_list("PMED").Rows.Count);
+
+                // a rejected post or stock change is told to the caller
+                Host.Server.Map("POST", "Return_Disposal", r => StandInServer.Server.Error(500, "down"));
+                Host.Server.Map("PUT", "ItemStock/Change_Stock", r => StandInServer.Server.Error(500, "down"));
+                Assert.False(done(rc.post_Data("Disposal")));
+                Assert.False(done(rc.Update_Stock("12", "6")));
             });
         }
 

@@ -137,7 +137,7 @@ namespace DalteVel.Transmittal
 
         public DataTable TR_List(string Branch)
         {
-            api.getList("Transmittal/List?branch=" + global.branch);
+            api.getList("Transmittal/List?branch=" + Branch);
             if (api.list != null)
             {
                 for (int t = 0; t < api.list.Count; t++)

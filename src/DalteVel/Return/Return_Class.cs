@@ -15,6 +15,7 @@ using System.Data.SqlClient;
 using System.IO.Compression;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 
@@ -115,12 +116,12 @@ namespace DalteVel.Return
             return stock;
         }
 
-        public async void Update_Stock(string Item_ID, string New_Stock)
+        public async Task<bool> Update_Stock(string Item_ID, string New_Stock)
         {
             JObject putdata = new JObject();
             putdata.Add("stock", New_Stock);
 
-            await global.client.PutAsJsonAsync(@"ItemStock/Change_Stock?item_id=" + Item_ID +"&branch="+branch, putdata);
+            return (await global.client.PutAsJsonAsync(@"ItemStock/Change_Stock?item_id=" + Item_ID +"&branch="+branch, putdata)).IsSuccessStatusCode;
         }
 
         public string transaction_no(string Type)
@@ -186,15 +187,15 @@ namespace DalteVel.Return
             return rs;
         }
         
-        public async void post_Data(string Type)
+        public async Task<bool> post_Data(string Type)
         {
             if(Type == "Stock")
             {
-                await global.client.PostAsJsonAsync(@"Return_Stock", postdata);
+                return (await global.client.PostAsJsonAsync(@"Return_Stock", postdata)).IsSuccessStatusCode;
             }
             else
             {
-                await global.client.PostAsJsonAsync(@"Return_Disposal", postdata);
+                return (await global.client.PostAsJsonAsync(@"Return_Disposal", postdata)).IsSuccessStatusCode;
             }
         }
 

@@ -43,7 +43,7 @@ namespace DalteVel.Transmittal_Form
                 }
             }
 
-            for (int s = 0; s < api.list.Count; s++)
+            for (int s = 0; api.list != null && s < api.list.Count; s++)
             {
                 data_report.Rows.Add
                     (

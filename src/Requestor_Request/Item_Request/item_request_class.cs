@@ -86,7 +86,7 @@ namespace DalteVel.Item_Request
         {
             api.getList("ItemStock/List?branch=" + Branch);
             dtitem.Rows.Clear();
-            for (int i = 0; i < api.list.Count; i++)
+            for (int i = 0; api.list != null && i < api.list.Count; i++)
             {
                 dtitem.Rows.Add(
                     api.list[i]["id"],
@@ -106,7 +106,7 @@ namespace DalteVel.Item_Request
         {
             api.getList("Employee/per_dept?dept="+ DeptCode + "&branch=" + Branch);
             dtemployee.Rows.Clear();
-            for (int i = 0; i < api.list.Count; i++)
+            for (int i = 0; api.list != null && i < api.list.Count; i++)
             {
                 dtemployee.Rows.Add(
                     api.list[i]["id"],
@@ -121,7 +121,7 @@ namespace DalteVel.Item_Request
         public DataTable joList(string Branch, string DeptCode)
         {
             JArray list = new JArray();
-            list = api.getList("JobOrder?branch=" + Branch + "&dept=" + DeptCode);
+            list = api.getList("JobOrder?branch=" + Branch + "&dept=" + DeptCode) ?? new JArray();
             list.Merge(api.getList("JobOrder/SP?branch=" + Branch + "&dept=" + DeptCode));
 
             list = new JArray(list.OrderBy(obj => (string)obj["JO_Ref_No"]));
@@ -145,11 +145,11 @@ namespace DalteVel.Item_Request
             JArray list = new JArray();
             if (All_List | Add_Approval)
             {
-                list = api.getList("SRS/Spareparts_List?branch=" + global.branch);
+                list = api.getList("SRS/Spareparts_List?branch=" + Branch);
             }
             else
             {
-                list = api.getList("SRS/List?deptcode=" + global.deptcode + "&branch=" + global.branch);
+                list = api.getList("SRS/List?deptcode=" + DeptCode + "&branch=" + Branch);
             }
 
             if (list != null)
@@ -163,7 +163,7 @@ namespace DalteVel.Item_Request
                     {
                         proceed = true;
                     }
-                    else if(list[i]["deptcode"].ToString() == global.deptcode)
+                    else if(list[i]["deptcode"].ToString() == DeptCode)
                     {
                         proceed = true;
                     }
@@ -180,7 +180,7 @@ namespace DalteVel.Item_Request
                     if (proceed)
                     {
                         api.getList("SRSItem/List?srs_id=" + list[i]["id"].ToString());
-                        for (int ii = 0; ii < api.list.Count; ii++)
+                        for (int ii = 0; api.list != null && ii < api.list.Count; ii++)
                         {
                             string jodesc = "";
                             string itemdesc = "";

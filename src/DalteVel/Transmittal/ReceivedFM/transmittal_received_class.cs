@@ -41,6 +41,7 @@ namespace DalteVel.Transmittal_Received
                                     );
 
                     created_by = api.list[r]["created_by"].ToString();
+                    received_by = api.list[r]["received_by"].ToString();
                     
                 }
             }

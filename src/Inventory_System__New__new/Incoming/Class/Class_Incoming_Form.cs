@@ -54,7 +54,7 @@ namespace DalteVel.Incoming_Form
             {
                 api.getList("Incoming/OTB/Transaction?tno=" + Reference_No + "&branch=" + Branch);
                 report_data.Rows.Clear();
-                for (int i = 0; i < api.list.Count; i++)
+                for (int i = 0; api.list != null && i < api.list.Count; i++)
                 {
                     if (api.list[i]["status"].ToString() != "Cancelled")
                     {
@@ -86,7 +86,7 @@ namespace DalteVel.Incoming_Form
 
                         if (!String.IsNullOrEmpty(api.list[i]["remarks"].ToString()))
                         {
-                            remarks = remarks + api.list[i]["item_description"] + "-" + api.list[i]["remarks"];
+                            remarks = remarks + api.list[i]["item_description"] + "-" + api.list[i]["remarks"] + "\n";
                         }
 
                         report_data.Rows.Add(Reference_No,
@@ -119,13 +119,13 @@ namespace DalteVel.Incoming_Form
             {
                 api.getList("Incoming/SP/Transaction?tno=" + Reference_No + "&branch=" + Branch);
                 report_data.Rows.Clear();
-                for (int i = 0; i < api.list.Count; i++)
+                for (int i = 0; api.list != null && i < api.list.Count; i++)
                 {
                     if (api.list[i]["status"].ToString() != "Cancelled")
                     {
                         string dr = "";
 
-                        if (api.list[i]["dr_no"].ToString().Contains("n/a") || String.IsNullOrWhiteSpace(api.list[i]["dr_no"].ToString()))
+                        if (api.list[i]["dr_no"].ToString().ToLower().Contains("n/a") || String.IsNullOrWhiteSpace(api.list[i]["dr_no"].ToString()))
                         {
                         }
                         else
@@ -133,7 +133,7 @@ namespace DalteVel.Incoming_Form
                             dr = api.list[i]["dr_no"].ToString() + "\n";
                         }
 
-                        if (api.list[i]["tr_no"].ToString().Contains("n/a") || String.IsNullOrWhiteSpace(api.list[i]["tr_no"].ToString()))
+                        if (api.list[i]["tr_no"].ToString().ToLower().Contains("n/a") || String.IsNullOrWhiteSpace(api.list[i]["tr_no"].ToString()))
                         {
                         }
                         else
@@ -141,7 +141,7 @@ namespace DalteVel.Incoming_Form
                             dr = dr + api.list[i]["tr_no"].ToString() + "\n";
                         }
 
-                        if (api.list[i]["si_pl_wb"].ToString().Contains("n/a") || String.IsNullOrWhiteSpace(api.list[i]["si_pl_wb"].ToString()))
+                        if (api.list[i]["si_pl_wb"].ToString().ToLower().Contains("n/a") || String.IsNullOrWhiteSpace(api.list[i]["si_pl_wb"].ToString()))
                         {
                         }
                         else
@@ -149,7 +149,10 @@ namespace DalteVel.Incoming_Form
                             dr = dr + api.list[i]["si_pl_wb"].ToString() + "\n";
                         }
 
-                        remarks = remarks + api.list[i]["item_description"] + "-" + api.list[i]["remarks"];
+                        if (!String.IsNullOrEmpty(api.list[i]["remarks"].ToString()))
+                        {
+                            remarks = remarks + api.list[i]["item_description"] + "-" + api.list[i]["remarks"] + "\n";
+                        }
 
                         report_data.Rows.Add(Reference_No,
                             api.list[i]["date_incoming"],
@@ -185,7 +188,7 @@ namespace DalteVel.Incoming_Form
             JObject obj = new JObject();
             obj.Add("reviewed_by", global.name);
 
-            if (Type == "OTB")
+            if (Type == "OTB" || Type == "PR")
             {
                 api.updateData("Incoming/OTB/Review?id=" + ID, obj);
             }
@@ -200,7 +203,7 @@ namespace DalteVel.Incoming_Form
             JObject obj = new JObject();
             obj.Add("noted_by", global.name);
 
-            if (Type == "OTB")
+            if (Type == "OTB" || Type == "PR")
             {
                 api.updateData("Incoming/OTB/Noted?id=" + ID, obj);
             }
