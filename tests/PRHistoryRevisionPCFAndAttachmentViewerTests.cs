@@ -17,7 +17,7 @@ namespace DalteVel.Tests
         static readonly string yy = DateTime.Now.ToString("yy");
 
         [Fact]
-        public void History_lists_the_PRs_log_and_opens_empty_when_it_cannot_be_read()
+        public void History_lists_the_PRs_log_opens_empty_when_it_cannot_be_read_and_a_refused_post_says_so()
         {
             Host.Run(() =>
             {
@@ -35,6 +35,11 @@ namespace DalteVel.Tests
                 failed.Show();
                 Assert.Equal(0, ((System.Data.DataTable)FieldOf<DevExpress.XtraGrid.GridControl>(failed, "gridControl1").DataSource).Rows.Count);
                 failed.Close();
+
+                Host.Server.Map("POST", "PRHistory", r => StandInServer.Server.Error(500, "down"));
+                var post = new pr_history("4", "Chain sprocket 40B20 - Revised", global.name).Post("");
+                Host.WaitFor(() => post.IsCompleted);
+                Assert.False(post.Result);
             });
         }
 

@@ -169,6 +169,14 @@ namespace DalteVel.Tests
                 Host.WaitFor(() => grid.RowCount == 0);
                 Assert.DoesNotContain(Host.Rows("PRAttachment"), r => (string)r["pr_item_id"] == "3");
                 Assert.DoesNotContain(Host.Server.Objects.Keys, k => k.EndsWith("/" + gcp));
+
+                Host.Server.MapRoot("POST", "upload/storage/v1/b/" + global.bucketName + "/*", r => StandInServer.Server.Error(403, "denied"));
+                Host.Messages.Clear();
+                FieldOf<DevExpress.XtraEditors.SimpleButton>(form, "simpleButton1").PerformClick();
+                Host.WaitFor(() => Host.Messages.Any(m => m.Contains("denied")));
+                Host.Pump();
+                Assert.DoesNotContain(Host.Rows("PRAttachment"), r => (string)r["pr_item_id"] == "3");
+                Assert.DoesNotContain("Attachment added to this item!", Host.Messages);
                 form.Close();
             });
         }

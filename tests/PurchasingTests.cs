@@ -57,7 +57,7 @@ namespace DalteVel.Tests
         }
 
         [Fact]
-        public void Filter_shows_only_its_status_and_no_rows_when_none()
+        public void Filter_shows_only_its_status_and_no_rows_when_none_and_an_unknown_JO_as_its_id()
         {
             Host.Run(() =>
             {
@@ -70,6 +70,10 @@ namespace DalteVel.Tests
                     Host.Rows("PRItems").Single(r => r["id"].ToString() == "2")["pr_item_status"] = "PR Acknowledged";
                     FieldOf<BarButtonItem>(f, "barButtonItem3").PerformClick();
                     Host.WaitFor(() => f.Enabled && view.RowCount == 0);
+                    Host.Row("PRItems", 15)["jo_id"] = "99";
+                    FieldOf<BarButtonItem>(f, "barButtonItem17").PerformClick();
+                    Host.WaitFor(() => f.Enabled && view.RowCount == 1);
+                    Assert.Equal("99", view.GetDataRow(0)[4]);
                 });
             });
         }

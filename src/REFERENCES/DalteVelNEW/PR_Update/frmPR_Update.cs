@@ -597,7 +597,7 @@ namespace DalteVel.PR_Update
                 }
             }
         }
-        private void simpleButton1_Click(object sender, EventArgs e)
+        private async void simpleButton1_Click(object sender, EventArgs e)
         {
 
             if(String.IsNullOrEmpty(buttonEdit1.Text))
@@ -636,7 +636,15 @@ namespace DalteVel.PR_Update
 
 
                         GCP_Attach gCP_Attach = new GCP_Attach(OFD.FileName, fcgp);
-                        gCP_Attach.Attach();
+                        try
+                        {
+                            await gCP_Attach.Attach();
+                        }
+                        catch (Exception r)
+                        {
+                            MessageBox.Show(r.Message);
+                            return;
+                        }
 
                         string at_gp = lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
 
