@@ -66,7 +66,8 @@ namespace DalteVel
             gridControl2.DataSource = dtattachment;
 
 
-
+            try
+            {
             #region Load PR items info
             var response = await global.client.GetAsync("PRItems/Per_ID?id=" + pid);
 
@@ -222,6 +223,11 @@ namespace DalteVel
                 }
 
 
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
