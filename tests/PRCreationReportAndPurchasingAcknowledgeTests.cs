@@ -77,7 +77,7 @@ namespace DalteVel.Tests
         }
 
         [Fact]
-        public void Creation_WithoutSelectionOrQuantity_ChangesNothing()
+        public void Creation_WithoutSelectionOrQuantity_OrRefusedByTheServer_ChangesNothing()
         {
             Host.Run(() =>
             {
@@ -96,6 +96,11 @@ namespace DalteVel.Tests
                 Assert.Equal(prs, Host.Rows("PR").Count);
                 Assert.Equal(items, Host.Rows("PRItems").Count);
                 Assert.Equal("For PR", Row("SRSItem", 2)["status"].ToString());
+                Host.Server.Map("POST", "PR", r => StandInServer.Server.Error(500, "down"));
+                FieldOf<TextEdit>(stock, "txtqty").Text = "6";
+                FieldOf<SimpleButton>(stock, "btnCreate").PerformClick();
+                Assert.Contains("PR not created! Please try again", Host.Messages);
+                Assert.Equal(items, Host.Rows("PRItems").Count);
                 dept.Close();
                 stock.Close();
             });
