@@ -21,7 +21,7 @@ namespace DalteVel
             ip_address = IP_Address;
         }
 
-        public void crEate()
+        public void Create()
         {
             JObject jsons = new JObject();
             jsons.Add("action", action);

@@ -10,7 +10,7 @@ namespace DalteVel
 {
     public partial class frmPurchasing : DevExpress.XtraEditors.XtraForm
     {
-        private async void viEw()
+        private async void View_All()
         {
             this.Enabled = false;
             frm1.Enabled = false;

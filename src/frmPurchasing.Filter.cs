@@ -12,7 +12,7 @@ namespace DalteVel
 {
     public partial class frmPurchasing : DevExpress.XtraEditors.XtraForm
     {
-        private async void Filter_ViEw()
+        private async void Filter_View()
         {
             try
             {

@@ -24,7 +24,7 @@ namespace DalteVel
 {
     public partial class frmPurchasing : DevExpress.XtraEditors.XtraForm
     {
-        private async void notiFication()
+        private async void Notification()
         {
             splashScreenManager1.ShowWaitForm();
             frm1.Enabled = false;
@@ -121,7 +121,7 @@ cou + int.Parse(jObject["for_liquidation"].ToString());
                 else if (this.status == "PR Reviewed" && global.branch == "Calamba") { barButtonItem5.PerformClick(); }
                 else if (this.status == "HO For Approval") { barButtonItem27.PerformClick(); }
                 else if (this.status == "Item for Local Purchase") { barButtonItem17.PerformClick(); }
-                else { viEw(); }
+                else { View_All(); }
             }
         }
     }

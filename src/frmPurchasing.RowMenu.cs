@@ -25,7 +25,7 @@ namespace DalteVel
             barButtonItem5.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
             barButtonItem27.ItemAppearance.Normal.BackColor = System.Drawing.Color.Empty;
 
-            viEw();
+            View_All();
         }
 
         private void barButtonItem23_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -54,14 +54,14 @@ namespace DalteVel
 
             status = "PR Declined";
 
-            Filter_ViEw();
+            Filter_View();
         }
         private void Pr_cancel_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
             this.Enabled = true;
             frm1.Enabled = true;
 
-            notiFication();
+            Notification();
         }
 
         private void barButtonItem27_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -77,7 +77,7 @@ namespace DalteVel
 
             status = "HO For Approval";
 
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void barButtonItem24_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -103,7 +103,7 @@ namespace DalteVel
 
             status = "For Revision";
 
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void barButtonItem26_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -244,7 +244,7 @@ namespace DalteVel
             frm1.Enabled = true;
 
 
-            notiFication();
+            Notification();
         }
 
         private void Pr_pur_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
@@ -253,7 +253,7 @@ namespace DalteVel
             frm1.Enabled = true;
 
 
-            notiFication();
+            Notification();
         }
 
         private void Prreport_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
@@ -262,7 +262,7 @@ namespace DalteVel
             frm1.Enabled = true;
 
 
-            notiFication();
+            Notification();
         }
     }
 }

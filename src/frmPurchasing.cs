@@ -144,7 +144,7 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         public static void CustomDrawEmptyForeground(DevExpress.XtraGrid.GridControl gridControl1, GridView gridView1) {
@@ -183,7 +183,7 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         //bar open PO Form
@@ -202,7 +202,7 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         private void barButtonItem13_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -214,7 +214,7 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         private void barButtonItem14_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -248,7 +248,7 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         #region Filters
@@ -264,7 +264,7 @@ namespace DalteVel
             barButtonItem5.ItemAppearance.Normal.BackColor = Color.Empty;
             barButtonItem27.ItemAppearance.Normal.BackColor = Color.Empty;
             status = "PR Noted";
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void barButtonItem20_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -278,7 +278,7 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         private void barButtonItem21_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -310,14 +310,14 @@ namespace DalteVel
             barButtonItem4.ItemAppearance.Normal.BackColor = Color.Empty;
             barButtonItem5.ItemAppearance.Normal.BackColor = Color.Empty;
             barButtonItem27.ItemAppearance.Normal.BackColor = Color.Empty;
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void Attach_po_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         private void barButtonItem9_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -331,7 +331,7 @@ namespace DalteVel
             barButtonItem5.ItemAppearance.Normal.BackColor = Color.Empty;
             barButtonItem27.ItemAppearance.Normal.BackColor = Color.Empty;
             status = "PR Acknowledged";
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void barButtonItem4_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -345,7 +345,7 @@ namespace DalteVel
             barButtonItem5.ItemAppearance.Normal.BackColor = Color.Empty;
             barButtonItem27.ItemAppearance.Normal.BackColor = Color.Empty;
             status = "PR Reviewed";
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void barButtonItem5_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -366,7 +366,7 @@ namespace DalteVel
             {
                 status = "PR Reviewed";
             }
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void barButtonItem15_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -394,14 +394,14 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         //declined pcf
         private void barButtonItem29_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             status = "Declined PCF";
-            Filter_ViEw();
+            Filter_View();
         }
 
         //button update pcf
@@ -419,14 +419,14 @@ namespace DalteVel
         {
             this.Enabled = true;
             frm1.Enabled = true;
-            notiFication();
+            Notification();
         }
 
         //buttons for filter and open form
         private void barButtonItem17_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             status = "Item for Local Purchase";
-            Filter_ViEw();
+            Filter_View();
         }
 
         private void barSubItem1_ItemPress(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

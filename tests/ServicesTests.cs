@@ -79,7 +79,7 @@ namespace DalteVel.Tests
                 var report = form.Data_Report("TR-" + yy + "-00002", "PR-" + yy + "-00002", "Calamba", "");
                 Assert.Equal(new object[] { "3", "TR-" + yy + "-00002", "To PPD Manila", "Mechanical seal 35mm (sample)", "Maria Santos" },
                     new[] { "id", "tr_no", "category", "item_description", "received_by" }.Select(c => report.Rows[0][c]));
-                form.acknowlEdge();
+                form.Acknowledge();
                 Assert.Equal("Acknowledged", Row("Transmittal", "3")["status"].ToString());
                 Assert.Equal("Juan Dela Cruz", Row("Transmittal", "3")["acknowledged_by"].ToString());
                 form.Populate_Column();
@@ -149,11 +149,11 @@ namespace DalteVel.Tests
                     new[] { "description", "docs_ref", "method", "incoming_id" }.Select(c => row[c].ToString()));
                 Assert.Equal("Gasket sheet 1/16in", form.Generate_Data("SP", "IDS-" + yy + "-00001", "Calamba").Rows[0]["description"]);
                 // a PR-type transaction (loaded from OTB) is reviewed and noted on OTB
-                form.rEview("1", "PR");
+                form.Review("1", "PR");
                 Assert.Equal(new[] { "For Noted", "Juan Dela Cruz" }, new[] { "status", "reviewed_by" }.Select(f => Row("IncomingOTB", "1")[f].ToString()));
-                form.nOted("1", "PR");
+                form.Noted("1", "PR");
                 Assert.Equal(new[] { "Noted", "Juan Dela Cruz" }, new[] { "status", "noted_by" }.Select(f => Row("IncomingOTB", "1")[f].ToString()));
-                form.nOted("1", "SP");
+                form.Noted("1", "SP");
                 Assert.Equal("Noted", Row("IncomingSP", "1")["status"].ToString());
                 form.update_Status("11", "Delivered");
                 Assert.Equal("Delivered", Row("PRItems", "11")["pr_item_status"].ToString());
@@ -230,7 +230,7 @@ namespace DalteVel.Tests
                 Assert.Equal(new[] { "JO-" + yy + "-0101", "ITM-0001", "0", "4" }, new[] { "JO", "Item Code", "Served", "Balance" }.Select(c => bearing[c].ToString()));
                 Assert.Equal(2, ir.filterSRS("For Noted").Rows.Count);
 
-                ir.nOtification("Calamba", "PMED", true);
+                ir.Notification("Calamba", "PMED", true);
                 Assert.Equal(new[] { "1", "1" }, new[] { ir.For_Noted, ir.For_Acknowledged });
                 ir.DTJO = Table("ID", "JO No.", "Description");
                 Assert.Equal(new[] { "N/A", "JO-" + yy + "-0101", "JO-" + yy + "-0102", "SP-" + yy + "-0201" },
@@ -264,7 +264,7 @@ namespace DalteVel.Tests
         {
             Host.Run(() =>
             {
-                new Audit_Trail("Logged in", global.name, "127.0.0.1").crEate();
+                new Audit_Trail("Logged in", global.name, "127.0.0.1").Create();
                 Assert.Equal("Logged in", Host.Rows("Audit_Trail").Single()["action"].ToString());
             });
         }

@@ -183,7 +183,7 @@ namespace DalteVel.Incoming_Form
             return report_data;
         }
 
-        public void rEview(string ID, string Type)
+        public void Review(string ID, string Type)
         {
             JObject obj = new JObject();
             obj.Add("reviewed_by", global.name);
@@ -198,7 +198,7 @@ namespace DalteVel.Incoming_Form
             }
         }
 
-        public void nOted(string ID, string Type)
+        public void Noted(string ID, string Type)
         {
             JObject obj = new JObject();
             obj.Add("noted_by", global.name);

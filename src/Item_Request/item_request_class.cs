@@ -73,7 +73,7 @@ namespace DalteVel.Item_Request
         {
         }
 
-        public void nOtification(string Branch,string DeptCode, bool Approver)
+        public void Notification(string Branch,string DeptCode, bool Approver)
         {
             api.getData("SRS/Notification?branch=" + Branch + "&deptcode=" + DeptCode + "&add_approval=" + Approver.ToString());
             this.for_noted = api.data["for noted"].ToString();

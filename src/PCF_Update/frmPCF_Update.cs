@@ -45,7 +45,7 @@ namespace DalteVel.PCF_Update
         {
             if (MessageBox.Show("Are you sure you want to proceed PCF No. " + pcf_no + "?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                pcf.ProcEed();
+                pcf.Proceed();
                 MessageBox.Show("PCF No. " + pcf_no + " Updated!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
             }

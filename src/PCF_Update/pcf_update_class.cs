@@ -102,7 +102,7 @@ namespace DalteVel.PCF_Update
             return total_amount;
         }
 
-        public void ProcEed()
+        public void Proceed()
         {
             for (int i = 0; i < dtlist.Rows.Count; i++)
             {

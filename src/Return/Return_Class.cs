@@ -61,7 +61,7 @@ namespace DalteVel.Return
             set { postdata = value; }
         }
 
-        private JObject noTif;
+        private JObject notif;
 
         private DataTable dtlist;
 
@@ -235,13 +235,13 @@ namespace DalteVel.Return
         {
             if(Type == "Stock")
             {
-                noTif = getdata.getData("Return_Stock/Notification?branch=" + global.branch);
+                notif = getdata.getData("Return_Stock/Notification?branch=" + global.branch);
             }
             else
             {
-                noTif = getdata.getData("Return_Disposal/Notification?branch=" + global.branch);
+                notif = getdata.getData("Return_Disposal/Notification?branch=" + global.branch);
             }
-            return noTif;
+            return notif;
         }
 
         public int Latest_ID()

@@ -64,7 +64,7 @@ namespace DalteVel.Transmittal_Form
             return data_report;
         }
 
-        public void acknowlEdge()
+        public void Acknowledge()
         {
             for (int z = 0; z < data_report.Rows.Count; z++)
             {
