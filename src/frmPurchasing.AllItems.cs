@@ -23,18 +23,18 @@ namespace DalteVel
                 dt.Rows.Clear();
                 if(jsonString != "[]")
                 {
-                    JArray jad = JArray.Parse(jsonString); //Convert string to JSON Array
-                    for (int i = 0; i < jad.Count; i++)
+                    JArray prItems = JArray.Parse(jsonString); //Convert string to JSON Array
+                    for (int i = 0; i < prItems.Count; i++)
                     {
-                        string d = ((dynamic)jad[i])["dept_code"].ToString();
-                        if (((dynamic)jad[i])["dept_code"].ToString() == @global.deptcode || pr_all == true)
+                        string deptCode = ((dynamic)prItems[i])["dept_code"].ToString();
+                        if (((dynamic)prItems[i])["dept_code"].ToString() == @global.deptcode || pr_all == true)
                         {
                             string jo = "N/A";
                             try
                             {
-                                if (((dynamic)jad[i])["jo_id"].ToString() != "N/A" && !string.IsNullOrEmpty(((dynamic)jad[i])["jo_id"].ToString()))
+                                if (((dynamic)prItems[i])["jo_id"].ToString() != "N/A" && !string.IsNullOrEmpty(((dynamic)prItems[i])["jo_id"].ToString()))
                                 {
-                                    response = await @global.client.GetAsync("JobOrder/PerID?id=" + ((dynamic)jad[i])["jo_id"].ToString());
+                                    response = await @global.client.GetAsync("JobOrder/PerID?id=" + ((dynamic)prItems[i])["jo_id"].ToString());
                                     if (response.IsSuccessStatusCode)
                                     {
                                         jsonString = await response.Content.ReadAsStringAsync();
@@ -45,7 +45,7 @@ namespace DalteVel
                                         }
                                         else
                                         {
-                                            jo = ((dynamic)jad[i])["jo_id"].ToString();
+                                            jo = ((dynamic)prItems[i])["jo_id"].ToString();
                                         }
                                     }
                                 }
@@ -54,10 +54,10 @@ namespace DalteVel
                             {
                                 jo = "N/A";
                             }
-                            string status = ((dynamic)jad[i])["pr_item_status"].ToString();
+                            string status = ((dynamic)prItems[i])["pr_item_status"].ToString();
                             string method = "";
 
-                            response = await @global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + ((dynamic)jad[i])["id"].ToString());
+                            response = await @global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + ((dynamic)prItems[i])["id"].ToString());
                             if (response.IsSuccessStatusCode)
                             {
                                 jsonString = await response.Content.ReadAsStringAsync();
@@ -66,73 +66,73 @@ namespace DalteVel
                                     if (@global.access == "Administrator")
                                     {
                                         dt.Rows.Add(
-                                            ((dynamic)jad[i])["pr_id"],
-                                            ((dynamic)jad[i])["pr_no"],
-                                            ((dynamic)jad[i])["srs_no"],
-                                            d,
+                                            ((dynamic)prItems[i])["pr_id"],
+                                            ((dynamic)prItems[i])["pr_no"],
+                                            ((dynamic)prItems[i])["srs_no"],
+                                            deptCode,
                                             jo,
                                             status,
-                                            ((dynamic)jad[i])["item_code"],
-                                            ((dynamic)jad[i])["item_description"],
-                                            ((dynamic)jad[i])["replenish_qty"],
+                                            ((dynamic)prItems[i])["item_code"],
+                                            ((dynamic)prItems[i])["item_description"],
+                                            ((dynamic)prItems[i])["replenish_qty"],
                                             "",
-                                            ((dynamic)jad[i])["uom"],
+                                            ((dynamic)prItems[i])["uom"],
                                             method,
                                             "",
-                                            ((dynamic)jad[i])["purpose"],
-                                            ((dynamic)jad[i])["id"]);
+                                            ((dynamic)prItems[i])["purpose"],
+                                            ((dynamic)prItems[i])["id"]);
                                     }
                                     else
                                     {
                                         if(pr_initial == true || pr_approved == true)
                                         {
-                                            if (((dynamic)jad[i])["pr_item_status"].ToString() == "PR Created" ||
-                                            ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Noted" ||
-                                            ((dynamic)jad[i])["pr_item_status"].ToString() == "For Revision" ||
-                                            ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Declined" || 
-                                            (((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
+                                            if (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Created" ||
+                                            ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Noted" ||
+                                            ((dynamic)prItems[i])["pr_item_status"].ToString() == "For Revision" ||
+                                            ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Declined" || 
+                                            (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
                                             {
                                                 
                                             }
                                             else
                                             {
-                                                if (pr_initial == true && ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed")
+                                                if (pr_initial == true && ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed")
                                                 {
                                                     dt.Rows.Add(
-                                                        ((dynamic)jad[i])["pr_id"],
-                                                        ((dynamic)jad[i])["pr_no"],
-                                                        ((dynamic)jad[i])["srs_no"],
-                                                        d,
+                                                        ((dynamic)prItems[i])["pr_id"],
+                                                        ((dynamic)prItems[i])["pr_no"],
+                                                        ((dynamic)prItems[i])["srs_no"],
+                                                        deptCode,
                                                         jo,
                                                         status,
-                                                        ((dynamic)jad[i])["item_code"],
-                                                        ((dynamic)jad[i])["item_description"],
-                                                        ((dynamic)jad[i])["replenish_qty"],
+                                                        ((dynamic)prItems[i])["item_code"],
+                                                        ((dynamic)prItems[i])["item_description"],
+                                                        ((dynamic)prItems[i])["replenish_qty"],
                                                         "",
-                                                        ((dynamic)jad[i])["uom"],
+                                                        ((dynamic)prItems[i])["uom"],
                                                         method,
                                                         "",
-                                                        ((dynamic)jad[i])["purpose"],
-                                                        ((dynamic)jad[i])["id"]);
+                                                        ((dynamic)prItems[i])["purpose"],
+                                                        ((dynamic)prItems[i])["id"]);
                                                 }
                                                 else
                                                 {
                                                     dt.Rows.Add(
-                                                        ((dynamic)jad[i])["pr_id"],
-                                                        ((dynamic)jad[i])["pr_no"],
-                                                        ((dynamic)jad[i])["srs_no"],
-                                                        d,
+                                                        ((dynamic)prItems[i])["pr_id"],
+                                                        ((dynamic)prItems[i])["pr_no"],
+                                                        ((dynamic)prItems[i])["srs_no"],
+                                                        deptCode,
                                                         jo,
                                                         status,
-                                                        ((dynamic)jad[i])["item_code"],
-                                                        ((dynamic)jad[i])["item_description"],
-                                                        ((dynamic)jad[i])["replenish_qty"],
+                                                        ((dynamic)prItems[i])["item_code"],
+                                                        ((dynamic)prItems[i])["item_description"],
+                                                        ((dynamic)prItems[i])["replenish_qty"],
                                                         "",
-                                                        ((dynamic)jad[i])["uom"],
+                                                        ((dynamic)prItems[i])["uom"],
                                                         method,
                                                         "",
-                                                        ((dynamic)jad[i])["purpose"],
-                                                        ((dynamic)jad[i])["id"]);
+                                                        ((dynamic)prItems[i])["purpose"],
+                                                        ((dynamic)prItems[i])["id"]);
                                                 }
                                                 
                                             }
@@ -140,115 +140,115 @@ namespace DalteVel
                                         else
                                         {
                                             dt.Rows.Add(
-                                                ((dynamic)jad[i])["pr_id"],
-                                                ((dynamic)jad[i])["pr_no"],
-                                                ((dynamic)jad[i])["srs_no"],
-                                                d,
+                                                ((dynamic)prItems[i])["pr_id"],
+                                                ((dynamic)prItems[i])["pr_no"],
+                                                ((dynamic)prItems[i])["srs_no"],
+                                                deptCode,
                                                 jo,
                                                 status,
-                                                ((dynamic)jad[i])["item_code"],
-                                                ((dynamic)jad[i])["item_description"],
-                                                ((dynamic)jad[i])["replenish_qty"],
+                                                ((dynamic)prItems[i])["item_code"],
+                                                ((dynamic)prItems[i])["item_description"],
+                                                ((dynamic)prItems[i])["replenish_qty"],
                                                 "",
-                                                ((dynamic)jad[i])["uom"],
+                                                ((dynamic)prItems[i])["uom"],
                                                 method,
                                                 "",
-                                                ((dynamic)jad[i])["purpose"],
-                                                ((dynamic)jad[i])["id"]);
+                                                ((dynamic)prItems[i])["purpose"],
+                                                ((dynamic)prItems[i])["id"]);
                                         }
                                     } 
                                 }
                                 else
                                 {
-                                    JArray PPDs = JArray.Parse(jsonString); //Convert string to JSON Array
-                                    for (int x = 0; x < PPDs.Count; x++)
+                                    JArray ppdItems = JArray.Parse(jsonString); //Convert string to JSON Array
+                                    for (int x = 0; x < ppdItems.Count; x++)
                                     {
-                                        if (((dynamic)PPDs[x])["pcf_status"].ToString() == "Cancelled" && ((dynamic)PPDs[x])["po_pcf"].ToString() != ((dynamic)PPDs[x])["pcf_entry"].ToString())
+                                        if (((dynamic)ppdItems[x])["pcf_status"].ToString() == "Cancelled" && ((dynamic)ppdItems[x])["po_pcf"].ToString() != ((dynamic)ppdItems[x])["pcf_entry"].ToString())
                                         { }
                                         else
                                         {
                                             string stat = "";
-                                            if (((dynamic)PPDs[x])["pr_item_status"].ToString() == "Pending" ||
-                                                ((dynamic)PPDs[x])["pr_item_status"].ToString() == "Staggered" ||
-                                                ((dynamic)jad[i])["pr_item_status"].ToString() == "Initially Closed")
+                                            if (((dynamic)ppdItems[x])["pr_item_status"].ToString() == "Pending" ||
+                                                ((dynamic)ppdItems[x])["pr_item_status"].ToString() == "Staggered" ||
+                                                ((dynamic)prItems[i])["pr_item_status"].ToString() == "Initially Closed")
                                             {
-                                                stat = ((dynamic)PPDs[x])["ppd_status"].ToString();
+                                                stat = ((dynamic)ppdItems[x])["ppd_status"].ToString();
                                             }
                                             else
                                             {
-                                                stat = ((dynamic)PPDs[x])["pr_item_status"].ToString();
+                                                stat = ((dynamic)ppdItems[x])["pr_item_status"].ToString();
                                             }
 
                                             if (@global.access == "Administrator")
                                             {
                                                 dt.Rows.Add(
-                                                ((dynamic)jad[i])["pr_id"],
-                                                ((dynamic)jad[i])["pr_no"],
-                                                ((dynamic)jad[i])["srs_no"],
-                                                d,
+                                                ((dynamic)prItems[i])["pr_id"],
+                                                ((dynamic)prItems[i])["pr_no"],
+                                                ((dynamic)prItems[i])["srs_no"],
+                                                deptCode,
                                                 jo,
                                                 stat,
-                                                ((dynamic)jad[i])["item_code"],
-                                                ((dynamic)jad[i])["item_description"],
-                                                ((dynamic)PPDs[x])["ppd_qty"],
+                                                ((dynamic)prItems[i])["item_code"],
+                                                ((dynamic)prItems[i])["item_description"],
+                                                ((dynamic)ppdItems[x])["ppd_qty"],
                                                 "",
-                                                ((dynamic)jad[i])["uom"],
-                                                ((dynamic)PPDs[x])["method"],
-                                                ((dynamic)PPDs[x])["po_pcf"],
-                                                ((dynamic)jad[i])["purpose"],
-                                                ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
+                                                ((dynamic)prItems[i])["uom"],
+                                                ((dynamic)ppdItems[x])["method"],
+                                                ((dynamic)ppdItems[x])["po_pcf"],
+                                                ((dynamic)prItems[i])["purpose"],
+                                                ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
                                             }
                                             else
                                             {
                                                 if (pr_initial == true || pr_approved == true)
                                                 {
-                                                    if (((dynamic)jad[i])["pr_item_status"].ToString() == "PR Created" ||
-                                                    ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Noted" ||
-                                                    ((dynamic)jad[i])["pr_item_status"].ToString() == "For Revision" ||
-                                                    ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Declined" || 
-                                                    (((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
+                                                    if (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Created" ||
+                                                    ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Noted" ||
+                                                    ((dynamic)prItems[i])["pr_item_status"].ToString() == "For Revision" ||
+                                                    ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Declined" || 
+                                                    (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
                                                     {
                                                         
                                                     }
                                                     else
                                                     {
-                                                        if(pr_initial == true && ((dynamic)jad[i])["pr_item_status"].ToString() == "PR Reviewed")
+                                                        if(pr_initial == true && ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed")
                                                         {
                                                             dt.Rows.Add(
-                                                            ((dynamic)jad[i])["pr_id"],
-                                                            ((dynamic)jad[i])["pr_no"],
-                                                            ((dynamic)jad[i])["srs_no"],
-                                                            d,
+                                                            ((dynamic)prItems[i])["pr_id"],
+                                                            ((dynamic)prItems[i])["pr_no"],
+                                                            ((dynamic)prItems[i])["srs_no"],
+                                                            deptCode,
                                                             jo,
                                                             stat,
-                                                            ((dynamic)jad[i])["item_code"],
-                                                            ((dynamic)jad[i])["item_description"],
-                                                            ((dynamic)PPDs[x])["ppd_qty"],
+                                                            ((dynamic)prItems[i])["item_code"],
+                                                            ((dynamic)prItems[i])["item_description"],
+                                                            ((dynamic)ppdItems[x])["ppd_qty"],
                                                             "",
-                                                            ((dynamic)jad[i])["uom"],
-                                                            ((dynamic)PPDs[x])["method"],
-                                                            ((dynamic)PPDs[x])["po_pcf"],
-                                                            ((dynamic)jad[i])["purpose"],
-                                                            ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
+                                                            ((dynamic)prItems[i])["uom"],
+                                                            ((dynamic)ppdItems[x])["method"],
+                                                            ((dynamic)ppdItems[x])["po_pcf"],
+                                                            ((dynamic)prItems[i])["purpose"],
+                                                            ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
                                                         }
                                                         else
                                                         {
                                                             dt.Rows.Add(
-                                                            ((dynamic)jad[i])["pr_id"],
-                                                            ((dynamic)jad[i])["pr_no"],
-                                                            ((dynamic)jad[i])["srs_no"],
-                                                            d,
+                                                            ((dynamic)prItems[i])["pr_id"],
+                                                            ((dynamic)prItems[i])["pr_no"],
+                                                            ((dynamic)prItems[i])["srs_no"],
+                                                            deptCode,
                                                             jo,
                                                             stat,
-                                                            ((dynamic)jad[i])["item_code"],
-                                                            ((dynamic)jad[i])["item_description"],
-                                                            ((dynamic)PPDs[x])["ppd_qty"],
+                                                            ((dynamic)prItems[i])["item_code"],
+                                                            ((dynamic)prItems[i])["item_description"],
+                                                            ((dynamic)ppdItems[x])["ppd_qty"],
                                                             "",
-                                                            ((dynamic)jad[i])["uom"],
-                                                            ((dynamic)PPDs[x])["method"],
-                                                            ((dynamic)PPDs[x])["po_pcf"],
-                                                            ((dynamic)jad[i])["purpose"],
-                                                            ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
+                                                            ((dynamic)prItems[i])["uom"],
+                                                            ((dynamic)ppdItems[x])["method"],
+                                                            ((dynamic)ppdItems[x])["po_pcf"],
+                                                            ((dynamic)prItems[i])["purpose"],
+                                                            ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
                                                         }
                                                         
                                                     }
@@ -256,21 +256,21 @@ namespace DalteVel
                                                 else
                                                 {
                                                     dt.Rows.Add(
-                                                    ((dynamic)jad[i])["pr_id"],
-                                                    ((dynamic)jad[i])["pr_no"],
-                                                    ((dynamic)jad[i])["srs_no"],
-                                                    d,
+                                                    ((dynamic)prItems[i])["pr_id"],
+                                                    ((dynamic)prItems[i])["pr_no"],
+                                                    ((dynamic)prItems[i])["srs_no"],
+                                                    deptCode,
                                                     jo,
                                                     stat,
-                                                    ((dynamic)jad[i])["item_code"],
-                                                    ((dynamic)jad[i])["item_description"],
-                                                    ((dynamic)PPDs[x])["ppd_qty"],
+                                                    ((dynamic)prItems[i])["item_code"],
+                                                    ((dynamic)prItems[i])["item_description"],
+                                                    ((dynamic)ppdItems[x])["ppd_qty"],
                                                     "",
-                                                    ((dynamic)jad[i])["uom"],
-                                                    ((dynamic)PPDs[x])["method"],
-                                                    ((dynamic)PPDs[x])["po_pcf"],
-                                                    ((dynamic)jad[i])["purpose"],
-                                                    ((dynamic)jad[i])["id"], ((dynamic)PPDs[x])["supplier"]);
+                                                    ((dynamic)prItems[i])["uom"],
+                                                    ((dynamic)ppdItems[x])["method"],
+                                                    ((dynamic)ppdItems[x])["po_pcf"],
+                                                    ((dynamic)prItems[i])["purpose"],
+                                                    ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
                                                 }
                                             }
                                         }

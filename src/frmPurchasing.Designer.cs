@@ -374,7 +374,7 @@ namespace DalteVel
             this.Name = "frmPurchasing";
             this.Text = "Purchasing";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += (s, e) => declined_record();
+            this.Load += new System.EventHandler(this.frmPurchasing_Load);
             ((System.ComponentModel.ISupportInitialize)(this.barManager1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenu1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();

@@ -20,16 +20,16 @@ namespace DalteVel
                 frm1.Enabled = false;
                 if (status == "PR Created" || status == "PR Noted" || status == "PR Declined" || status == "PR Acknowledged" || status == "PR Reviewed" || status =="PR Initial Approved" || status =="For Revision" || status=="HO For Approval")
                 {
-                    string srt="";
+                    string url="";
                     if(pr_all)
                     {
-                        srt = "PRItems/Filter?branch=" + global.branch + "&status=" + status;
+                        url = "PRItems/Filter?branch=" + global.branch + "&status=" + status;
                     }
                     else
                     {
-                        srt = "PRItems/Filter_Dept?branch=" + global.branch + "&dept_code=" + global.deptcode + "&status=" + status;
+                        url = "PRItems/Filter_Dept?branch=" + global.branch + "&dept_code=" + global.deptcode + "&status=" + status;
                     }
-                    HttpResponseMessage response = await global.client.GetAsync(srt);
+                    HttpResponseMessage response = await global.client.GetAsync(url);
                     if (response.IsSuccessStatusCode)
                     {
                         var content = await response.Content.ReadAsStringAsync();
@@ -41,26 +41,26 @@ namespace DalteVel
                         }
                         else
                         {
-                        var arr = JArray.Parse(content);
+                        var pr_items = JArray.Parse(content);
                         dt.Rows.Clear();
-                        arr = new JArray(arr.OrderBy(obj => (string)obj["srs_no"]));
-                        for (int i = 0; i < arr.Count; i++)
+                        pr_items = new JArray(pr_items.OrderBy(obj => (string)obj["srs_no"]));
+                        for (int i = 0; i < pr_items.Count; i++)
                         {
-                            string department = arr[i]["dept_code"].ToString();
+                            string department = pr_items[i]["dept_code"].ToString();
 
                             //JO Jira - 294
                            
                             string jo_ref_no = "N/A";
                             try
                             {
-                                if (arr[i]["jo_id"].ToString() != "N/A" && !String.IsNullOrEmpty(arr[i]["jo_id"].ToString()))
+                                if (pr_items[i]["jo_id"].ToString() != "N/A" && !String.IsNullOrEmpty(pr_items[i]["jo_id"].ToString()))
                                 {
-                                    response = await global.client.GetAsync("JobOrder/PerID?id=" + arr[i]["jo_id"].ToString());
+                                    response = await global.client.GetAsync("JobOrder/PerID?id=" + pr_items[i]["jo_id"].ToString());
                                     if (response.IsSuccessStatusCode)
                                     {
                                         content = await response.Content.ReadAsStringAsync();
                                         if (content == "[]" || content == "null")
-                                            jo_ref_no = arr[i]["jo_id"].ToString();
+                                            jo_ref_no = pr_items[i]["jo_id"].ToString();
                                         else
                                         {
                                             var job_order = JObject.Parse(content);
@@ -76,10 +76,10 @@ namespace DalteVel
                             {
                                 jo_ref_no = "N/A";
                             }
-                            string status2 = arr[i]["pr_item_status"].ToString();
+                            string pr_item_status = pr_items[i]["pr_item_status"].ToString();
 
                             string method = "";
-                            response = await global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + arr[i]["id"].ToString());
+                            response = await global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + pr_items[i]["id"].ToString());
                             if (response.IsSuccessStatusCode)
                             {
                                 content = await response.Content.ReadAsStringAsync();
@@ -87,67 +87,67 @@ namespace DalteVel
                                 {
                                     if(global.access == "Administrator")
                                     {
-                                        dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status2, arr[i]["item_code"], arr[i]["item_description"], arr[i]["replenish_qty"], "", arr[i]["uom"], method, "", arr[i]["purpose"], arr[i]["id"]);
+                                        dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, pr_item_status, pr_items[i]["item_code"], pr_items[i]["item_description"], pr_items[i]["replenish_qty"], "", pr_items[i]["uom"], method, "", pr_items[i]["purpose"], pr_items[i]["id"]);
                                     }
                                     else
                                     {
                                         //for IM and RA (must not display PR Initially Approved transaction status)
                                         if (pr_initial || pr_approved)
                                         {
-                                            if (status2 == "PR Created" || status2 == "PR Noted" || status2 == "PR Acknowledged" || status2 == "For Revision" || status2 == "PR Declined" || (status2 == "PR Reviewed" && pr_initial))
+                                            if (pr_item_status == "PR Created" || pr_item_status == "PR Noted" || pr_item_status == "PR Acknowledged" || pr_item_status == "For Revision" || pr_item_status == "PR Declined" || (pr_item_status == "PR Reviewed" && pr_initial))
                                             {
 
-                                            }else if(pr_initial == false &&  status2 =="PR Reviewed")
+                                            }else if(pr_initial == false &&  pr_item_status =="PR Reviewed")
                                             {
-                                                 dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status2, arr[i]["item_code"], arr[i]["item_description"], arr[i]["replenish_qty"], "", arr[i]["uom"], method, "", arr[i]["purpose"], arr[i]["id"]);
+                                                 dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, pr_item_status, pr_items[i]["item_code"], pr_items[i]["item_description"], pr_items[i]["replenish_qty"], "", pr_items[i]["uom"], method, "", pr_items[i]["purpose"], pr_items[i]["id"]);
                                             }
                                             else
                                             {
-                                                dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status2, arr[i]["item_code"], arr[i]["item_description"], arr[i]["replenish_qty"], "", arr[i]["uom"], method, "", arr[i]["purpose"], arr[i]["id"]);
+                                                dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, pr_item_status, pr_items[i]["item_code"], pr_items[i]["item_description"], pr_items[i]["replenish_qty"], "", pr_items[i]["uom"], method, "", pr_items[i]["purpose"], pr_items[i]["id"]);
                                             }
                                         }
                                         else
                                         {
-                                            dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status2, arr[i]["item_code"], arr[i]["item_description"], arr[i]["replenish_qty"], "", arr[i]["uom"], method, "", arr[i]["purpose"], arr[i]["id"]);
+                                            dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, pr_item_status, pr_items[i]["item_code"], pr_items[i]["item_description"], pr_items[i]["replenish_qty"], "", pr_items[i]["uom"], method, "", pr_items[i]["purpose"], pr_items[i]["id"]);
                                         }
                                     }
                                    
                                 }
                                 else
                                 {
-                                    JArray arr1 = JArray.Parse(content);
-                                    for (int j = 0; j < arr1.Count; j++)
+                                    JArray ppd_items = JArray.Parse(content);
+                                    for (int j = 0; j < ppd_items.Count; j++)
                                     {
                                         // Skip entries whose mapped PO/PCF is cancelled
-                                        if (arr1[j]["pcf_status"].ToString() == "Cancelled" && arr1[j]["po_pcf"].ToString() != arr1[j]["pcf_entry"].ToString())
+                                        if (ppd_items[j]["pcf_status"].ToString() == "Cancelled" && ppd_items[j]["po_pcf"].ToString() != ppd_items[j]["pcf_entry"].ToString())
                                         {
                                             continue;
                                         }
-                                        string status3 = "";
+                                        string ppd_status = "";
 
-                                        if (arr1[j]["pr_item_status"].ToString() == "Pending" || arr1[j]["pr_item_status"].ToString() == "Staggered" || arr1[j]["pr_item_status"].ToString() == "Initially Closed")
+                                        if (ppd_items[j]["pr_item_status"].ToString() == "Pending" || ppd_items[j]["pr_item_status"].ToString() == "Staggered" || ppd_items[j]["pr_item_status"].ToString() == "Initially Closed")
                                         {
-                                            status3 = arr1[j]["ppd_status"].ToString();
+                                            ppd_status = ppd_items[j]["ppd_status"].ToString();
                                         }
                                         else
                                         {
-                                            status3 = arr1[j]["pr_item_status"].ToString();
+                                            ppd_status = ppd_items[j]["pr_item_status"].ToString();
                                         }
 
 
                                         //Update Initially Closed PO when it is no longer found in SAP
-                                        if ((status3 == "Initially Closed" && arr1[j]["method"].ToString() == "PO") )
+                                        if ((ppd_status == "Initially Closed" && ppd_items[j]["method"].ToString() == "PO") )
                                         {
-                                            HttpResponseMessage response_sap = await global.sap_client.GetAsync("api/PO/" + arr1[j]["po_pcf"].ToString());
+                                            HttpResponseMessage response_sap = await global.sap_client.GetAsync("api/PO/" + ppd_items[j]["po_pcf"].ToString());
                                             if (response_sap.IsSuccessStatusCode)
                                             {
                                                 var content_sap = await response_sap.Content.ReadAsStringAsync();
                                                 if (content_sap == "[]" || content_sap == "null")
                                                 {
                                                     var jobject = new JObject();
-                                                    jobject.Add("status", status3);
-                                                    jobject.Add("po_pcf", arr1[j]["po_pcf"].ToString());
-                                                    await global.client.PutAsJsonAsync("PPD/Status?pr_item_id=" + arr[i]["id"] + "&method=" + arr1[j]["method"], jobject);
+                                                    jobject.Add("status", ppd_status);
+                                                    jobject.Add("po_pcf", ppd_items[j]["po_pcf"].ToString());
+                                                    await global.client.PutAsJsonAsync("PPD/Status?pr_item_id=" + pr_items[i]["id"] + "&method=" + ppd_items[j]["method"], jobject);
                                                 }
                                                 
                                             }
@@ -156,29 +156,29 @@ namespace DalteVel
 
                                         if (global.access == "Administrator")
                                         {
-                                            dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status3, arr[i]["item_code"], arr[i]["item_description"], arr1[j]["ppd_qty"], "", arr[i]["uom"], arr1[j]["method"].ToString(), arr1[j]["po_pcf"].ToString(), arr[i]["purpose"], arr[i]["id"], arr1[j]["supplier"].ToString());
+                                            dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, ppd_status, pr_items[i]["item_code"], pr_items[i]["item_description"], ppd_items[j]["ppd_qty"], "", pr_items[i]["uom"], ppd_items[j]["method"].ToString(), ppd_items[j]["po_pcf"].ToString(), pr_items[i]["purpose"], pr_items[i]["id"], ppd_items[j]["supplier"].ToString());
                                         }
                                         else
                                         {
                                             //for IM and RA (must not display PR Initially Approved transaction status)
                                             if (pr_initial || pr_approved)
                                             {
-                                                if (pr_initial && status2 == "PR Reviewed" && global.branch == "Calaca")
+                                                if (pr_initial && pr_item_status == "PR Reviewed" && global.branch == "Calaca")
                                                 {
-                                                    dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status3, arr[i]["item_code"], arr[i]["item_description"], arr1[j]["ppd_qty"], "", arr[i]["uom"], arr1[j]["method"].ToString(), arr1[j]["po_pcf"].ToString(), arr[i]["purpose"], arr[i]["id"], arr1[j]["supplier"].ToString());
+                                                    dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, ppd_status, pr_items[i]["item_code"], pr_items[i]["item_description"], ppd_items[j]["ppd_qty"], "", pr_items[i]["uom"], ppd_items[j]["method"].ToString(), ppd_items[j]["po_pcf"].ToString(), pr_items[i]["purpose"], pr_items[i]["id"], ppd_items[j]["supplier"].ToString());
                                                 }
-                                                else if (pr_approved && status2 =="Reviewed" && global.branch == "Calamba")
+                                                else if (pr_approved && pr_item_status =="Reviewed" && global.branch == "Calamba")
                                                 {
-                                                    dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status3, arr[i]["item_code"], arr[i]["item_description"], arr1[j]["ppd_qty"], "", arr[i]["uom"], arr1[j]["method"].ToString(), arr1[j]["po_pcf"].ToString(), arr[i]["purpose"], arr[i]["id"], arr1[j]["supplier"].ToString());
+                                                    dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, ppd_status, pr_items[i]["item_code"], pr_items[i]["item_description"], ppd_items[j]["ppd_qty"], "", pr_items[i]["uom"], ppd_items[j]["method"].ToString(), ppd_items[j]["po_pcf"].ToString(), pr_items[i]["purpose"], pr_items[i]["id"], ppd_items[j]["supplier"].ToString());
                                                 }
                                                 else if(pr_approved)
                                                 {
-                                                    dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status3, arr[i]["item_code"], arr[i]["item_description"], arr1[j]["ppd_qty"], "", arr[i]["uom"], arr1[j]["method"].ToString(), arr1[j]["po_pcf"].ToString(), arr[i]["purpose"], arr[i]["id"], arr1[j]["supplier"].ToString());
+                                                    dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, ppd_status, pr_items[i]["item_code"], pr_items[i]["item_description"], ppd_items[j]["ppd_qty"], "", pr_items[i]["uom"], ppd_items[j]["method"].ToString(), ppd_items[j]["po_pcf"].ToString(), pr_items[i]["purpose"], pr_items[i]["id"], ppd_items[j]["supplier"].ToString());
                                                 }
                                             }
                                             else
                                             {
-                                                dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status3, arr[i]["item_code"], arr[i]["item_description"], arr1[j]["ppd_qty"], "", arr[i]["uom"], arr1[j]["method"].ToString(), arr1[j]["po_pcf"].ToString(), arr[i]["purpose"], arr[i]["id"], arr1[j]["supplier"].ToString());
+                                                dt.Rows.Add(pr_items[i]["pr_id"], pr_items[i]["pr_no"], pr_items[i]["srs_no"], department, jo_ref_no, ppd_status, pr_items[i]["item_code"], pr_items[i]["item_description"], ppd_items[j]["ppd_qty"], "", pr_items[i]["uom"], ppd_items[j]["method"].ToString(), ppd_items[j]["po_pcf"].ToString(), pr_items[i]["purpose"], pr_items[i]["id"], ppd_items[j]["supplier"].ToString());
                                             }
                                         }
 
@@ -210,34 +210,34 @@ namespace DalteVel
                         }
                         else
                         {
-                        var arr = JArray.Parse(content);
+                        var ppd_items = JArray.Parse(content);
                         
                         dt.Rows.Clear();
 
-                        arr = new JArray(arr.OrderBy(obj => (string)obj["srs_no"]));
-                        for (int i = 0; i < arr.Count; i++)
+                        ppd_items = new JArray(ppd_items.OrderBy(obj => (string)obj["srs_no"]));
+                        for (int i = 0; i < ppd_items.Count; i++)
                         {
                             // Skip entries whose mapped PO/PCF is cancelled
-                            if (arr[i]["pcf_status"].ToString() == "Cancelled" && arr[i]["po_pcf"].ToString() != arr[i]["pcf_entry"].ToString())
+                            if (ppd_items[i]["pcf_status"].ToString() == "Cancelled" && ppd_items[i]["po_pcf"].ToString() != ppd_items[i]["pcf_entry"].ToString())
                             {
                                 continue;
                             }
-                            string department = arr[i]["dept_code"].ToString();
-                            if (arr[i]["dept_code"].ToString() == global.deptcode || pr_all)
+                            string department = ppd_items[i]["dept_code"].ToString();
+                            if (ppd_items[i]["dept_code"].ToString() == global.deptcode || pr_all)
                             {
                                 
                             //JO Jira - 294
 
                             string jo_ref_no = "N/A";
-                            jo_ref_no = arr[i]["jo_id"].ToString();
-                            if (!arr[i]["jo_id"].ToString().Equals("N/A") && !String.IsNullOrEmpty(arr[i]["jo_id"].ToString()))
+                            jo_ref_no = ppd_items[i]["jo_id"].ToString();
+                            if (!ppd_items[i]["jo_id"].ToString().Equals("N/A") && !String.IsNullOrEmpty(ppd_items[i]["jo_id"].ToString()))
                             {
-                                response = await global.client.GetAsync("JobOrder/PerID?id=" + arr[i]["jo_id"].ToString());
+                                response = await global.client.GetAsync("JobOrder/PerID?id=" + ppd_items[i]["jo_id"].ToString());
                                 if (response.IsSuccessStatusCode)
                                 {
                                     content = await response.Content.ReadAsStringAsync();
                                     if (content == "[]" || content == "null")
-                                        jo_ref_no = arr[i]["jo_id"].ToString();
+                                        jo_ref_no = ppd_items[i]["jo_id"].ToString();
                                 else
                                 {
                                     var job_order = JObject.Parse(content);
@@ -247,16 +247,16 @@ namespace DalteVel
 
                             }
 
-                            string status2 = "";
-                            if (arr[i]["pr_item_status"].ToString() == "Pending" || arr[i]["pr_item_status"].ToString() == "Staggered" || arr[i]["pr_item_status"].ToString() == "Initially Closed")
+                            string ppd_status = "";
+                            if (ppd_items[i]["pr_item_status"].ToString() == "Pending" || ppd_items[i]["pr_item_status"].ToString() == "Staggered" || ppd_items[i]["pr_item_status"].ToString() == "Initially Closed")
                             {
-                                status2 = arr[i]["ppd_status"].ToString();
+                                ppd_status = ppd_items[i]["ppd_status"].ToString();
                             }
                             else
                             {
-                                status2 = arr[i]["pr_item_status"].ToString();
+                                ppd_status = ppd_items[i]["pr_item_status"].ToString();
                             }
-                            dt.Rows.Add(arr[i]["pr_id"], arr[i]["pr_no"], arr[i]["srs_no"], department, jo_ref_no, status2, arr[i]["item_code"], arr[i]["item_description"], arr[i]["replenish_qty"], "", arr[i]["uom"], arr[i]["method"], arr[i]["po_pcf"].ToString(), arr[i]["purpose"], arr[i]["id"],arr[i]["supplier"]);
+                            dt.Rows.Add(ppd_items[i]["pr_id"], ppd_items[i]["pr_no"], ppd_items[i]["srs_no"], department, jo_ref_no, ppd_status, ppd_items[i]["item_code"], ppd_items[i]["item_description"], ppd_items[i]["replenish_qty"], "", ppd_items[i]["uom"], ppd_items[i]["method"], ppd_items[i]["po_pcf"].ToString(), ppd_items[i]["purpose"], ppd_items[i]["id"],ppd_items[i]["supplier"]);
                             }
 
                         }

@@ -13,7 +13,7 @@ namespace DalteVel
 
     public partial class frmPurchasing : XtraForm
     {
-        private async void declined_record()
+        private async void frmPurchasing_Load(object sender, EventArgs e)
         {
             try
             {

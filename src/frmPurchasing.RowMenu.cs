@@ -30,15 +30,15 @@ namespace DalteVel
 
         private void barButtonItem23_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            PR_Cancel.frmPR_Cancel history = new PR_Cancel.frmPR_Cancel();
-            history.FormClosed += Pr_cancel_FormClosed;
+            PR_Cancel.frmPR_Cancel prCancel = new PR_Cancel.frmPR_Cancel();
+            prCancel.FormClosed += Pr_cancel_FormClosed;
             this.Enabled = false;
             frm1.Enabled = false;
-            history.pr_item_id = pr_item_id;
-            history.pr_no = prno;
-            history.pr_id = pid;
-            history.status = item_status;
-            history.Show();
+            prCancel.pr_item_id = pr_item_id;
+            prCancel.pr_no = prno;
+            prCancel.pr_id = pid;
+            prCancel.status = item_status;
+            prCancel.Show();
         }
 
         private void barButtonItem11_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -82,12 +82,12 @@ namespace DalteVel
 
         private void barButtonItem24_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            frmAddGRPO history = new frmAddGRPO();
-            history.FormClosed += PO_FormClosed;
+            frmAddGRPO addGRPO = new frmAddGRPO();
+            addGRPO.FormClosed += PO_FormClosed;
             this.Enabled = false;
             frm1.Enabled = false;
-            history.pid = pid;
-            history.Show();
+            addGRPO.pid = pid;
+            addGRPO.Show();
         }
 
         private void barButtonItem10_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -108,12 +108,12 @@ namespace DalteVel
 
         private void barButtonItem26_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            frmPR_History history = new frmPR_History();
-            history.pr_id = pid;
-            history.FormClosed += Pr_history_FormClosed;
+            frmPR_History prHistory = new frmPR_History();
+            prHistory.pr_id = pid;
+            prHistory.FormClosed += Pr_history_FormClosed;
             this.Enabled = false;
             frm1.Enabled = false;
-            history.Show();
+            prHistory.Show();
         }
 
         private void Pr_history_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
@@ -198,42 +198,42 @@ namespace DalteVel
         {
             if (item_status == "For Revision" && pr_revise == true)
             {
-                frmPR_Revise history = new frmPR_Revise();
-                history.FormClosed += Revise_FormClosed;
-                history.pr_item_id = item_id;
-                history.pr_no = prno;
+                frmPR_Revise prRevise = new frmPR_Revise();
+                prRevise.FormClosed += Revise_FormClosed;
+                prRevise.pr_item_id = item_id;
+                prRevise.pr_no = prno;
                 this.Enabled = false;
                 frm1.Enabled = false;
-                history.Show();
+                prRevise.Show();
             }
             else if (item_status == "PR Declined")
             {
-                frmPR_Pur history = new frmPR_Pur();
-                history.FormClosed += Pr_pur_FormClosed;
-                history.pid = pid;
+                frmPR_Pur prPur = new frmPR_Pur();
+                prPur.FormClosed += Pr_pur_FormClosed;
+                prPur.pid = pid;
                 this.Enabled = false;
-                history.status = item_status;
-                history.update = true;
-                history.Show();
+                prPur.status = item_status;
+                prPur.update = true;
+                prPur.Show();
             }
             else
             {
-                frmPRReport history = new frmPRReport();
-                history.FormClosed += Prreport_FormClosed;
+                frmPRReport prReport = new frmPRReport();
+                prReport.FormClosed += Prreport_FormClosed;
                 this.Enabled = false;
                 frm1.Enabled = false;
-                history.pid = pid;
-                history.prno = prno;
-                history.jono = jono;
-                history.po_number = po_number;
-                history.item_code = item_code;
-                history.status = item_status;
-                history.pr_noted = pr_noted;
-                history.pr_initial = pr_initial;
-                history.pr_approved = pr_approved;
-                history.pr_review = pr_review;
-                history.ho_approval = ho_approval;
-                history.Show();
+                prReport.pid = pid;
+                prReport.prno = prno;
+                prReport.jono = jono;
+                prReport.po_number = po_number;
+                prReport.item_code = item_code;
+                prReport.status = item_status;
+                prReport.pr_noted = pr_noted;
+                prReport.pr_initial = pr_initial;
+                prReport.pr_approved = pr_approved;
+                prReport.pr_review = pr_review;
+                prReport.ho_approval = ho_approval;
+                prReport.Show();
             }
         }
 

@@ -210,7 +210,7 @@ namespace DalteVel
 
         }
 
-        private void Item_pfc_FormClosed(object sender, FormClosedEventArgs e)
+        private void Item_pcf_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.Enabled = true;
             frm1.Enabled = true;
@@ -225,7 +225,7 @@ namespace DalteVel
         private void barButtonItem16_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             frmItemForPCF itemPcf = new frmItemForPCF();
-            itemPcf.FormClosed += new FormClosedEventHandler(Item_pfc_FormClosed);
+            itemPcf.FormClosed += new FormClosedEventHandler(Item_pcf_FormClosed);
             this.Enabled = false;
             frm1.Enabled = false;
             itemPcf.status = status;

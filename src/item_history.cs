@@ -68,17 +68,17 @@ namespace DalteVel
 
         public void post()
         {
-            var htipost_data = new JObject();
-            htipost_data.Add("item_action", action);
-            htipost_data.Add("item_id", item_id);
-            htipost_data.Add("reference_no", ids_no);
-            htipost_data.Add("item_in", qty_in);
-            htipost_data.Add("item_out", qty_out);
-            htipost_data.Add("balance", balance);
-            htipost_data.Add("issued_by", user);
-            htipost_data.Add("deptcode", dept_code);
-            htipost_data.Add("branch", branch);
-            api.postData("ItemHistory", htipost_data);
+            var postdata = new JObject();
+            postdata.Add("item_action", action);
+            postdata.Add("item_id", item_id);
+            postdata.Add("reference_no", ids_no);
+            postdata.Add("item_in", qty_in);
+            postdata.Add("item_out", qty_out);
+            postdata.Add("balance", balance);
+            postdata.Add("issued_by", user);
+            postdata.Add("deptcode", dept_code);
+            postdata.Add("branch", branch);
+            api.postData("ItemHistory", postdata);
         }
     }
 }

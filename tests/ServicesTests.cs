@@ -104,7 +104,7 @@ namespace DalteVel.Tests
                 inc.Notification();
                 Assert.Equal(new[] { "1", "0", "0", "1" }, new[] { inc.For_PR_Review, inc.For_PR_Noted, inc.For_SP_Review, inc.For_SP_Noted });
 
-                Assert.Equal("2", inc.check_pdd_delivered("11", "4500001001"));
+                Assert.Equal("2", inc.check_ppd_delivered("11", "4500001001"));
                 Assert.Equal(new[] { "6", "5" }, new[] { inc.PPD_ID, inc.PPD_Qty });
                 inc.new_incoming(ips, "11", "3", "4500001001", "DR-1", "N/A", "SI-1", "Laguna Bearings Trading", "320", "Complete", "", global.name, "Calamba", "6", "PR", "");
                 var otb = Host.Rows("IncomingOTB").Last();

@@ -120,7 +120,7 @@ namespace DalteVel.Incoming
             for_sp_noted = api.data["For Noted"].ToString();
         }
 
-        public string check_pdd_delivered(string PR_Item_Id, string PO_PCF)
+        public string check_ppd_delivered(string PR_Item_Id, string PO_PCF)
         {
             api.getList("PPD/Per_PR_Item?pr_item_id=" + PR_Item_Id);
 

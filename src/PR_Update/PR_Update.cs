@@ -245,11 +245,11 @@ namespace DalteVel.PR_Update
             get { return committed_date; }
         }
 
-        private string ppr_supplier;
+        private string ppd_supplier;
 
         public string PPD_Supplier 
         {
-            get { return ppr_supplier; }
+            get { return ppd_supplier; }
         }
 
         private string unit_price;
@@ -280,11 +280,11 @@ namespace DalteVel.PR_Update
             get { return committed_date1; }
         }
 
-        private string ppr_supplier1;
+        private string ppd_supplier1;
 
         public string PPD_Supplier1
         {
-            get { return ppr_supplier1; }
+            get { return ppd_supplier1; }
         }
 
         private string unit_price1;
@@ -420,7 +420,7 @@ namespace DalteVel.PR_Update
                         method = get_data.list[i]["method"].ToString();
                         committed_qty = get_data.list[i]["ppd_qty"].ToString();
                         committed_date = get_data.list[i]["committed_date"].ToString();
-                        ppr_supplier = get_data.list[i]["supplier"].ToString();
+                        ppd_supplier = get_data.list[i]["supplier"].ToString();
                         unit_price = get_data.list[i]["unit_price"].ToString();
                     }
                     else
@@ -428,7 +428,7 @@ namespace DalteVel.PR_Update
                         method1 = get_data.list[i]["method"].ToString();
                         committed_qty1 = get_data.list[i]["ppd_qty"].ToString();
                         committed_date1 = get_data.list[i]["committed_date"].ToString();
-                        ppr_supplier1 = get_data.list[i]["supplier"].ToString();
+                        ppd_supplier1 = get_data.list[i]["supplier"].ToString();
                         unit_price1 = get_data.list[i]["unit_price"].ToString();
                     }
                 }

@@ -364,7 +364,7 @@ namespace DalteVel.PR_Update
             this.cmbmethod1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbmethod1.Name = "cmbmethod1";
             this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.cmbmethod1_SelectedIndexChanged);
-            this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.frmPR_Update_Load_1);
+            this.cmbmethod1.SelectedIndexChanged += new System.EventHandler(this.load_supplier1);
             this.labelControl18.Name = "labelControl18";
             this.labelControl18.Text = "Committed Qty:";
             this.txtcommitedqty1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -508,8 +508,8 @@ namespace DalteVel.PR_Update
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "PR Update";
             this.Load += new System.EventHandler(this.frmPR_Update_Load);
-            this.Load += new System.EventHandler(this.supplier1);
-            this.Load += new System.EventHandler(this.frmPR_Update_Load_1);
+            this.Load += new System.EventHandler(this.load_supplier);
+            this.Load += new System.EventHandler(this.load_supplier1);
             this.ResumeLayout(false);
         }
 

@@ -8,7 +8,7 @@ namespace DalteVel.PR_Update
 {
     public partial class frmPR_Update : XtraForm
     {
-        private async void supplier1(object sender = null, EventArgs e = null)
+        private async void load_supplier(object sender = null, EventArgs e = null)
         {
             if (cmbmethod.Text == "PO")
             {
@@ -83,7 +83,7 @@ namespace DalteVel.PR_Update
             }
         }
 
-        private async void frmPR_Update_Load_1(object sender, EventArgs e)
+        private async void load_supplier1(object sender, EventArgs e)
         {
 
             if (cmbmethod1.Text == "PO")

@@ -23,7 +23,7 @@ namespace DalteVel.PR_Update
         private string gcp_name;
         string gname;
         string path;
-        string qoutation_path;
+        string quotation_path;
         string quotation_name;
         string hold_status;
         string srs_id;
@@ -273,7 +273,7 @@ namespace DalteVel.PR_Update
                 cmbmethod1.Properties.Items.Add("PCF-Local");
                 cmbmethod1.Properties.Items.Add("PO");
             }
-            supplier1();
+            load_supplier();
         }
 
         private void txtcommitedqty_KeyPress(object sender, KeyPressEventArgs e)
@@ -606,7 +606,7 @@ namespace DalteVel.PR_Update
             }
             else
             {
-                bool val = false;
+                bool existing = false;
                 if(gridView2.RowCount > 0)
                 {
                     for(int i = 0; i< gridView2.RowCount; i++)
@@ -614,11 +614,11 @@ namespace DalteVel.PR_Update
                         DataRow row = gridView2.GetDataRow(i);
                         if(row[0].ToString() == attachment_name)
                         {
-                            val = true;
+                            existing = true;
                         }
                     }
                 }
-                if(val)
+                if(existing)
                 {
                     MessageBox.Show("Attachment already added!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
@@ -629,13 +629,13 @@ namespace DalteVel.PR_Update
                     {
                         string fnm = System.IO.Path.GetFileName(path);
                         string fext = Path.GetExtension(path);
-                        string fcgp = "";
+                        string object_name = "";
 
-                        fcgp = "purchasing/PPD_Attachment/" + lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
+                        object_name = "purchasing/PPD_Attachment/" + lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
 
 
 
-                        GCP_Attach gCP_Attach = new GCP_Attach(OFD.FileName, fcgp);
+                        GCP_Attach gCP_Attach = new GCP_Attach(OFD.FileName, object_name);
                         try
                         {
                             await gCP_Attach.Attach();
@@ -646,9 +646,9 @@ namespace DalteVel.PR_Update
                             return;
                         }
 
-                        string at_gp = lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
+                        string attachment_gcp_name = lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
 
-                        pr_update.PR_Attachment(pr_item_id, attachment_name, fext, at_gp);
+                        pr_update.PR_Attachment(pr_item_id, attachment_name, fext, attachment_gcp_name);
                         MessageBox.Show("Attachment added to this item!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                         pr_update.Attachment_List(pr_item_id);

@@ -34,7 +34,7 @@ namespace DalteVel
         string attachment_name;
         int counter;
 
-        string qoutation_path;
+        string quotation_path;
         string quotation_name;
 
         bool error_cq = false;
@@ -102,9 +102,9 @@ namespace DalteVel
                         {
                             dt = await response.Content.ReadAsStringAsync();
                             json = dt;
-                            JObject getdata1 = JObject.Parse(json);
+                            JObject job_order = JObject.Parse(json);
 
-                            lbljono.Text = getdata1["jo"]["JO_Ref_No"].ToString();
+                            lbljono.Text = job_order["jo"]["JO_Ref_No"].ToString();
                         }
                     }
 

@@ -46,19 +46,19 @@ namespace DalteVel
                     cmbmethod1.Properties.Items.Add("PO");
                     cmbmethod1.Properties.Items.Add("PCF-Local");
 
-                    HttpResponseMessage res = await @global.sap_client.GetAsync("api/Supplier");
+                    HttpResponseMessage response = await @global.sap_client.GetAsync("api/Supplier");
                
-                    if(res.IsSuccessStatusCode)
+                    if(response.IsSuccessStatusCode)
                     {
-                        string ress = await res.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
 
-                        if (ress == "[]" || ress == "null")
+                        if (content == "[]" || content == "null")
                         {
 
                         }
                         else
                         {
-                            JArray jsupplier = JArray.Parse(ress);
+                            JArray jsupplier = JArray.Parse(content);
 
                             dtsupplier.Rows.Clear();
 
@@ -90,19 +90,19 @@ namespace DalteVel
                     cmbmethod1.Properties.Items.Clear();
                     cmbmethod1.Properties.Items.Add("PO");
 
-                    HttpResponseMessage res = await @global.client.GetAsync("Supplier/List");
+                    HttpResponseMessage response = await @global.client.GetAsync("Supplier/List");
 
-                    if (res.IsSuccessStatusCode)
+                    if (response.IsSuccessStatusCode)
                     {
-                        string ress = await res.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
 
-                        if (ress == "[]" || ress == "null")
+                        if (content == "[]" || content == "null")
                         {
 
                         }
                         else
                         {
-                            JArray jsupplier = JArray.Parse(ress);
+                            JArray jsupplier = JArray.Parse(content);
 
                             dtsupplier.Rows.Clear();
 
@@ -132,19 +132,19 @@ namespace DalteVel
                     splashScreenManager1.ShowWaitForm();
                     this.Enabled = false;
 
-                    HttpResponseMessage res = await @global.sap_client.GetAsync("api/Supplier");
+                    HttpResponseMessage response = await @global.sap_client.GetAsync("api/Supplier");
 
-                    if (res.IsSuccessStatusCode)
+                    if (response.IsSuccessStatusCode)
                     {
-                        string ress = await res.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
 
-                        if (ress == "[]" || ress == "null")
+                        if (content == "[]" || content == "null")
                         {
 
                         }
                         else
                         {
-                            JArray jsupplier = JArray.Parse(ress);
+                            JArray jsupplier = JArray.Parse(content);
 
                             dtsupplier1.Rows.Clear();
                         
@@ -173,19 +173,19 @@ namespace DalteVel
             {
                 try
                 {
-                    HttpResponseMessage res = await @global.client.GetAsync("Supplier/List");
+                    HttpResponseMessage response = await @global.client.GetAsync("Supplier/List");
 
-                    if (res.IsSuccessStatusCode)
+                    if (response.IsSuccessStatusCode)
                     {
-                        string ress = await res.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
 
-                        if (ress == "[]" || ress == "null")
+                        if (content == "[]" || content == "null")
                         {
 
                         }
                         else
                         {
-                            JArray jsupplier = JArray.Parse(ress);
+                            JArray jsupplier = JArray.Parse(content);
 
                             dtsupplier1.Rows.Clear();
 
@@ -219,9 +219,9 @@ namespace DalteVel
             {
                 for (int i = 0; i < gridView2.RowCount; i++)
                 {
-                    DataRow dr2 = gridView2.GetDataRow(i);
+                    DataRow row = gridView2.GetDataRow(i);
 
-                    if (dr2[0].ToString() == attachment_name)
+                    if (row[0].ToString() == attachment_name)
                     {
                         existing = true;
                     }

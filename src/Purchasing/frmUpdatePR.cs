@@ -59,7 +59,7 @@ namespace DalteVel
                 }
                 else
                 {
-                    bool eu = false;
+                    bool error = false;
 
                     if (double.Parse(txtcommitedqty.Text) < double.Parse(lblorder.Text))
                     {
@@ -71,19 +71,19 @@ namespace DalteVel
                             {
                                 cmbmethod1.ErrorText = "Required field!";
                                 cmbmethod1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
-                                eu = true;
+                                error = true;
                             }
                             if (!double.TryParse(txtcommitedqty1.Text, out _))
                             {
                                 txtcommitedqty1.ErrorText = "Required field!";
                                 txtcommitedqty1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
-                                eu = true;
+                                error = true;
                             }
                             if (String.IsNullOrEmpty(dtecdate1.Text))
                             {
                                 dtecdate1.ErrorText = "Required field!";
                                 dtecdate1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
-                                eu = true;
+                                error = true;
                             }
 
                         }
@@ -93,18 +93,18 @@ namespace DalteVel
                             {
                                 lookSupplier1.ErrorText = "Required field!";
                                 lookSupplier1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
-                                eu = true;
+                                error = true;
                             }
                             else if (!double.TryParse(txtunitprice1.Text, out _) && cmbmethod1.Text == "PCF-Local")
                             {
                                 txtunitprice1.ErrorText = "Required field!";
                                 txtunitprice1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
-                                eu = true;
+                                error = true;
                             }
                         }
                     }
 
-                    if (!eu)
+                    if (!error)
                     {
                         update_code();
                     }
@@ -131,8 +131,8 @@ namespace DalteVel
                 HttpResponseMessage httpResponse = await @global.client.GetAsync(@"supplier");
                 if (httpResponse.IsSuccessStatusCode)
                 {
-                    var contentStream = httpResponse.Content.ReadAsStringAsync().Result;
-                    DataTable table = @global.DataTableJsonConverter(contentStream);
+                    var content = httpResponse.Content.ReadAsStringAsync().Result;
+                    DataTable table = @global.DataTableJsonConverter(content);
                     this.lookSupplier.Properties.DataSource = table;
                     this.lookSupplier.Properties.DisplayMember = "supplier";
                 }
@@ -172,8 +172,8 @@ namespace DalteVel
                 HttpResponseMessage httpResponse = await @global.client.GetAsync(@"supplier");
                 if (httpResponse.IsSuccessStatusCode)
                 {
-                    var contentStream = httpResponse.Content.ReadAsStringAsync().Result;
-                    DataTable table = @global.DataTableJsonConverter(contentStream);
+                    var content = httpResponse.Content.ReadAsStringAsync().Result;
+                    DataTable table = @global.DataTableJsonConverter(content);
                     this.lookSupplier1.Properties.DataSource = table;
                     this.lookSupplier1.Properties.DisplayMember = "supplier";
                 }
@@ -363,9 +363,9 @@ namespace DalteVel
             OFD.Filter = "PDF | *.pdf";
             if (OFD.ShowDialog() == DialogResult.OK)
             {
-                qoutation_path = OFD.FileName.ToString();
-                txtquotation.Text = Path.GetFileName(qoutation_path);
-                quotation_name = Path.GetFileName(qoutation_path);
+                quotation_path = OFD.FileName.ToString();
+                txtquotation.Text = Path.GetFileName(quotation_path);
+                quotation_name = Path.GetFileName(quotation_path);
             }
         }
 
@@ -383,16 +383,16 @@ namespace DalteVel
             btnUpdate.Text = "Updating...";
             btnUpdate.Enabled = false;
 
-            String q, price,suppier;
+            String quotation, price,supplier;
 
             String pqno = lblpqno.Text;
 
             if (String.IsNullOrEmpty(txtquotation.Text))
             {
-                q = "null";
+                quotation = "null";
             }
             else {
-                q = quotation_name;
+                quotation = quotation_name;
             }
 
             if (String.IsNullOrEmpty(txtunitprice.Text))
@@ -406,10 +406,10 @@ namespace DalteVel
 
             if (String.IsNullOrEmpty(lookSupplier.Text) && cmbmethod.Text == "PCF-Local")
             {
-                suppier = "Example Local Supplier";
+                supplier = "Example Local Supplier";
             }
             else {
-                suppier = lookSupplier.Text;
+                supplier = lookSupplier.Text;
             }
 
             JObject pqitems = new JObject(
@@ -421,7 +421,7 @@ namespace DalteVel
                         new JProperty("pq_createdby", lblpqc.Text),
                         new JProperty("pq_dateadded", lbldatetimecreated.Text),
                         new JProperty("quotation_attachment_pqno", pqno),
-                        new JProperty("quotation_attachment_gcp_name", q),
+                        new JProperty("quotation_attachment_gcp_name", quotation),
                         new JProperty("committed_qty", txtcommitedqty.Text),
                         new JProperty("committed_date", dtecdate.Text),
                         new JProperty("invoice_price", price),
@@ -438,17 +438,17 @@ namespace DalteVel
                 {
                     Boolean ok = false;
 
-                    int jl = 0;
+                    int start = 0;
 
                     if (pqf_table.Rows[0]["supplier"].ToString() != "Example Local Supplier")
                     {
-                        jl = 1;
+                        start = 1;
                     }
                     else {
-                         jl = 2;
+                         start = 2;
                     }
 
-                    for (int i = jl; i < pqf_table.Rows.Count; i++)
+                    for (int i = start; i < pqf_table.Rows.Count; i++)
                     {
                         JObject pqitems_qty = new JObject(
                         new JProperty("committed_qty", txtcommitedqty1.Text)
@@ -463,7 +463,7 @@ namespace DalteVel
                         }
                     }
                     if (ok) {
-                        response_update(q, price, suppier);
+                        response_update(quotation, price, supplier);
                     }
                     else
                     {
@@ -473,7 +473,7 @@ namespace DalteVel
                     }
                 }
                 else { 
-                    response_update(q,price,suppier);
+                    response_update(quotation,price,supplier);
                }
             }
             else
@@ -486,13 +486,13 @@ namespace DalteVel
 
         DataTable pqf_table = new DataTable();
 
-        private async void response_update(String q, String price, String supplier)
+        private async void response_update(String quotation, String price, String supplier)
         {
             try
             {
                 String committed_date = DateTime.Parse(dtecdate.Text).ToString("yyyy-MM-dd");
                 String committed_date1 = cmbmethod1.Text != "-Select-" ? DateTime.Parse(dtecdate1.Text).ToString("yyyy-MM-dd") : null;
-                (await @global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pid, new JObject(new JProperty("quotation", q), new JProperty("updated_by", @global.name)))).EnsureSuccessStatusCode();
+                (await @global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pid, new JObject(new JProperty("quotation", quotation), new JProperty("updated_by", @global.name)))).EnsureSuccessStatusCode();
                 (await @global.client.GetAsync("PPD/Delete?pr_item_id=" + pid)).EnsureSuccessStatusCode();
                 (await @global.client.PostAsJsonAsync("PPD", new JObject(
                             new JProperty("pr_item_id", pid),

@@ -68,33 +68,33 @@ namespace DalteVel.Transmittal
         }
 
         public string Generate_TNo(string Branch) {
-            string CalacaBranch = "";
+            string prefix = "";
             if (Branch == "Calaca") {
-                CalacaBranch = "CC-";
+                prefix = "CC-";
             } else if (Branch == "Calamba") {
-                CalacaBranch = "";
+                prefix = "";
             }
 
             api.getData("Transmittal/Generate_TNo?branch=" + Branch);
             if (api.data["Count"].ToString().Length == 1)
             {
-                tno = CalacaBranch + "TR-" + DateTime.Now.ToString("yy") + "-0000" + api.data["Count"].ToString();
+                tno = prefix + "TR-" + DateTime.Now.ToString("yy") + "-0000" + api.data["Count"].ToString();
             }
             else if (api.data["Count"].ToString().Length == 2)
             {
-                tno = CalacaBranch + "TR-" + DateTime.Now.ToString("yy") + "-000" + api.data["Count"].ToString();
+                tno = prefix + "TR-" + DateTime.Now.ToString("yy") + "-000" + api.data["Count"].ToString();
             }
             else if (api.data["Count"].ToString().Length == 3)
             {
-                tno = CalacaBranch + "TR-" + DateTime.Now.ToString("yy") + "-00" + api.data["Count"].ToString();
+                tno = prefix + "TR-" + DateTime.Now.ToString("yy") + "-00" + api.data["Count"].ToString();
             }
             else if (api.data["Count"].ToString().Length == 4)
             {
-                tno = CalacaBranch + "TR-" + DateTime.Now.ToString("yy") + "-0" + api.data["Count"].ToString();
+                tno = prefix + "TR-" + DateTime.Now.ToString("yy") + "-0" + api.data["Count"].ToString();
             }
             else
             {
-                tno = CalacaBranch + "TR-" + DateTime.Now.ToString("yy") + "-" + api.data["Count"].ToString();
+                tno = prefix + "TR-" + DateTime.Now.ToString("yy") + "-" + api.data["Count"].ToString();
             }
             return tno;
         }
