@@ -26,15 +26,15 @@ namespace DalteVel
                     JArray prItems = JArray.Parse(jsonString); //Convert string to JSON Array
                     for (int i = 0; i < prItems.Count; i++)
                     {
-                        string deptCode = ((dynamic)prItems[i])["dept_code"].ToString();
-                        if (((dynamic)prItems[i])["dept_code"].ToString() == @global.deptcode || pr_all == true)
+                        string deptCode = prItems[i]["dept_code"].ToString();
+                        if (prItems[i]["dept_code"].ToString() == @global.deptcode || pr_all == true)
                         {
                             string jo = "N/A";
                             try
                             {
-                                if (((dynamic)prItems[i])["jo_id"].ToString() != "N/A" && !string.IsNullOrEmpty(((dynamic)prItems[i])["jo_id"].ToString()))
+                                if (prItems[i]["jo_id"].ToString() != "N/A" && !string.IsNullOrEmpty(prItems[i]["jo_id"].ToString()))
                                 {
-                                    response = await @global.client.GetAsync("JobOrder/PerID?id=" + ((dynamic)prItems[i])["jo_id"].ToString());
+                                    response = await @global.client.GetAsync("JobOrder/PerID?id=" + prItems[i]["jo_id"].ToString());
                                     if (response.IsSuccessStatusCode)
                                     {
                                         jsonString = await response.Content.ReadAsStringAsync();
@@ -45,7 +45,7 @@ namespace DalteVel
                                         }
                                         else
                                         {
-                                            jo = ((dynamic)prItems[i])["jo_id"].ToString();
+                                            jo = prItems[i]["jo_id"].ToString();
                                         }
                                     }
                                 }
@@ -54,10 +54,10 @@ namespace DalteVel
                             {
                                 jo = "N/A";
                             }
-                            string status = ((dynamic)prItems[i])["pr_item_status"].ToString();
+                            string status = prItems[i]["pr_item_status"].ToString();
                             string method = "";
 
-                            response = await @global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + ((dynamic)prItems[i])["id"].ToString());
+                            response = await @global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + prItems[i]["id"].ToString());
                             if (response.IsSuccessStatusCode)
                             {
                                 jsonString = await response.Content.ReadAsStringAsync();
@@ -66,73 +66,73 @@ namespace DalteVel
                                     if (@global.access == "Administrator")
                                     {
                                         dt.Rows.Add(
-                                            ((dynamic)prItems[i])["pr_id"],
-                                            ((dynamic)prItems[i])["pr_no"],
-                                            ((dynamic)prItems[i])["srs_no"],
+                                            prItems[i]["pr_id"],
+                                            prItems[i]["pr_no"],
+                                            prItems[i]["srs_no"],
                                             deptCode,
                                             jo,
                                             status,
-                                            ((dynamic)prItems[i])["item_code"],
-                                            ((dynamic)prItems[i])["item_description"],
-                                            ((dynamic)prItems[i])["replenish_qty"],
+                                            prItems[i]["item_code"],
+                                            prItems[i]["item_description"],
+                                            prItems[i]["replenish_qty"],
                                             "",
-                                            ((dynamic)prItems[i])["uom"],
+                                            prItems[i]["uom"],
                                             method,
                                             "",
-                                            ((dynamic)prItems[i])["purpose"],
-                                            ((dynamic)prItems[i])["id"]);
+                                            prItems[i]["purpose"],
+                                            prItems[i]["id"]);
                                     }
                                     else
                                     {
                                         if(pr_initial == true || pr_approved == true)
                                         {
-                                            if (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Created" ||
-                                            ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Noted" ||
-                                            ((dynamic)prItems[i])["pr_item_status"].ToString() == "For Revision" ||
-                                            ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Declined" || 
-                                            (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
+                                            if (prItems[i]["pr_item_status"].ToString() == "PR Created" ||
+                                            prItems[i]["pr_item_status"].ToString() == "PR Noted" ||
+                                            prItems[i]["pr_item_status"].ToString() == "For Revision" ||
+                                            prItems[i]["pr_item_status"].ToString() == "PR Declined" || 
+                                            (prItems[i]["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
                                             {
                                                 
                                             }
                                             else
                                             {
-                                                if (pr_initial == true && ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed")
+                                                if (pr_initial == true && prItems[i]["pr_item_status"].ToString() == "PR Reviewed")
                                                 {
                                                     dt.Rows.Add(
-                                                        ((dynamic)prItems[i])["pr_id"],
-                                                        ((dynamic)prItems[i])["pr_no"],
-                                                        ((dynamic)prItems[i])["srs_no"],
+                                                        prItems[i]["pr_id"],
+                                                        prItems[i]["pr_no"],
+                                                        prItems[i]["srs_no"],
                                                         deptCode,
                                                         jo,
                                                         status,
-                                                        ((dynamic)prItems[i])["item_code"],
-                                                        ((dynamic)prItems[i])["item_description"],
-                                                        ((dynamic)prItems[i])["replenish_qty"],
+                                                        prItems[i]["item_code"],
+                                                        prItems[i]["item_description"],
+                                                        prItems[i]["replenish_qty"],
                                                         "",
-                                                        ((dynamic)prItems[i])["uom"],
+                                                        prItems[i]["uom"],
                                                         method,
                                                         "",
-                                                        ((dynamic)prItems[i])["purpose"],
-                                                        ((dynamic)prItems[i])["id"]);
+                                                        prItems[i]["purpose"],
+                                                        prItems[i]["id"]);
                                                 }
                                                 else
                                                 {
                                                     dt.Rows.Add(
-                                                        ((dynamic)prItems[i])["pr_id"],
-                                                        ((dynamic)prItems[i])["pr_no"],
-                                                        ((dynamic)prItems[i])["srs_no"],
+                                                        prItems[i]["pr_id"],
+                                                        prItems[i]["pr_no"],
+                                                        prItems[i]["srs_no"],
                                                         deptCode,
                                                         jo,
                                                         status,
-                                                        ((dynamic)prItems[i])["item_code"],
-                                                        ((dynamic)prItems[i])["item_description"],
-                                                        ((dynamic)prItems[i])["replenish_qty"],
+                                                        prItems[i]["item_code"],
+                                                        prItems[i]["item_description"],
+                                                        prItems[i]["replenish_qty"],
                                                         "",
-                                                        ((dynamic)prItems[i])["uom"],
+                                                        prItems[i]["uom"],
                                                         method,
                                                         "",
-                                                        ((dynamic)prItems[i])["purpose"],
-                                                        ((dynamic)prItems[i])["id"]);
+                                                        prItems[i]["purpose"],
+                                                        prItems[i]["id"]);
                                                 }
                                                 
                                             }
@@ -140,21 +140,21 @@ namespace DalteVel
                                         else
                                         {
                                             dt.Rows.Add(
-                                                ((dynamic)prItems[i])["pr_id"],
-                                                ((dynamic)prItems[i])["pr_no"],
-                                                ((dynamic)prItems[i])["srs_no"],
+                                                prItems[i]["pr_id"],
+                                                prItems[i]["pr_no"],
+                                                prItems[i]["srs_no"],
                                                 deptCode,
                                                 jo,
                                                 status,
-                                                ((dynamic)prItems[i])["item_code"],
-                                                ((dynamic)prItems[i])["item_description"],
-                                                ((dynamic)prItems[i])["replenish_qty"],
+                                                prItems[i]["item_code"],
+                                                prItems[i]["item_description"],
+                                                prItems[i]["replenish_qty"],
                                                 "",
-                                                ((dynamic)prItems[i])["uom"],
+                                                prItems[i]["uom"],
                                                 method,
                                                 "",
-                                                ((dynamic)prItems[i])["purpose"],
-                                                ((dynamic)prItems[i])["id"]);
+                                                prItems[i]["purpose"],
+                                                prItems[i]["id"]);
                                         }
                                     } 
                                 }
@@ -163,92 +163,92 @@ namespace DalteVel
                                     JArray ppdItems = JArray.Parse(jsonString); //Convert string to JSON Array
                                     for (int x = 0; x < ppdItems.Count; x++)
                                     {
-                                        if (((dynamic)ppdItems[x])["pcf_status"].ToString() == "Cancelled" && ((dynamic)ppdItems[x])["po_pcf"].ToString() != ((dynamic)ppdItems[x])["pcf_entry"].ToString())
+                                        if (ppdItems[x]["pcf_status"].ToString() == "Cancelled" && ppdItems[x]["po_pcf"].ToString() != ppdItems[x]["pcf_entry"].ToString())
                                         { }
                                         else
                                         {
                                             string stat = "";
-                                            if (((dynamic)ppdItems[x])["pr_item_status"].ToString() == "Pending" ||
-                                                ((dynamic)ppdItems[x])["pr_item_status"].ToString() == "Staggered" ||
-                                                ((dynamic)prItems[i])["pr_item_status"].ToString() == "Initially Closed")
+                                            if (ppdItems[x]["pr_item_status"].ToString() == "Pending" ||
+                                                ppdItems[x]["pr_item_status"].ToString() == "Staggered" ||
+                                                prItems[i]["pr_item_status"].ToString() == "Initially Closed")
                                             {
-                                                stat = ((dynamic)ppdItems[x])["ppd_status"].ToString();
+                                                stat = ppdItems[x]["ppd_status"].ToString();
                                             }
                                             else
                                             {
-                                                stat = ((dynamic)ppdItems[x])["pr_item_status"].ToString();
+                                                stat = ppdItems[x]["pr_item_status"].ToString();
                                             }
 
                                             if (@global.access == "Administrator")
                                             {
                                                 dt.Rows.Add(
-                                                ((dynamic)prItems[i])["pr_id"],
-                                                ((dynamic)prItems[i])["pr_no"],
-                                                ((dynamic)prItems[i])["srs_no"],
+                                                prItems[i]["pr_id"],
+                                                prItems[i]["pr_no"],
+                                                prItems[i]["srs_no"],
                                                 deptCode,
                                                 jo,
                                                 stat,
-                                                ((dynamic)prItems[i])["item_code"],
-                                                ((dynamic)prItems[i])["item_description"],
-                                                ((dynamic)ppdItems[x])["ppd_qty"],
+                                                prItems[i]["item_code"],
+                                                prItems[i]["item_description"],
+                                                ppdItems[x]["ppd_qty"],
                                                 "",
-                                                ((dynamic)prItems[i])["uom"],
-                                                ((dynamic)ppdItems[x])["method"],
-                                                ((dynamic)ppdItems[x])["po_pcf"],
-                                                ((dynamic)prItems[i])["purpose"],
-                                                ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
+                                                prItems[i]["uom"],
+                                                ppdItems[x]["method"],
+                                                ppdItems[x]["po_pcf"],
+                                                prItems[i]["purpose"],
+                                                prItems[i]["id"], ppdItems[x]["supplier"]);
                                             }
                                             else
                                             {
                                                 if (pr_initial == true || pr_approved == true)
                                                 {
-                                                    if (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Created" ||
-                                                    ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Noted" ||
-                                                    ((dynamic)prItems[i])["pr_item_status"].ToString() == "For Revision" ||
-                                                    ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Declined" || 
-                                                    (((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
+                                                    if (prItems[i]["pr_item_status"].ToString() == "PR Created" ||
+                                                    prItems[i]["pr_item_status"].ToString() == "PR Noted" ||
+                                                    prItems[i]["pr_item_status"].ToString() == "For Revision" ||
+                                                    prItems[i]["pr_item_status"].ToString() == "PR Declined" || 
+                                                    (prItems[i]["pr_item_status"].ToString() == "PR Reviewed" && pr_initial != true))
                                                     {
                                                         
                                                     }
                                                     else
                                                     {
-                                                        if(pr_initial == true && ((dynamic)prItems[i])["pr_item_status"].ToString() == "PR Reviewed")
+                                                        if(pr_initial == true && prItems[i]["pr_item_status"].ToString() == "PR Reviewed")
                                                         {
                                                             dt.Rows.Add(
-                                                            ((dynamic)prItems[i])["pr_id"],
-                                                            ((dynamic)prItems[i])["pr_no"],
-                                                            ((dynamic)prItems[i])["srs_no"],
+                                                            prItems[i]["pr_id"],
+                                                            prItems[i]["pr_no"],
+                                                            prItems[i]["srs_no"],
                                                             deptCode,
                                                             jo,
                                                             stat,
-                                                            ((dynamic)prItems[i])["item_code"],
-                                                            ((dynamic)prItems[i])["item_description"],
-                                                            ((dynamic)ppdItems[x])["ppd_qty"],
+                                                            prItems[i]["item_code"],
+                                                            prItems[i]["item_description"],
+                                                            ppdItems[x]["ppd_qty"],
                                                             "",
-                                                            ((dynamic)prItems[i])["uom"],
-                                                            ((dynamic)ppdItems[x])["method"],
-                                                            ((dynamic)ppdItems[x])["po_pcf"],
-                                                            ((dynamic)prItems[i])["purpose"],
-                                                            ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
+                                                            prItems[i]["uom"],
+                                                            ppdItems[x]["method"],
+                                                            ppdItems[x]["po_pcf"],
+                                                            prItems[i]["purpose"],
+                                                            prItems[i]["id"], ppdItems[x]["supplier"]);
                                                         }
                                                         else
                                                         {
                                                             dt.Rows.Add(
-                                                            ((dynamic)prItems[i])["pr_id"],
-                                                            ((dynamic)prItems[i])["pr_no"],
-                                                            ((dynamic)prItems[i])["srs_no"],
+                                                            prItems[i]["pr_id"],
+                                                            prItems[i]["pr_no"],
+                                                            prItems[i]["srs_no"],
                                                             deptCode,
                                                             jo,
                                                             stat,
-                                                            ((dynamic)prItems[i])["item_code"],
-                                                            ((dynamic)prItems[i])["item_description"],
-                                                            ((dynamic)ppdItems[x])["ppd_qty"],
+                                                            prItems[i]["item_code"],
+                                                            prItems[i]["item_description"],
+                                                            ppdItems[x]["ppd_qty"],
                                                             "",
-                                                            ((dynamic)prItems[i])["uom"],
-                                                            ((dynamic)ppdItems[x])["method"],
-                                                            ((dynamic)ppdItems[x])["po_pcf"],
-                                                            ((dynamic)prItems[i])["purpose"],
-                                                            ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
+                                                            prItems[i]["uom"],
+                                                            ppdItems[x]["method"],
+                                                            ppdItems[x]["po_pcf"],
+                                                            prItems[i]["purpose"],
+                                                            prItems[i]["id"], ppdItems[x]["supplier"]);
                                                         }
                                                         
                                                     }
@@ -256,21 +256,21 @@ namespace DalteVel
                                                 else
                                                 {
                                                     dt.Rows.Add(
-                                                    ((dynamic)prItems[i])["pr_id"],
-                                                    ((dynamic)prItems[i])["pr_no"],
-                                                    ((dynamic)prItems[i])["srs_no"],
+                                                    prItems[i]["pr_id"],
+                                                    prItems[i]["pr_no"],
+                                                    prItems[i]["srs_no"],
                                                     deptCode,
                                                     jo,
                                                     stat,
-                                                    ((dynamic)prItems[i])["item_code"],
-                                                    ((dynamic)prItems[i])["item_description"],
-                                                    ((dynamic)ppdItems[x])["ppd_qty"],
+                                                    prItems[i]["item_code"],
+                                                    prItems[i]["item_description"],
+                                                    ppdItems[x]["ppd_qty"],
                                                     "",
-                                                    ((dynamic)prItems[i])["uom"],
-                                                    ((dynamic)ppdItems[x])["method"],
-                                                    ((dynamic)ppdItems[x])["po_pcf"],
-                                                    ((dynamic)prItems[i])["purpose"],
-                                                    ((dynamic)prItems[i])["id"], ((dynamic)ppdItems[x])["supplier"]);
+                                                    prItems[i]["uom"],
+                                                    ppdItems[x]["method"],
+                                                    ppdItems[x]["po_pcf"],
+                                                    prItems[i]["purpose"],
+                                                    prItems[i]["id"], ppdItems[x]["supplier"]);
                                                 }
                                             }
                                         }

@@ -22,58 +22,58 @@ namespace DalteVel
                 this.frm1.Enabled = false;
                 notificationBadge.badge4 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge4);
-                notificationBadge.badge4.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge4.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge4.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge4.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge4.TargetElement = this.barButtonItem1;
                 notificationBadge.badge6 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge6);
-                notificationBadge.badge6.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge6.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge6.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge6.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge6.TargetElement = this.barButtonItem3;
                 notificationBadge.badge7 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge7);
-                notificationBadge.badge7.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge7.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge7.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge7.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge7.TargetElement = this.barButtonItem4;
                 notificationBadge.badge8 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge8);
-                notificationBadge.badge8.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge8.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge8.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge8.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge8.TargetElement = this.barButtonItem5;
                 notificationBadge.badge10 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge10);
-                notificationBadge.badge10.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge10.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge10.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge10.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge10.TargetElement = this.barButtonItem9;
                 notificationBadge.badge11 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge11);
-                notificationBadge.badge11.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge11.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge11.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge11.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge11.TargetElement = this.barButtonItem10;
                 notificationBadge.badge12 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge12);
-                notificationBadge.badge12.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge12.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge12.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge12.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge12.TargetElement = this.barButtonItem11;
                 notificationBadge.badge13 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge13);
-                notificationBadge.badge13.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge13.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge13.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge13.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge13.TargetElement = this.barSubItem1;
                 notificationBadge.badge14 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge14);
-                notificationBadge.badge14.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge14.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge14.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge14.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge14.TargetElement = this.barButtonItem15;
                 notificationBadge.badge_for_noted = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge_for_noted);
-                notificationBadge.badge_for_noted.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge_for_noted.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge_for_noted.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge_for_noted.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge_for_noted.TargetElement = this.barButtonItem22;
                 notificationBadge.badge18 = new Badge();
                 this.adornerUIManager1.Elements.Add(notificationBadge.badge18);
-                notificationBadge.badge18.Properties.PaintStyle = new BadgePaintStyle?(BadgePaintStyle.Critical);
-                notificationBadge.badge18.Properties.Location = new ContentAlignment?(ContentAlignment.TopRight);
+                notificationBadge.badge18.Properties.PaintStyle = BadgePaintStyle.Critical;
+                notificationBadge.badge18.Properties.Location = ContentAlignment.TopRight;
                 notificationBadge.badge18.TargetElement = this.barButtonItem27;
                 this.pcf_no = "";
                 this.pr_noted = false;
@@ -108,64 +108,64 @@ namespace DalteVel
                     int i;
                     for (i = 0; i < global.access_list.Count; i++)
                     {
-                        if (global.access_list[i].ToString() == "PR Creation")
+                        if (global.access_list[i] == "PR Creation")
                         {
                             this.barButtonItem1.Visibility = BarItemVisibility.Always;
                         }
-                        if (global.access_list[i].ToString() == "PR Noted")
+                        if (global.access_list[i] == "PR Noted")
                         {
                             this.pr_noted = true;
                             this.barButtonItem22.Visibility = BarItemVisibility.Always;
                         }
-                        if (global.access_list[i].ToString() == "PR Acknowledged")
+                        if (global.access_list[i] == "PR Acknowledged")
                         {
                             this.pr_acknowledged = true;
                             this.barButtonItem3.Visibility = BarItemVisibility.Always;
                         }
-                        if (global.access_list[i].ToString() == "PR Revision")
+                        if (global.access_list[i] == "PR Revision")
                         {
                             this.pr_revise = true;
                             this.barButtonItem10.Visibility = BarItemVisibility.Always;
                         }
-                        if (global.access_list[i].ToString() == "PR Declined")
+                        if (global.access_list[i] == "PR Declined")
                         {
                             this.barButtonItem11.Visibility = BarItemVisibility.Always;
                         }
-                        if (global.access_list[i].ToString() == "PR Review")
+                        if (global.access_list[i] == "PR Review")
                         {
                             this.barButtonItem9.Visibility = BarItemVisibility.Always;
                             this.pr_review = true;
                         }
-                        if (global.access_list[i].ToString() == "PR Initial Approved")
+                        if (global.access_list[i] == "PR Initial Approved")
                         {
                             this.barButtonItem4.Visibility = BarItemVisibility.Always;
                             this.pr_initial = true;
                         }
-                        if (global.access_list[i].ToString() == "PR For Approval")
+                        if (global.access_list[i] == "PR For Approval")
                         {
                             this.barButtonItem5.Visibility = BarItemVisibility.Always;
                             this.pr_approved = true;
                         }
-                        if (global.access_list[i].ToString() == "PR HO Approval")
+                        if (global.access_list[i] == "PR HO Approval")
                         {
                             this.barButtonItem27.Visibility = BarItemVisibility.Always;
                             this.ho_approval = true;
                         }
-                        if (global.access_list[i].ToString() == "PR For PO")
+                        if (global.access_list[i] == "PR For PO")
                         {
                             this.barButtonItem15.Visibility = BarItemVisibility.Always;
                             this.pr_po = true;
                         }
-                        if (global.access_list[i].ToString() == "PR For PCF")
+                        if (global.access_list[i] == "PR For PCF")
                         {
                             this.barSubItem1.Visibility = BarItemVisibility.Always;
                             this.pr_pcf = true;
                         }
-                        if (global.access_list[i].ToString() == "PR All List")
+                        if (global.access_list[i] == "PR All List")
                         {
                             this.pr_all = true;
                         }
-                        if (global.access_list[i].ToString() == "PR Cancel")
+                        if (global.access_list[i] == "PR Cancel")
                         {
                             this.pr_cancel = true;
                         }

@@ -22,9 +22,9 @@ namespace DalteVel.PR_Update
             OFD.Filter = "PDF | *.pdf";
             if (OFD.ShowDialog() == DialogResult.OK)
             {
-                this.quotation_path = OFD.FileName.ToString();
-                txtquotation.Text = Path.GetFileName(quotation_path.ToString());
-                this.quotation_name = Path.GetFileName(quotation_path.ToString());
+                this.quotation_path = OFD.FileName;
+                txtquotation.Text = Path.GetFileName(quotation_path);
+                this.quotation_name = Path.GetFileName(quotation_path);
             }
         }
 

@@ -442,7 +442,7 @@ namespace DalteVel.PR_Update
             OFD.Filter = "PDF | *.pdf";
             if (OFD.ShowDialog() == DialogResult.OK)
             {
-                path = OFD.FileName.ToString();
+                path = OFD.FileName;
                 buttonEdit1.Text = System.IO.Path.GetFileName(path);
                 attachment_name = System.IO.Path.GetFileName(path);
             }

@@ -202,7 +202,7 @@ namespace DalteVel
             OFD.Filter = "PDF | *.pdf";
             if (OFD.ShowDialog() == DialogResult.OK)
             {
-                path = OFD.FileName.ToString();
+                path = OFD.FileName;
                 buttonEdit1.Text = Path.GetFileName(path);
                 attachment_name = Path.GetFileName(path);
             }
@@ -363,7 +363,7 @@ namespace DalteVel
             OFD.Filter = "PDF | *.pdf";
             if (OFD.ShowDialog() == DialogResult.OK)
             {
-                quotation_path = OFD.FileName.ToString();
+                quotation_path = OFD.FileName;
                 txtquotation.Text = Path.GetFileName(quotation_path);
                 quotation_name = Path.GetFileName(quotation_path);
             }
