@@ -44,9 +44,7 @@ namespace DalteVel
                 var progressReporter = new Progress<Google.Apis.Upload.IUploadProgress>(OnUploadProgress);
 
                 // Start uploading.
-                var uploadObjectTask = @global.storageClient.UploadObjectAsync(@global.bucketName, gcp_name, MimeUtility.GetMimeMapping(filename), fileStream, options, CancellationToken.None, progressReporter);
-
-                await uploadObjectTask.ConfigureAwait(true);
+                await @global.storageClient.UploadObjectAsync(@global.bucketName, gcp_name, MimeUtility.GetMimeMapping(filename), fileStream, options, CancellationToken.None, progressReporter).ConfigureAwait(true);
             };
 
         }

@@ -228,8 +228,7 @@ namespace DalteVel
                                 
                             //JO Jira - 294
 
-                            string jo_ref_no = "N/A";
-                            jo_ref_no = ppd_items[i]["jo_id"].ToString();
+                            string jo_ref_no = ppd_items[i]["jo_id"].ToString();
                             if (!ppd_items[i]["jo_id"].ToString().Equals("N/A") && !String.IsNullOrEmpty(ppd_items[i]["jo_id"].ToString()))
                             {
                                 response = await global.client.GetAsync("JobOrder/PerID?id=" + ppd_items[i]["jo_id"].ToString());

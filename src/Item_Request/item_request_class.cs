@@ -120,8 +120,7 @@ namespace DalteVel.Item_Request
 
         public DataTable joList(string Branch, string DeptCode)
         {
-            JArray list = new JArray();
-            list = api.getList("JobOrder?branch=" + Branch + "&dept=" + DeptCode) ?? new JArray();
+            JArray list = api.getList("JobOrder?branch=" + Branch + "&dept=" + DeptCode) ?? new JArray();
             list.Merge(api.getList("JobOrder/SP?branch=" + Branch + "&dept=" + DeptCode));
 
             list = new JArray(list.OrderBy(obj => (string)obj["JO_Ref_No"]));

@@ -50,8 +50,7 @@ namespace DalteVel.PCF_Update
                 dtlist.Rows.Clear();
                 for (int i = 0; i < api.list.Count; i++)
                 {
-                    double est_amount = 0;
-                    est_amount = double.Parse(api.list[i]["qty_request"].ToString()) * double.Parse(api.list[i]["est_price"].ToString());
+                    double est_amount = double.Parse(api.list[i]["qty_request"].ToString()) * double.Parse(api.list[i]["est_price"].ToString());
 
                     string status = "";
                     if(string.IsNullOrEmpty(api.list[i]["pcf_status"].ToString()))

@@ -15,8 +15,6 @@ namespace DalteVel.PR_Update
 
         private void txtquotation_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            DevExpress.XtraEditors.ButtonEdit button = sender as DevExpress.XtraEditors.ButtonEdit;
-
             OFD = new OpenFileDialog();
             OFD.Title = "Select attach pdf";
             OFD.Filter = "PDF | *.pdf";

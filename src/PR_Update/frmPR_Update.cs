@@ -435,8 +435,6 @@ namespace DalteVel.PR_Update
 
         private void buttonEdit1_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            var buttonEdit = sender as ButtonEdit;
-
             OFD = new OpenFileDialog();
             OFD.Title = "Select attach pdf";
             OFD.Filter = "PDF | *.pdf";
@@ -627,11 +625,8 @@ namespace DalteVel.PR_Update
                     DialogResult add = MessageBox.Show("Are you sure you want to add this attachment?", global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (add == DialogResult.Yes)
                     {
-                        string fnm = System.IO.Path.GetFileName(path);
                         string fext = Path.GetExtension(path);
-                        string object_name = "";
-
-                        object_name = "purchasing/PPD_Attachment/" + lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
+                        string object_name = "purchasing/PPD_Attachment/" + lblprno.Text + "_" + attachment_name + "_Attachment_" + fext;
 
 
 

@@ -73,8 +73,7 @@ namespace DalteVel
 
             if (response.IsSuccessStatusCode)
             {
-                var dt = await response.Content.ReadAsStringAsync();
-                string json = dt;
+                var json = await response.Content.ReadAsStringAsync();
                 JObject getdata = JObject.Parse(json);
 
                 lblprno.Text = getdata["pr_no"].ToString();
@@ -100,8 +99,7 @@ namespace DalteVel
                         response = await global.client.GetAsync("JobOrder/PerID?id=" + getdata["jo_id"]);
                         if (response.IsSuccessStatusCode)
                         {
-                            dt = await response.Content.ReadAsStringAsync();
-                            json = dt;
+                            json = await response.Content.ReadAsStringAsync();
                             JObject job_order = JObject.Parse(json);
 
                             lbljono.Text = job_order["jo"]["JO_Ref_No"].ToString();
@@ -142,8 +140,7 @@ namespace DalteVel
                         response = await global.client.GetAsync("Transmittal/Per_ID?tid=" + getdata["transmittal_id"].ToString());
                         if (response.IsSuccessStatusCode)
                         {
-                            dt = await response.Content.ReadAsStringAsync();
-                            json = dt;
+                            json = await response.Content.ReadAsStringAsync();
                             JObject transmittal_data = JObject.Parse(json);
 
                             lbltrans_no.Text = transmittal_data["tno"].ToString();
@@ -159,8 +156,7 @@ namespace DalteVel
 
             if (response.IsSuccessStatusCode)
             {
-                var dt = await response.Content.ReadAsStringAsync();
-                string json = dt;
+                var json = await response.Content.ReadAsStringAsync();
 
                 if (json == "[]" || json == "null")
                 {
@@ -196,8 +192,7 @@ namespace DalteVel
 
             if (response.IsSuccessStatusCode)
             {
-                var dt = await response.Content.ReadAsStringAsync();
-                string json = dt;
+                var json = await response.Content.ReadAsStringAsync();
 
                 if (json == "[]")
                 {

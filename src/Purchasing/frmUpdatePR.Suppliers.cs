@@ -242,11 +242,9 @@ namespace DalteVel
                 {
                     this.Enabled = false;
 
-                    string filename = Path.GetFileName(path);
                     string ext = Path.GetExtension(path);
 
-                    var gcp_name = "";
-                    gcp_name = lblprno.Text + "_" + attachment_name + "_Attachment_" + ext;
+                    var gcp_name = lblprno.Text + "_" + attachment_name + "_Attachment_" + ext;
 
                     using (FileStream stream1 = new FileStream(OFD.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {

@@ -195,8 +195,6 @@ namespace DalteVel
 
         private void buttonEdit1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            ButtonEdit btn = sender as ButtonEdit;
-
             OFD = new OpenFileDialog();
             OFD.Title = "Select attach pdf";
             OFD.Filter = "PDF | *.pdf";
@@ -212,7 +210,7 @@ namespace DalteVel
         {
             if (gridView2.RowCount == 3)
             {
-                DialogResult result = MessageBox.Show("Maximum attachment!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Maximum attachment!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
@@ -253,7 +251,7 @@ namespace DalteVel
                     @global.storageClient.DeleteObject(@global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
                     (await @global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + Uri.EscapeDataString(gcp_name))).EnsureSuccessStatusCode();
                     buttonEdit1.Text = null;
-                    DialogResult missingFocus = MessageBox.Show("Selected attached file removed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("Selected attached file removed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     gridView2.DeleteSelectedRows();
                 }
                 catch (Exception ex)
@@ -312,7 +310,7 @@ namespace DalteVel
 
             if (!String.IsNullOrEmpty(dtecdate.Text) && DateTime.Parse(dtecdate.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
             {
-                DialogResult result = MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.dtecdate.Text = null;
                 dtecdate.ErrorText = "Invalid Committed Date!";
                 dtecdate.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -325,7 +323,7 @@ namespace DalteVel
 
             if (!String.IsNullOrEmpty(dtecdate1.Text) && DateTime.Parse(dtecdate1.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
             {
-                DialogResult result = MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.dtecdate1.Text = null;
                 dtecdate1.ErrorText = "Invalid Committed Date!";
                 dtecdate1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -344,7 +342,7 @@ namespace DalteVel
             }
             else
             {
-                DialogResult result = MessageBox.Show("No Attached File!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No Attached File!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
         }
@@ -356,8 +354,6 @@ namespace DalteVel
 
         private void txtquotation_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            ButtonEdit btn = sender as ButtonEdit;
-
             OFD = new OpenFileDialog();
             OFD.Title = "Select attach pdf";
             OFD.Filter = "PDF | *.pdf";
