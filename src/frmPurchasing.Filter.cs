@@ -48,8 +48,6 @@ namespace DalteVel
                         {
                             string department = pr_items[i]["dept_code"].ToString();
 
-                            //JO Jira - 294
-                           
                             string jo_ref_no = "N/A";
                             try
                             {
@@ -226,8 +224,6 @@ namespace DalteVel
                             if (ppd_items[i]["dept_code"].ToString() == global.deptcode || pr_all)
                             {
                                 
-                            //JO Jira - 294
-
                             string jo_ref_no = ppd_items[i]["jo_id"].ToString();
                             if (!ppd_items[i]["jo_id"].ToString().Equals("N/A") && !String.IsNullOrEmpty(ppd_items[i]["jo_id"].ToString()))
                             {

@@ -10,7 +10,6 @@ namespace DalteVel
             }
             base.Dispose(disposing);
         }
-        #region Windows Form Designer generated code
 
         private void barButtonItem28_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
@@ -237,7 +236,6 @@ namespace DalteVel
             }
         }
 
-        #endregion
         private void Revise_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
             this.Enabled = true;
