@@ -44,7 +44,7 @@ namespace DalteVel
                 var progressReporter = new Progress<Google.Apis.Upload.IUploadProgress>(OnUploadProgress);
 
                 // Start uploading.
-                await @global.storageClient.UploadObjectAsync(@global.bucketName, gcp_name, MimeUtility.GetMimeMapping(filename), fileStream, options, CancellationToken.None, progressReporter).ConfigureAwait(true);
+                await global.storageClient.UploadObjectAsync(global.bucketName, gcp_name, MimeUtility.GetMimeMapping(filename), fileStream, options, CancellationToken.None, progressReporter).ConfigureAwait(true);
             };
 
         }

@@ -16,7 +16,7 @@ namespace DalteVel
             frm1.Enabled = false;
             try
             {
-            var response = await @global.client.GetAsync("PRItems/PRItem_List?branch=" + @global.branch); 
+            var response = await global.client.GetAsync("PRItems/PRItem_List?branch=" + global.branch); 
             if (response.IsSuccessStatusCode)
             {
                 var jsonString = await response.Content.ReadAsStringAsync();
@@ -27,14 +27,14 @@ namespace DalteVel
                     for (int i = 0; i < prItems.Count; i++)
                     {
                         string deptCode = prItems[i]["dept_code"].ToString();
-                        if (prItems[i]["dept_code"].ToString() == @global.deptcode || pr_all == true)
+                        if (prItems[i]["dept_code"].ToString() == global.deptcode || pr_all == true)
                         {
                             string jo = "N/A";
                             try
                             {
                                 if (prItems[i]["jo_id"].ToString() != "N/A" && !string.IsNullOrEmpty(prItems[i]["jo_id"].ToString()))
                                 {
-                                    response = await @global.client.GetAsync("JobOrder/PerID?id=" + prItems[i]["jo_id"].ToString());
+                                    response = await global.client.GetAsync("JobOrder/PerID?id=" + prItems[i]["jo_id"].ToString());
                                     if (response.IsSuccessStatusCode)
                                     {
                                         jsonString = await response.Content.ReadAsStringAsync();
@@ -57,13 +57,13 @@ namespace DalteVel
                             string status = prItems[i]["pr_item_status"].ToString();
                             string method = "";
 
-                            response = await @global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + prItems[i]["id"].ToString());
+                            response = await global.client.GetAsync("PPD/Per_PR_Item?pr_item_id=" + prItems[i]["id"].ToString());
                             if (response.IsSuccessStatusCode)
                             {
                                 jsonString = await response.Content.ReadAsStringAsync();
                                 if (jsonString == "[]")
                                 {
-                                    if (@global.access == "Administrator")
+                                    if (global.access == "Administrator")
                                     {
                                         dt.Rows.Add(
                                             prItems[i]["pr_id"],
@@ -179,7 +179,7 @@ namespace DalteVel
                                                 stat = ppdItems[x]["pr_item_status"].ToString();
                                             }
 
-                                            if (@global.access == "Administrator")
+                                            if (global.access == "Administrator")
                                             {
                                                 dt.Rows.Add(
                                                 prItems[i]["pr_id"],
@@ -286,7 +286,7 @@ namespace DalteVel
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -29,7 +29,7 @@ namespace DalteVel
             postdata.Add("action", action);
             postdata.Add("user_name", username);
             postdata.Add("remarks", Remarks);
-            HttpResponseMessage response = await @global.client.PostAsJsonAsync("PRHistory", postdata);
+            HttpResponseMessage response = await global.client.PostAsJsonAsync("PRHistory", postdata);
             return response.IsSuccessStatusCode;
         }
     }

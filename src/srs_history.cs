@@ -22,7 +22,7 @@ namespace DalteVel
             postdata.Add("srs_id", srs_id);
             postdata.Add("action", description + " - " + Status);
             postdata.Add("user_name", global.name);
-            HttpResponseMessage response = await @global.client.PostAsJsonAsync("SRSHistory", postdata);
+            HttpResponseMessage response = await global.client.PostAsJsonAsync("SRSHistory", postdata);
             return response.IsSuccessStatusCode;
         }
     }

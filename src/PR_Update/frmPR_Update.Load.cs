@@ -52,7 +52,7 @@ namespace DalteVel.PR_Update
                 pr_update.DT_Supplier_PO.Columns.Add(this.lookSupplier.Properties.View.Columns[0].FieldName);
                 pr_update.fillData(pr_item_id);
                 hold_status = pr_update.Hold_Status;
-                pr_update.Branch = @global.branch;
+                pr_update.Branch = global.branch;
 
                 lbldesc.Text = pr_update.Item_Description;
                 lblorder.Text = pr_update.Replenish_Qty;

@@ -46,7 +46,7 @@ namespace DalteVel
                     cmbmethod1.Properties.Items.Add("PO");
                     cmbmethod1.Properties.Items.Add("PCF-Local");
 
-                    HttpResponseMessage response = await @global.sap_client.GetAsync("api/Supplier");
+                    HttpResponseMessage response = await global.sap_client.GetAsync("api/Supplier");
                
                     if(response.IsSuccessStatusCode)
                     {
@@ -75,7 +75,7 @@ namespace DalteVel
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -90,7 +90,7 @@ namespace DalteVel
                     cmbmethod1.Properties.Items.Clear();
                     cmbmethod1.Properties.Items.Add("PO");
 
-                    HttpResponseMessage response = await @global.client.GetAsync("Supplier/List");
+                    HttpResponseMessage response = await global.client.GetAsync("Supplier/List");
 
                     if (response.IsSuccessStatusCode)
                     {
@@ -119,7 +119,7 @@ namespace DalteVel
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace DalteVel
                     splashScreenManager1.ShowWaitForm();
                     this.Enabled = false;
 
-                    HttpResponseMessage response = await @global.sap_client.GetAsync("api/Supplier");
+                    HttpResponseMessage response = await global.sap_client.GetAsync("api/Supplier");
 
                     if (response.IsSuccessStatusCode)
                     {
@@ -161,7 +161,7 @@ namespace DalteVel
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -173,7 +173,7 @@ namespace DalteVel
             {
                 try
                 {
-                    HttpResponseMessage response = await @global.client.GetAsync("Supplier/List");
+                    HttpResponseMessage response = await global.client.GetAsync("Supplier/List");
 
                     if (response.IsSuccessStatusCode)
                     {
@@ -202,7 +202,7 @@ namespace DalteVel
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
         }
@@ -210,7 +210,7 @@ namespace DalteVel
         {
             if (string.IsNullOrEmpty(buttonEdit1.Text))
             {
-                MessageBox.Show("No attached file!", @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                MessageBox.Show("No attached file!", global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
 
@@ -230,11 +230,11 @@ namespace DalteVel
 
             if (existing)
             {
-                MessageBox.Show("Attachment already added!", @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                MessageBox.Show("Attachment already added!", global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
 
-            DialogResult dr = MessageBox.Show("Are you sure you want to add this attachment?", @global.title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
+            DialogResult dr = MessageBox.Show("Are you sure you want to add this attachment?", global.title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
 
             if (dr == DialogResult.Yes)
             {
@@ -252,8 +252,8 @@ namespace DalteVel
 
                         var uploadProgress = new Progress<IUploadProgress>(OnUploadProgress);
 
-                        await @global.storageClient.UploadObjectAsync(
-                                    @global.bucketName,
+                        await global.storageClient.UploadObjectAsync(
+                                    global.bucketName,
                                     "purchasing/PPD_Attachment/" + gcp_name,
                                     MimeMapping.MimeUtility.GetMimeMapping(OFD.FileName),
                                     stream1, objectAcl, CancellationToken.None, uploadProgress).ConfigureAwait(true);
@@ -266,7 +266,7 @@ namespace DalteVel
                     file.Add("ext_name", ext);
                     file.Add("gcp_name", gcp_name);
 
-                    (await @global.client.PostAsJsonAsync("PRAttachment", file)).EnsureSuccessStatusCode();
+                    (await global.client.PostAsJsonAsync("PRAttachment", file)).EnsureSuccessStatusCode();
 
                     dtattachment.Rows.Add(new object[]
                     {
@@ -276,11 +276,11 @@ namespace DalteVel
 
                     gridControl2.DataSource = dtattachment;
 
-                    MessageBox.Show("Attachment added to this item!", @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    MessageBox.Show("Attachment added to this item!", global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
                 catch (Exception)
                 {
-                    MessageBox.Show("Downloading failed!Please try again", @global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show("Downloading failed!Please try again", global.title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 finally
                 {

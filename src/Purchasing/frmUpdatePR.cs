@@ -128,11 +128,11 @@ namespace DalteVel
                 lblsupplier.Enabled = true;
                 lblunitprice.Enabled = true;
 
-                HttpResponseMessage httpResponse = await @global.client.GetAsync(@"supplier");
+                HttpResponseMessage httpResponse = await global.client.GetAsync(@"supplier");
                 if (httpResponse.IsSuccessStatusCode)
                 {
                     var content = httpResponse.Content.ReadAsStringAsync().Result;
-                    DataTable table = @global.DataTableJsonConverter(content);
+                    DataTable table = global.DataTableJsonConverter(content);
                     this.lookSupplier.Properties.DataSource = table;
                     this.lookSupplier.Properties.DisplayMember = "supplier";
                 }
@@ -169,11 +169,11 @@ namespace DalteVel
                 lblsupplier.Enabled = true;
                 lblunitprice.Enabled = true;
 
-                HttpResponseMessage httpResponse = await @global.client.GetAsync(@"supplier");
+                HttpResponseMessage httpResponse = await global.client.GetAsync(@"supplier");
                 if (httpResponse.IsSuccessStatusCode)
                 {
                     var content = httpResponse.Content.ReadAsStringAsync().Result;
-                    DataTable table = @global.DataTableJsonConverter(content);
+                    DataTable table = global.DataTableJsonConverter(content);
                     this.lookSupplier1.Properties.DataSource = table;
                     this.lookSupplier1.Properties.DisplayMember = "supplier";
                 }
@@ -210,7 +210,7 @@ namespace DalteVel
         {
             if (gridView2.RowCount == 3)
             {
-                MessageBox.Show("Maximum attachment!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Maximum attachment!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
@@ -228,13 +228,13 @@ namespace DalteVel
                     gridView2.AddNewRow();
                     gridView2.SetRowCellValue(gridView2.FocusedRowHandle, "filename", fd.SafeFileName);
 
-                    string gcp_name = @global.MD5(name) + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".pdf";
+                    string gcp_name = global.MD5(name) + DateTime.Now.ToString("dd_MM_yyyy_hh_mm_ss") + ".pdf";
 
                     gridView2.SetRowCellValue(gridView2.FocusedRowHandle, "gcp_name", gcp_name);
 
                     using (System.IO.FileStream stream = new System.IO.FileStream(fd.FileName, System.IO.FileMode.Open))
                     {
-                        @global.storageClient.UploadObject(@global.bucketName, "purchasing/PPD_Attachment/" + gcp_name, "application/pdf", stream);
+                        global.storageClient.UploadObject(global.bucketName, "purchasing/PPD_Attachment/" + gcp_name, "application/pdf", stream);
                     }
                 }
             }
@@ -243,20 +243,20 @@ namespace DalteVel
         private async void barButtonItem3_ItemClick(object sender, ItemClickEventArgs e)
         {
             DialogResult remove = MessageBox.Show("Are you sure you want to remove this attachment?",
-                @global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                global.title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (System.Windows.Forms.DialogResult.Yes == remove)
             {
                 try
                 {
-                    @global.storageClient.DeleteObject(@global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
-                    (await @global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + Uri.EscapeDataString(gcp_name))).EnsureSuccessStatusCode();
+                    global.storageClient.DeleteObject(global.bucketName, "purchasing/PPD_Attachment/" + gcp_name);
+                    (await global.client.DeleteAsync("PRAttachment/Delete?gcp_name=" + Uri.EscapeDataString(gcp_name))).EnsureSuccessStatusCode();
                     buttonEdit1.Text = null;
-                    MessageBox.Show("Selected attached file removed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("Selected attached file removed!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     gridView2.DeleteSelectedRows();
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -310,7 +310,7 @@ namespace DalteVel
 
             if (!String.IsNullOrEmpty(dtecdate.Text) && DateTime.Parse(dtecdate.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
             {
-                MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Invalid Committed Date!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.dtecdate.Text = null;
                 dtecdate.ErrorText = "Invalid Committed Date!";
                 dtecdate.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -323,7 +323,7 @@ namespace DalteVel
 
             if (!String.IsNullOrEmpty(dtecdate1.Text) && DateTime.Parse(dtecdate1.Text) < DateTime.Parse(DateTime.Now.ToShortDateString()))
             {
-                MessageBox.Show("Invalid Committed Date!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Invalid Committed Date!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.dtecdate1.Text = null;
                 dtecdate1.ErrorText = "Invalid Committed Date!";
                 dtecdate1.ErrorIconAlignment = ErrorIconAlignment.MiddleRight;
@@ -342,7 +342,7 @@ namespace DalteVel
             }
             else
             {
-                MessageBox.Show("No Attached File!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No Attached File!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
         }
@@ -421,12 +421,12 @@ namespace DalteVel
                         new JProperty("committed_qty", txtcommitedqty.Text),
                         new JProperty("committed_date", dtecdate.Text),
                         new JProperty("invoice_price", price),
-                        new JProperty("curr", @global.curr)
+                        new JProperty("curr", global.curr)
 
             );
 
             //update pq items
-            var response = await @global.client.PostAsJsonAsync("PQitem/Update?id=" + lblid.Text, pqitems);
+            var response = await global.client.PostAsJsonAsync("PQitem/Update?id=" + lblid.Text, pqitems);
 
             if (response.IsSuccessStatusCode)
             {
@@ -452,7 +452,7 @@ namespace DalteVel
 
                         String id = pqf_table.Rows[i]["pqi_id"].ToString();
 
-                        var response_update_pqitems_qty = await @global.client.PostAsJsonAsync("PQitem/Update?id=" + id, pqitems_qty);
+                        var response_update_pqitems_qty = await global.client.PostAsJsonAsync("PQitem/Update?id=" + id, pqitems_qty);
                         if (response_update_pqitems_qty.IsSuccessStatusCode)
                         {
                             ok = true;
@@ -463,7 +463,7 @@ namespace DalteVel
                     }
                     else
                     {
-                        MessageBox.Show("Update failed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Update failed!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         btnUpdate.Text = "Update";
                         btnUpdate.Enabled = true;
                     }
@@ -474,7 +474,7 @@ namespace DalteVel
             }
             else
             {
-                MessageBox.Show("Update failed!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Update failed!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 btnUpdate.Text = "Update";
                 btnUpdate.Enabled = true;
             }
@@ -488,9 +488,9 @@ namespace DalteVel
             {
                 String committed_date = DateTime.Parse(dtecdate.Text).ToString("yyyy-MM-dd");
                 String committed_date1 = cmbmethod1.Text != "-Select-" ? DateTime.Parse(dtecdate1.Text).ToString("yyyy-MM-dd") : null;
-                (await @global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pid, new JObject(new JProperty("quotation", quotation), new JProperty("updated_by", @global.name)))).EnsureSuccessStatusCode();
-                (await @global.client.GetAsync("PPD/Delete?pr_item_id=" + pid)).EnsureSuccessStatusCode();
-                (await @global.client.PostAsJsonAsync("PPD", new JObject(
+                (await global.client.PutAsJsonAsync("PRItems/Purchasing_Update?id=" + pid, new JObject(new JProperty("quotation", quotation), new JProperty("updated_by", global.name)))).EnsureSuccessStatusCode();
+                (await global.client.GetAsync("PPD/Delete?pr_item_id=" + pid)).EnsureSuccessStatusCode();
+                (await global.client.PostAsJsonAsync("PPD", new JObject(
                             new JProperty("pr_item_id", pid),
                             new JProperty("method", cmbmethod.Text),
                             new JProperty("ppd_qty", txtcommitedqty.Text),
@@ -501,7 +501,7 @@ namespace DalteVel
                             new JProperty("status", "Pending")))).EnsureSuccessStatusCode();
                 if (cmbmethod1.Text != "-Select-")
                 {
-                    (await @global.client.PostAsJsonAsync("PPD", new JObject(
+                    (await global.client.PostAsJsonAsync("PPD", new JObject(
                             new JProperty("pr_item_id", pid),
                             new JProperty("method", cmbmethod1.Text),
                             new JProperty("ppd_qty", txtcommitedqty1.Text),
@@ -511,14 +511,14 @@ namespace DalteVel
                             new JProperty("total_price", lbltotal1.Text),
                             new JProperty("status", "Pending")))).EnsureSuccessStatusCode();
                 }
-                (await @global.client.PutAsJsonAsync("PRItems/Status?id=" + pid, new JObject(new JProperty("status", "PR Reviewed")))).EnsureSuccessStatusCode();
-                new pr_history(pr, lbldesc.Text + " - Updated", @global.name).Post("");
-                MessageBox.Show(lbldesc.Text + " Updated!", @global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                (await global.client.PutAsJsonAsync("PRItems/Status?id=" + pid, new JObject(new JProperty("status", "PR Reviewed")))).EnsureSuccessStatusCode();
+                new pr_history(pr, lbldesc.Text + " - Updated", global.name).Post("");
+                MessageBox.Show(lbldesc.Text + " Updated!", global.title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, @global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, global.title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 btnUpdate.Text = "Update";
                 btnUpdate.Enabled = true;
             }
