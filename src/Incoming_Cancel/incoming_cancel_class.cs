@@ -65,23 +65,23 @@ namespace DalteVel.Incoming_Cancel
             {
                 if (api.list[x]["po_pcf"].ToString().Contains(api.data["pcf_po"].ToString()))
                 {
-                    JObject list = new JObject();
-                    list.Add("cancel_remarks", Cancel_Remarks);
-                    list.Add("cancel_by", global.name);
+                    JObject cancel = new JObject();
+                    cancel.Add("cancel_remarks", Cancel_Remarks);
+                    cancel.Add("cancel_by", global.name);
                     if (Type == "PR")
                     {
-                        api.updateData("Incoming/OTB/Cancel?id=" + TID, list);
+                        api.updateData("Incoming/OTB/Cancel?id=" + TID, cancel);
                     }
                     else
                     {
-                        api.updateData("Incoming/SP/Cancel?id=" + TID, list);
+                        api.updateData("Incoming/SP/Cancel?id=" + TID, cancel);
                     }
 
                     actionlogs log = new actionlogs("Incoming", api.list[x]["item_description"] + "-" + api.data["deliver_qty"] + " " + api.list[x]["uom"] + "-Incoming Declined!", global.name, global.branch);
                     log.do_action(Cancel_Remarks, tno);
 
-                    pr_history add = new pr_history(api.list[x]["pr_id"].ToString(), api.list[x]["item_description"] + "-" + api.data["deliver_qty"] + " " + api.list[x]["uom"] + "-Incoming Declined!", global.name);
-                    add.Post(Cancel_Remarks);
+                    pr_history history = new pr_history(api.list[x]["pr_id"].ToString(), api.list[x]["item_description"] + "-" + api.data["deliver_qty"] + " " + api.list[x]["uom"] + "-Incoming Declined!", global.name);
+                    history.Post(Cancel_Remarks);
                 }
             }
 

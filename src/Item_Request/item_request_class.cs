@@ -181,25 +181,25 @@ namespace DalteVel.Item_Request
                         api.getList("SRSItem/List?srs_id=" + list[i]["id"].ToString());
                         for (int ii = 0; api.list != null && ii < api.list.Count; ii++)
                         {
-                            string jodesc = "";
-                            string itemdesc = "";
+                            string jo_ref_no = "";
+                            string item_code = "";
                             double qty_served = 0;
                             double qty_balance = 0;
 
                             if (api.list[ii]["jo_id"].ToString() != "N/A")
                             {
                                 api.getData("JobOrder/PerID?id=" + api.list[ii]["jo_id"].ToString());
-                                jodesc = api.data["jo"]["JO_Ref_No"].ToString();
+                                jo_ref_no = api.data["jo"]["JO_Ref_No"].ToString();
                             }
                             else
                             {
-                                jodesc = api.list[ii]["jo_id"].ToString();
+                                jo_ref_no = api.list[ii]["jo_id"].ToString();
                             }
 
                             if (!string.IsNullOrEmpty(api.list[ii]["item_id"].ToString()))
                             {
                                 api.getData("ItemStock/Per_ID?id=" + api.list[ii]["item_id"].ToString());                          
-                                itemdesc = api.data["item_code"].ToString() ;
+                                item_code = api.data["item_code"].ToString() ;
                             }
 
                             if (string.IsNullOrEmpty(api.list[ii]["qty_served"].ToString()))
@@ -218,8 +218,8 @@ namespace DalteVel.Item_Request
                                 list[i]["status"],                            
                                 api.list[ii]["status"],
                                 list[i]["srs_no"],
-                                jodesc,
-                                itemdesc,
+                                jo_ref_no,
+                                item_code,
                                 api.list[ii]["item_description"],
                                 api.list[ii]["qty_request"],
                                 api.list[ii]["uom"],

@@ -114,13 +114,13 @@ namespace DalteVel.PCF_Update
                     ppd_status = "Pending";
                 }
 
-                var obj = new JObject();
-                obj.Add("status", pcf_items_status);
-                api.updateData("PCF_Items/Status?id=" + dtlist.Rows[i][10].ToString(), obj);
+                var pcf_item = new JObject();
+                pcf_item.Add("status", pcf_items_status);
+                api.updateData("PCF_Items/Status?id=" + dtlist.Rows[i][10].ToString(), pcf_item);
 
-                var obj2 = new JObject();
-                obj2.Add("status", ppd_status);
-                api.updateData("PPD/Update?pr_item_id=" + dtlist.Rows[i][9].ToString() + "&method=PCF-Local", obj2);
+                var ppd = new JObject();
+                ppd.Add("status", ppd_status);
+                api.updateData("PPD/Update?pr_item_id=" + dtlist.Rows[i][9].ToString() + "&method=PCF-Local", ppd);
             }
         }
 
