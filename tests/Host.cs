@@ -94,11 +94,13 @@ namespace DalteVel.Tests
             });
         }
 
-        // Pumps the UI thread until the condition holds (async handlers finish this way).
+        // Pumps the UI thread until the condition holds (async handlers finish this way);
+        // the condition is read under the server's lock, as the server thread may be changing its tables.
         public static void WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
             var watch = Stopwatch.StartNew();
-            while (!condition())
+            Func<bool> met = () => { lock (Server.Sync) return condition(); };
+            while (!met())
             {
                 if (watch.ElapsedMilliseconds > milliseconds)
                 {
